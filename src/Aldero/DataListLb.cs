@@ -1,0 +1,7 @@
+namespace Aldero
+{
+    /// <summary>
+    /// Kinds of data lists.
+    /// </summary>
+    public enum DataListLb { MonPay,gz_count,GrSdsCalcMon,GrSdsZxkc,kqMonData,kqPaiBan};
+}

@@ -1,0 +1,321 @@
+namespace Aldero
+{
+    partial class kqPaiBanForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
+            this.YearToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
+            this.MonthToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
+            this.DwToolStripButton = new System.Windows.Forms.ToolStripDropDownButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.AppenToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.WriteSelectCells_ToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.BanCi_ToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
+            this.AutoWriteToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.FindToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.DelToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.SaveToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripDropDownButton_Set = new System.Windows.Forms.ToolStripDropDownButton();
+            this.ToolStripMenuItem_GridSet = new System.Windows.Forms.ToolStripMenuItem();
+            this.SaveGridStyle_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ExitToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.DwTreeView = new System.Windows.Forms.TreeView();
+            this.exGrid1 = new ObvoTra.exGrid();
+            this.ToolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.exGrid1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ToolStrip1
+            // 
+            this.ToolStrip1.AutoSize = false;
+            this.ToolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabel1,
+            this.YearToolStripComboBox,
+            this.MonthToolStripComboBox,
+            this.DwToolStripButton,
+            this.toolStripSeparator1,
+            this.AppenToolStripButton,
+            this.WriteSelectCells_ToolStripButton,
+            this.BanCi_ToolStripComboBox,
+            this.AutoWriteToolStripButton,
+            this.FindToolStripButton,
+            this.DelToolStripButton,
+            this.SaveToolStripButton,
+            this.toolStripSeparator2,
+            this.toolStripDropDownButton_Set,
+            this.ExitToolStripButton});
+            this.ToolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+            this.ToolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.ToolStrip1.Name = "ToolStrip1";
+            this.ToolStrip1.Size = new System.Drawing.Size(1025, 25);
+            this.ToolStrip1.TabIndex = 13;
+            this.ToolStrip1.Text = "ToolStrip1";
+            // 
+            // toolStripLabel1
+            // 
+            this.toolStripLabel1.AutoSize = false;
+            this.toolStripLabel1.Name = "toolStripLabel1";
+            this.toolStripLabel1.Size = new System.Drawing.Size(30, 20);
+            this.toolStripLabel1.Text = "年月";
+            // 
+            // YearToolStripComboBox
+            // 
+            this.YearToolStripComboBox.AutoSize = false;
+            this.YearToolStripComboBox.DropDownHeight = 160;
+            this.YearToolStripComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.YearToolStripComboBox.DropDownWidth = 70;
+            this.YearToolStripComboBox.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.YearToolStripComboBox.IntegralHeight = false;
+            this.YearToolStripComboBox.Name = "YearToolStripComboBox";
+            this.YearToolStripComboBox.Size = new System.Drawing.Size(60, 25);
+            this.YearToolStripComboBox.ToolTipText = "选择年度";
+            this.YearToolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.YearToolStripComboBox_SelectedIndexChanged);
+            // 
+            // MonthToolStripComboBox
+            // 
+            this.MonthToolStripComboBox.AutoSize = false;
+            this.MonthToolStripComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.MonthToolStripComboBox.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.MonthToolStripComboBox.Name = "MonthToolStripComboBox";
+            this.MonthToolStripComboBox.Size = new System.Drawing.Size(38, 25);
+            this.MonthToolStripComboBox.ToolTipText = "选择月份";
+            this.MonthToolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.MonthToolStripComboBox_SelectedIndexChanged);
+            // 
+            // DwToolStripButton
+            // 
+            this.DwToolStripButton.Image = global::Aldero.Properties.Resources.OPENFOLD;
+            this.DwToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.DwToolStripButton.Name = "DwToolStripButton";
+            this.DwToolStripButton.Size = new System.Drawing.Size(85, 21);
+            this.DwToolStripButton.Text = "选择部门";
+            this.DwToolStripButton.Click += new System.EventHandler(this.DwToolStripButton_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 23);
+            // 
+            // AppenToolStripButton
+            // 
+            this.AppenToolStripButton.Image = global::Aldero.Properties.Resources.document;
+            this.AppenToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.AppenToolStripButton.Name = "AppenToolStripButton";
+            this.AppenToolStripButton.Size = new System.Drawing.Size(76, 21);
+            this.AppenToolStripButton.Text = "读入人员";
+            this.AppenToolStripButton.Click += new System.EventHandler(this.AppenToolStripButton_Click);
+            // 
+            // WriteSelectCells_ToolStripButton
+            // 
+            this.WriteSelectCells_ToolStripButton.Image = global::Aldero.Properties.Resources.EditTableHS;
+            this.WriteSelectCells_ToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.WriteSelectCells_ToolStripButton.Name = "WriteSelectCells_ToolStripButton";
+            this.WriteSelectCells_ToolStripButton.Size = new System.Drawing.Size(124, 21);
+            this.WriteSelectCells_ToolStripButton.Text = "选中单元格设置为";
+            this.WriteSelectCells_ToolStripButton.ToolTipText = "选中单元格设置班次";
+            this.WriteSelectCells_ToolStripButton.Click += new System.EventHandler(this.WriteSelectCells_ToolStripButton_Click);
+            // 
+            // BanCi_ToolStripComboBox
+            // 
+            this.BanCi_ToolStripComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.BanCi_ToolStripComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+            this.BanCi_ToolStripComboBox.Name = "BanCi_ToolStripComboBox";
+            this.BanCi_ToolStripComboBox.Size = new System.Drawing.Size(80, 25);
+            // 
+            // AutoWriteToolStripButton
+            // 
+            this.AutoWriteToolStripButton.Image = global::Aldero.Properties.Resources.Calendar_scheduleHS;
+            this.AutoWriteToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.AutoWriteToolStripButton.Name = "AutoWriteToolStripButton";
+            this.AutoWriteToolStripButton.Size = new System.Drawing.Size(76, 21);
+            this.AutoWriteToolStripButton.Text = "自动排班";
+            this.AutoWriteToolStripButton.ToolTipText = "根据上一次排班数据,自动排班";
+            this.AutoWriteToolStripButton.Click += new System.EventHandler(this.AutoWriteToolStripButton_Click);
+            // 
+            // FindToolStripButton
+            // 
+            this.FindToolStripButton.Image = global::Aldero.Properties.Resources.FindHS;
+            this.FindToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.FindToolStripButton.Name = "FindToolStripButton";
+            this.FindToolStripButton.Size = new System.Drawing.Size(52, 21);
+            this.FindToolStripButton.Text = "查找";
+            this.FindToolStripButton.Click += new System.EventHandler(this.FindToolStripButton_Click);
+            // 
+            // DelToolStripButton
+            // 
+            this.DelToolStripButton.Image = global::Aldero.Properties.Resources.Delete1;
+            this.DelToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.DelToolStripButton.Name = "DelToolStripButton";
+            this.DelToolStripButton.Size = new System.Drawing.Size(76, 21);
+            this.DelToolStripButton.Text = "删除人员";
+            this.DelToolStripButton.Click += new System.EventHandler(this.DelToolStripButton_Click);
+            // 
+            // SaveToolStripButton
+            // 
+            this.SaveToolStripButton.Image = global::Aldero.Properties.Resources.save;
+            this.SaveToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.SaveToolStripButton.Name = "SaveToolStripButton";
+            this.SaveToolStripButton.Size = new System.Drawing.Size(76, 21);
+            this.SaveToolStripButton.Text = "保存数据";
+            this.SaveToolStripButton.Click += new System.EventHandler(this.SaveToolStripButton_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 23);
+            // 
+            // toolStripDropDownButton_Set
+            // 
+            this.toolStripDropDownButton_Set.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ToolStripMenuItem_GridSet,
+            this.SaveGridStyle_ToolStripMenuItem});
+            this.toolStripDropDownButton_Set.Image = global::Aldero.Properties.Resources.ArrangeSideBySideHS;
+            this.toolStripDropDownButton_Set.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripDropDownButton_Set.Name = "toolStripDropDownButton_Set";
+            this.toolStripDropDownButton_Set.Size = new System.Drawing.Size(61, 21);
+            this.toolStripDropDownButton_Set.Text = "设置";
+            // 
+            // ToolStripMenuItem_GridSet
+            // 
+            this.ToolStripMenuItem_GridSet.Name = "ToolStripMenuItem_GridSet";
+            this.ToolStripMenuItem_GridSet.Size = new System.Drawing.Size(148, 22);
+            this.ToolStripMenuItem_GridSet.Text = "表格设置";
+            this.ToolStripMenuItem_GridSet.Click += new System.EventHandler(this.ToolStripMenuItem_GridSet_Click);
+            // 
+            // SaveGridStyle_ToolStripMenuItem
+            // 
+            this.SaveGridStyle_ToolStripMenuItem.Name = "SaveGridStyle_ToolStripMenuItem";
+            this.SaveGridStyle_ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
+            this.SaveGridStyle_ToolStripMenuItem.Text = "保存表格样式";
+            this.SaveGridStyle_ToolStripMenuItem.Click += new System.EventHandler(this.SaveGridStyle_ToolStripMenuItem_Click);
+            // 
+            // ExitToolStripButton
+            // 
+            this.ExitToolStripButton.Image = global::Aldero.Properties.Resources.exitPng;
+            this.ExitToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.ExitToolStripButton.Name = "ExitToolStripButton";
+            this.ExitToolStripButton.Size = new System.Drawing.Size(52, 21);
+            this.ExitToolStripButton.Text = "退出";
+            this.ExitToolStripButton.Click += new System.EventHandler(this.ExitToolStripButton_Click);
+            // 
+            // DwTreeView
+            // 
+            this.DwTreeView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.DwTreeView.Location = new System.Drawing.Point(312, 172);
+            this.DwTreeView.Name = "DwTreeView";
+            this.DwTreeView.Size = new System.Drawing.Size(200, 280);
+            this.DwTreeView.TabIndex = 15;
+            this.DwTreeView.Visible = false;
+            // 
+            // exGrid1
+            // 
+            this.exGrid1.AllowUserToAddRows = false;
+            this.exGrid1.AllowUserToDeleteRows = false;
+            this.exGrid1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.exGrid1.BatchChangeValueYn = false;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.exGrid1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            this.exGrid1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(178)))), ((int)(((byte)(202)))));
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.exGrid1.DefaultCellStyle = dataGridViewCellStyle2;
+            this.exGrid1.EnableHeadersVisualStyles = false;
+            this.exGrid1.exAutoSumSelectCellsYn = false;
+            this.exGrid1.exAutoSumYn = false;
+            this.exGrid1.exCheckDataYn = false;
+            this.exGrid1.ExDataView = null;
+            this.exGrid1.ExFindColValues = null;
+            this.exGrid1.ExFindDefColName = "";
+            this.exGrid1.ExSortYn = true;
+            this.exGrid1.Location = new System.Drawing.Point(0, 28);
+            this.exGrid1.Name = "exGrid1";
+            this.exGrid1.PasteCheckYn = true;
+            this.exGrid1.PasteYn = true;
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(178)))), ((int)(((byte)(202)))));
+            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.exGrid1.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
+            this.exGrid1.RowTemplate.Height = 23;
+            this.exGrid1.Size = new System.Drawing.Size(1025, 597);
+            this.exGrid1.TabIndex = 14;
+            this.exGrid1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.exGrid1_DataError);
+            // 
+            // kqPaiBanForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1025, 625);
+            this.Controls.Add(this.DwTreeView);
+            this.Controls.Add(this.exGrid1);
+            this.Controls.Add(this.ToolStrip1);
+            this.Name = "kqPaiBanForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "考勤排班";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.kqPaiBanForm_FormClosing);
+            this.Load += new System.EventHandler(this.kqPaiBanForm_Load);
+            this.ToolStrip1.ResumeLayout(false);
+            this.ToolStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.exGrid1)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        internal System.Windows.Forms.ToolStrip ToolStrip1;
+        private System.Windows.Forms.ToolStripLabel toolStripLabel1;
+        private System.Windows.Forms.ToolStripComboBox YearToolStripComboBox;
+        private System.Windows.Forms.ToolStripComboBox MonthToolStripComboBox;
+        private System.Windows.Forms.ToolStripDropDownButton DwToolStripButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        internal System.Windows.Forms.ToolStripButton AppenToolStripButton;
+        private System.Windows.Forms.ToolStripButton FindToolStripButton;
+        internal System.Windows.Forms.ToolStripButton DelToolStripButton;
+        internal System.Windows.Forms.ToolStripButton SaveToolStripButton;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        internal System.Windows.Forms.ToolStripButton ExitToolStripButton;
+        private ObvoTra.exGrid exGrid1;
+        private System.Windows.Forms.TreeView DwTreeView;
+        internal System.Windows.Forms.ToolStripButton AutoWriteToolStripButton;
+        internal System.Windows.Forms.ToolStripButton WriteSelectCells_ToolStripButton;
+        private System.Windows.Forms.ToolStripComboBox BanCi_ToolStripComboBox;
+        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton_Set;
+        private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem_GridSet;
+        private System.Windows.Forms.ToolStripMenuItem SaveGridStyle_ToolStripMenuItem;
+    }
+}
