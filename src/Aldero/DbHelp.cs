@@ -3,6 +3,7 @@ using System.Linq;
 
 using System.Data;
 using System.Data.OleDb;
+using System.Data.SQLite;
 
 namespace Aldero
 {
@@ -110,6 +111,75 @@ namespace Aldero
             dataReader.Close();
 
             return schema;
+        }
+        /// <summary>
+        /// SQLite：查询结果表
+        /// </summary>
+        public static DataTable FillTable_Sqlite(string sql)
+        {
+            DataTable tbl = new DataTable();
+            FillTableData_Sqlite(sql, tbl);
+            return tbl;
+        }
+        /// <summary>
+        /// SQLite：填充已有的表，保留它的列
+        /// </summary>
+        public static int FillTableData_Sqlite(string sql, DataTable tbl)
+        {
+            using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, bxInit.HrConn))
+                return dap.Fill(tbl);
+        }
+        /// <summary>
+        /// SQLite：只取表结构
+        /// </summary>
+        public static DataTable FillSchemaTable_Sqlite(string sql)
+        {
+            DataTable tbl = new DataTable();
+            using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, bxInit.HrConn))
+                dap.FillSchema(tbl, SchemaType.Source);
+            return tbl;
+        }
+        /// <summary>
+        /// SQLite：第一行第一列，没有行返回null
+        /// </summary>
+        public static object ExecuteScalar_Sqlite(string sql)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, bxInit.HrConn))
+                return cmd.ExecuteScalar();
+        }
+        public static int ExecuteNonQuery_Sqlite(string sql)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, bxInit.HrConn))
+                return cmd.ExecuteNonQuery();
+        }
+        public static void BEGINTRANSACTION()
+        {
+            ExecuteNonQuery_Sqlite("BEGIN TRANSACTION");
+        }
+        public static void COMMIT()
+        {
+            ExecuteNonQuery_Sqlite("COMMIT");
+        }
+        public static void ROLLBACK()
+        {
+            ExecuteNonQuery_Sqlite("ROLLBACK");
+        }
+        /// <summary>
+        /// SQLite：表中未删除行的MainId写入temp_id
+        /// </summary>
+        public static void FillMainIdToTemp(DataTable tbl)
+        {
+            ExecuteNonQuery_Sqlite("Delete From temp_id");
+            using (SQLiteCommand cmd = new SQLiteCommand("Insert Into temp_id (id) Values (@id)", bxInit.HrConn))
+            {
+                SQLiteParameter par = cmd.Parameters.Add("@id", DbType.Int32);
+                foreach (int id in tbl.AsEnumerable().Where(r => r.RowState != DataRowState.Deleted && r["MainId"] != DBNull.Value)
+                    .Select(r => DataClass.GetIntValue(r["MainId"])).Distinct())
+                {
+                    par.Value = id;
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
     }
 }

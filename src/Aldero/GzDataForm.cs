@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Aldero.BaseData;
-using Bx.Properties;
 using xlsPrint;
 
 namespace Aldero

@@ -5,7 +5,7 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using xmlData;
+using static Aldero.xmlData;
 
 namespace Aldero
 {

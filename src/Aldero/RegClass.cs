@@ -69,7 +69,7 @@ namespace Aldero
         public HourMinuteStruct(string hhmm)
         {
             Hour = -1; Minute = -1;
-            if (hhmm.Length == 5 && RegClass.regIsMatch(hhmm, pattern))
+            if (hhmm.Length == 5 && ObvoTra.RegClass.regIsMatch(hhmm, pattern))
             {
                 Hour = DataClass.GetIntValue(hhmm.Substring(0, 2));
                 Minute =DataClass.GetIntValue( hhmm.Substring(3, 2));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Aldero.BxStruct;
 using System.Data;
-using Tool;
 using System.Drawing;
 namespace Aldero.BaseData
 {

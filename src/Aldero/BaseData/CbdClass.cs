@@ -3,6 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 using ObvoTra;
 
+using ListCombo = ObvoTra.exGrid.ListCombo;
+
 namespace Aldero.BaseData
 {
     /// <summary>

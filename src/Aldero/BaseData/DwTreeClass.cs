@@ -511,6 +511,26 @@ namespace Aldero.BaseData
             }
         }
 
+        public struct DwInfo
+        {
+            public string dwName;
+            public string fatherCode;
+        }
+
+        /// <summary>
+        /// 单位代码对应的单位名和上级代码
+        /// </summary>
+        public Dictionary<short, DwInfo> DwInfoDict
+        {
+            get
+            {
+                Dictionary<short, DwInfo> dict = new Dictionary<short, DwInfo>();
+                foreach (var kvp in _DwNameDict)
+                    dict.Add((short)kvp.Key, new DwInfo { dwName = kvp.Value, fatherCode = DwFatherDict[kvp.Key] });
+                return dict;
+            }
+        }
+
         private void FillDwDicts()
         {
             for (int i = 0; i < Tbl.Rows.Count; i++)

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using Aldero.BxConst;
 
+using ListCombo = ObvoTra.exGrid.ListCombo;
+
 namespace Aldero.BaseData
 {
     class FilterAdvClass

@@ -79,7 +79,7 @@ namespace Aldero.BaseData
                 // and month, formatted with jbxxSql.
                 sText += "On (g.MainId=j.id) Where g.theYear={1} And theMon={2}";
 
-                string sFromSql = Jbxx.dataClass.GetDwJbxxSql(dwCode, theYear, theMon, AdvFilterSql);
+                string sFromSql = dataClass.GetDwJbxxSql(dwCode, theYear, theMon, AdvFilterSql);
                 sFromSql = string.Format(sFromSql, jbxxSql);
 
                 sText = string.Format(sText, jbxxSql, theYear, theMon, sFromSql);
@@ -318,7 +318,7 @@ namespace Aldero.BaseData
                 string sCmdText = "Select g.*,{0} From GrSdsCalcMon As g Inner Join {3} ";
                 sCmdText += "On (g.MainId=j.id) Where g.theYear={1} And theMon={2}";
 
-                string sFromSql = Jbxx.dataClass.GetDwJbxxSql(old_dwCode, old_year, i, "");
+                string sFromSql = dataClass.GetDwJbxxSql(old_dwCode, old_year, i, "");
                 sFromSql = string.Format(sFromSql, jbxxSql);
                 sCmdText = string.Format(sCmdText, jbxxSql, old_year, i, sFromSql);
                 bUpdateTb = dataClass.FillTable(sCmdText);

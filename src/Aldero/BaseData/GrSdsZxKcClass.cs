@@ -18,7 +18,7 @@ namespace Aldero.BaseData
         {
 
             this._TableName = "GrSdsZxkc";
-                BaseData.ShowGridClass showGrid = new BaseData.ShowGridClass();
+                ShowGridClass showGrid = new ShowGridClass();
                 this.jbxxSql = showGrid.GetJbxxFieldSql(GridViewFile);
                 showGrid = null;
             string sSql = "Select  g.*,{0} From GrSdsZxkc As g Inner Join Jbxx as j On (g.MainId=j.id) Where 1<>1";
@@ -40,7 +40,7 @@ namespace Aldero.BaseData
             if (theYear != old_year || dwCode != old_dwCode || AdvFilterSql!=old_AdvFilterSql)
             {
                 string sSql = "Select g.*,{0} From GrSdsZxkc As g Inner Join {2} On (g.MainId=j.id) Where g.theYear={1} ";
-                string jbxxSql = BaseData.dataClass.GetDwJbxxSql(dwCode, theYear, 12, AdvFilterSql);
+                string jbxxSql = dataClass.GetDwJbxxSql(dwCode, theYear, 12, AdvFilterSql);
                 jbxxSql = string.Format(jbxxSql, this.jbxxSql);
                 sSql = string.Format(sSql, this.jbxxSql, theYear, jbxxSql);
                 dap.SelectCommand.CommandText = sSql;
@@ -62,7 +62,7 @@ namespace Aldero.BaseData
         public int AppendFromJbxx()
         {
             HashSet<int> IdList=new HashSet<int>();
-           BaseData.dataClass.BeforeAppendData(IdList,_tbl,dap,"MainId");
+           dataClass.BeforeAppendData(IdList,_tbl,dap,"MainId");
             string sSql = "Select {0} As theYear,j.id As MainId,{1} From {2} Left Join GrSdsZxkc As g On (j.id=g.MainId And g.theYear={0}) Where ISNULL(g.MainId)";
             string jbxxSql =BaseData.JbxxDataClass.GetJbxxDataSql(old_year, 1, old_year, 12, old_dwCode);
             jbxxSql = string.Format(jbxxSql, this.jbxxSql);

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using Aldero;
-using Tool;
 using Aldero.BxStruct;
 
 namespace Aldero.BaseData

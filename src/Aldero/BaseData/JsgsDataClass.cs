@@ -13,7 +13,7 @@ namespace Aldero.BaseData
         public JsgsDataClass()
         {
             string sSql = "Select name,title,otherTxt,popupYn,helpStr From FuncData Order By xh";
-            this.funcTbl = BaseData.dataClass.FillTable(sSql);
+            this.funcTbl = dataClass.FillTable(sSql);
         }
         ~JsgsDataClass()
         {
@@ -34,7 +34,7 @@ namespace Aldero.BaseData
             catch (System.Exception err)
             {
 
-                Comm.commonClass.ShowErrTxt(err);
+                commonClass.ShowErrTxt(err);
             }
 
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using ObvoTra;
 using System.Drawing;
-using Tool;
 using Aldero;
 using System.Windows.Forms;
 

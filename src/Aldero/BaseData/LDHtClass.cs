@@ -3,6 +3,7 @@ using ObvoTra;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data;
 using System.Windows.Forms;
 namespace Aldero.BaseData
 {

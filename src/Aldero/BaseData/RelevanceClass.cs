@@ -23,7 +23,7 @@ namespace Aldero.BaseData
         public void GetGzztBs()
         {
             string sSql = "Select ztmc,ztyy,id From gzztMc";
-            DataTable tbl = BaseData.dataClass.FillTable(sSql);
+            DataTable tbl = dataClass.FillTable(sSql);
             BindingSource myBindingSource = new BindingSource();
             myBindingSource.DataSource = tbl;
         }
@@ -31,7 +31,7 @@ namespace Aldero.BaseData
         {
             string sSql = "";
                 sSql = "Select j.*,d.dwCode From jbxx As j Inner Join ({0}) As d On (j.id=d.MainId) Where j.statue=1 {1} ";
-                string jbxxSql = BaseData.dataClass.GetDwSql(dwCode, 3000, 12);
+                string jbxxSql = dataClass.GetDwSql(dwCode, 3000, 12);
                 sSql = string.Format(sSql, jbxxSql, AdvFilterSql);
             dap.SelectCommand.CommandText = sSql;
             _tbl.Rows.Clear();
@@ -50,7 +50,7 @@ namespace Aldero.BaseData
             Dictionary<string, Dictionary<Int16, string>> specialComboxCols = new Dictionary<string, Dictionary<Int16, string>>();
 
             string sSql = "Select * From gzztMc";
-            DataTable tbl = BaseData.dataClass.FillTable(sSql);
+            DataTable tbl = dataClass.FillTable(sSql);
             foreach (DataRow drow in tbl.Rows)
             {
                 colData1.Add(Convert.ToInt16(drow["id"]), drow["ztmc"].ToString());

@@ -5,6 +5,8 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
+using ListCombo = ObvoTra.exGrid.ListCombo;
+
 namespace Aldero.BaseData
 {
     internal class SysCodeClass

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using System.Data;
 using Aldero.BxConst;
-using Bx.DbBase;
 namespace Aldero.BaseData
 {
     class UserClass

@@ -270,7 +270,7 @@ namespace Aldero.BaseData
                     }
                 }
             }
-            return Comm.commonClass.ShowErrForm(errList);
+            return commonClass.ShowErrForm(errList);
         }
 
         protected override bool CanDel(DataRowView drv, ref  string errTxt)
@@ -318,7 +318,7 @@ namespace Aldero.BaseData
         /// <returns></returns>
         public bool GetReadOnlyYn(DataRowView drv)
         {
-            int gzFieldLb = BaseData.dataClass.GetIntValue(drv["gzFieldLb"]);
+            int gzFieldLb = dataClass.GetIntValue(drv["gzFieldLb"]);
             //gzFieldLb=1是只有输入类字段需要显示（输入类字段根据账套名称权限决定)
             if (gzFieldLb!=1)
             {
@@ -388,13 +388,13 @@ namespace Aldero.BaseData
         {
             this.FieldNameTitles = new Dictionary<string, FieldTitleTableStruct>();
             string strSql = "Select kmmc,gzfield From gzKm";
-            DataTable Tbl = BaseData.dataClass.FillTable(strSql);
+            DataTable Tbl = dataClass.FillTable(strSql);
             foreach (DataRow drQx in Tbl.Rows)
             {
                 FieldNameTitles.Add(drQx["gzField"].ToString().ToLower(), new FieldTitleTableStruct(drQx["kmmc"].ToString(), "gz"));
             }
             strSql = "Select FieldName,title,tableName From FieldSet";
-            Tbl = BaseData.dataClass.FillTable(strSql);
+            Tbl = dataClass.FillTable(strSql);
             foreach (DataRow drQx in Tbl.Rows)
             {
                 FieldNameTitles.Add(drQx["FieldName"].ToString().ToLower(), new FieldTitleTableStruct(drQx["title"].ToString(), (drQx["tableName"].ToString())));
@@ -481,7 +481,7 @@ namespace Aldero.BaseData
                 sSql2 = " And ztbh=" +ztbh.ToString();
             }
             sSql = string.Format(sSql, StartYear, StartMon, EndYear, EndMon, sSql2);
-            DataTable moveTbl = BaseData.dataClass.FillTable(sSql);
+            DataTable moveTbl = dataClass.FillTable(sSql);
             List<string> moveList = new System.Collections.Generic.List<string>();
             string gzField;
             foreach (DataRow drow in moveTbl.Rows)
