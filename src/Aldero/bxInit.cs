@@ -92,6 +92,31 @@ namespace Aldero
                 c.Open();
                 using (var cmd = new SQLiteCommand(sql, c))
                     cmd.ExecuteNonQuery();
+                LoadWinPy(c);
+            }
+        }
+
+        /// <summary>
+        /// 汉字拼音表 winPy 的初始数据，winPy.txt 每行为 "汉字 拼音"
+        /// </summary>
+        static void LoadWinPy(SQLiteConnection c)
+        {
+            using (var s = typeof(bxInit).Assembly.GetManifestResourceStream("winPy.txt"))
+            using (var r = new StreamReader(s))
+            using (var tran = c.BeginTransaction())
+            using (var cmd = new SQLiteCommand("Insert Into winPy (hz,py) Values (@hz,@py)", c, tran))
+            {
+                cmd.Parameters.Add("@hz", DbType.String);
+                cmd.Parameters.Add("@py", DbType.String);
+                string line;
+                while ((line = r.ReadLine()) != null)
+                {
+                    string[] hzPy = line.Split(' ');
+                    cmd.Parameters["@hz"].Value = hzPy[0];
+                    cmd.Parameters["@py"].Value = hzPy[1];
+                    cmd.ExecuteNonQuery();
+                }
+                tran.Commit();
             }
         }
 
