@@ -63,7 +63,7 @@ namespace Aldero
             SQLiteFunction.RegisterFunction(typeof(ChineseCollation));
             conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DataPath + "gl.mdb;Jet OLEDB:Database Password=" + BxConst.Db.dbPassWord);
             conn.Open();
-            //TMP HrConn = OleDbConnection.GetSqlite(DataPath + "gl.mdb");
+            HrConn = OleDbConnection.GetSqlite(DataPath + "gl.mdb");
 
             KqXiangMuDict = KqData.GetKqXiangMuAllDict();
             FillPersonDict();
@@ -121,13 +121,11 @@ namespace Aldero
             {
                 case "System.Int32": return OleDbType.Integer;
                 case "System.Int16": return OleDbType.SmallInt;
-                case "System.Byte": return OleDbType.UnsignedTinyInt;
                 case "System.Decimal": return OleDbType.Decimal;
                 case "System.Double": return OleDbType.Double;
                 case "System.Single": return OleDbType.Single;
                 case "System.DateTime": return OleDbType.Date;
                 case "System.Boolean": return OleDbType.Boolean;
-                case "System.Byte[]": return OleDbType.LongVarBinary;
                 default: return OleDbType.VarWChar;
             }
         }
