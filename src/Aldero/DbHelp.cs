@@ -137,6 +137,9 @@ namespace Aldero
             DataTable tbl = new DataTable();
             using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, bxInit.HrConn))
                 dap.FillSchema(tbl, SchemaType.Source);
+            // As Jet, only key columns refuse nulls, so new rows can leave Yes/No columns unset.
+            foreach (DataColumn c in tbl.Columns)
+                c.AllowDBNull = tbl.PrimaryKey.Contains(c);
             return tbl;
         }
         /// <summary>
