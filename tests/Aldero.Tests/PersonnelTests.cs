@@ -1,0 +1,375 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Aldero;
+using Aldero.BaseData;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace Aldero.Tests
+{
+    /// <summary>
+    /// The personnel screens, driven through their own handlers on the test database.
+    /// </summary>
+    public class PersonnelTests
+    {
+        static int seq;
+
+        public PersonnelTests()
+        {
+            TestDb.Start();
+        }
+
+        // ---- helpers -------------------------------------------------------------------
+
+        /// <summary>
+        /// A department under the root, as dwForm would save it; bxInit.Dw is read again as
+        /// MainForm does after dwForm closes.
+        /// </summary>
+        static short NewDept()
+        {
+            seq++;
+            short code = (short)(dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(dwCode) From dwInfo")) + 1);
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({code},'测试部门{code}','0',{code},1)"));
+            bxInit.Dw = new DwTreeClass(true);
+            return code;
+        }
+
+        static int NewPerson(string xm, string sfzhm, short dw, int xb = 1)
+        {
+            int id = dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(id) From jbxx")) + 1;
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into jbxx (id,xm,sfzhm,statue,xb) Values ({id},'{xm}','{sfzhm}',1,{xb})"));
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into DwCodeId (MainId,DwCode,StartYear,StartMon,EndYear,EndMon) Values ({id},{dw},1900,1,3000,12)"));
+            return id;
+        }
+
+        static string Sfz(string birth, int seqDigit)
+        {
+            return "110101" + birth + (seq % 100).ToString("00") + seqDigit + "X";
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(Form f, string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+        }
+
+        static T Open<T>(short dw) where T : Form, new()
+        {
+            T f = new T();
+            f.Show();
+            TreeView tree = Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find("0." + dw, true)[0];
+            Assert.Equal(dw, bxInit.Dw.CurrentDwCode);
+            return f;
+        }
+
+        static void Close(Form f)
+        {
+            // a save prompt, if any, is answered No
+            Modal.Count("MessageBoxForm", f.Close);
+            f.Dispose();
+        }
+
+        static void SelectRows(Form f, params int[] ids)
+        {
+            DataGridView g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            g.ClearSelection();
+            foreach (DataGridViewRow r in g.Rows)
+            {
+                if (ids.Contains(dataClass.GetIntValue(((DataRowView)r.DataBoundItem)["id"])))
+                    r.Selected = true;
+            }
+            Assert.Equal(ids.Length, g.SelectedRows.Count);
+        }
+
+        /// <summary>
+        /// Answers a modal dialog: a timer, which the dialog's own message loop runs, finds the
+        /// open form by its type name and acts on it.
+        /// </summary>
+        static class Modal
+        {
+            public static void Answer(string typeName, Action<Form> act)
+            {
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible && x.Modal);
+                    if (f != null)
+                    {
+                        t.Stop();
+                        t.Dispose();
+                        act(f);
+                    }
+                };
+                t.Start();
+            }
+
+            /// <summary>
+            /// Runs action while dialogs of typeName are closed as they come; returns how many came.
+            /// </summary>
+            public static int Count(string typeName, Action action)
+            {
+                int n = 0;
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible && x.Modal);
+                    if (f != null)
+                    {
+                        n++;
+                        f.Close();
+                    }
+                };
+                t.Start();
+                try { action(); }
+                finally { t.Stop(); t.Dispose(); }
+                return n;
+            }
+        }
+
+        // ---- people ----------------------------------------------------------------------
+
+        [Fact]
+        public void PersonFormAddsAndSavesAPersonIntoTheDepartment()
+        {
+            short dw = NewDept();
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+
+            Click(f, "AddNewToolStripButton_Click");
+            DataRowView drv = jbxx.dView[jbxx.dView.Count - 1];
+            string sfzhm = Sfz("19850312", 3);
+            drv["xm"] = "新增甲";
+            drv["sfzhm"] = sfzhm;
+            drv["statue"] = 1;
+            drv.EndEdit();
+            Click(f, "SaveToolStripButton_Click");
+
+            int id = dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm='{sfzhm}' And xm='新增甲'"));
+            Assert.True(id > 0);
+            Assert.Equal((int)dw, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select DwCode From DwCodeId Where MainId={id} And EndYear=3000")));
+            Assert.False(jbxx.DataChangeYn);
+            Close(f);
+        }
+
+        [Fact]
+        public void IdNumberGivesSexAndBirthDateAndReportsAnImpossibleDate()
+        {
+            short dw = NewDept();
+            int man = NewPerson("男甲", Sfz("19850312", 3), dw, 2);
+            int woman = NewPerson("女乙", Sfz("19920704", 4), dw, 1);
+            int wrong = NewPerson("错丙", Sfz("19921304", 4), dw, 1);
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+            SelectRows(f, man, woman, wrong);
+
+            int errForms = 0;
+            Modal.Answer("MessageBoxForm", m => m.Close());
+            errForms = Modal.Count("errListForm", () => Click(f, "SfzToCsnyToolStripMenuItem_Click"));
+
+            Assert.Equal(1, errForms);
+            DataRow m1 = jbxx.Tbl.Rows.Find(man), w1 = jbxx.Tbl.Rows.Find(woman), x1 = jbxx.Tbl.Rows.Find(wrong);
+            Assert.Equal(1, dataClass.GetIntValue(m1["xb"]));
+            Assert.Equal(new DateTime(1985, 3, 12), m1["cssj"]);
+            Assert.Equal(2, dataClass.GetIntValue(w1["xb"]));
+            Assert.Equal(new DateTime(1992, 7, 4), w1["cssj"]);
+            Assert.Equal(DBNull.Value, x1["cssj"]);
+            Click(f, "SaveToolStripButton_Click");
+            Assert.Equal(new DateTime(1985, 3, 12), Convert.ToDateTime(DbHelp.ExecuteScalar($"Select cssj From jbxx Where id={man}")));
+            Close(f);
+        }
+
+        [Fact]
+        public void SavingAnIdNumberThatExistsElsewhereIsRefused()
+        {
+            short dw1 = NewDept(), dw2 = NewDept();
+            string sfzhm = Sfz("19800101", 5);
+            NewPerson("原有", sfzhm, dw1);
+            PersonForm f = Open<PersonForm>(dw2);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+
+            Click(f, "AddNewToolStripButton_Click");
+            DataRowView drv = jbxx.dView[jbxx.dView.Count - 1];
+            drv["xm"] = "重复";
+            drv["sfzhm"] = sfzhm;
+            drv["statue"] = 1;
+            drv.EndEdit();
+            int errForms = Modal.Count("errListForm", () => Click(f, "SaveToolStripButton_Click"));
+
+            Assert.Equal(1, errForms);
+            Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select Count(*) From jbxx Where sfzhm='{sfzhm}'")));
+            Assert.True(jbxx.DataChangeYn);
+            jbxx.DataChangeYn = false;
+            Close(f);
+        }
+
+        [Fact]
+        public void AdvancedFilterNarrowsThePersonFormRows()
+        {
+            short dw = NewDept();
+            NewPerson("筛男", Sfz("19700101", 1), dw, 1);
+            int woman = NewPerson("筛女", Sfz("19700102", 2), dw, 2);
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+            Assert.Equal(2, jbxx.dView.Count);
+
+            try
+            {
+                Modal.Answer("FilterAdv", fa =>
+                {
+                    ComboBox field = Get<ComboBox>(fa, "FieldComboBox");
+                    field.SelectedValue = "xb";
+                    CheckedListBox values = Get<CheckedListBox>(fa, "ValueCheckedListBox");
+                    values.SetItemChecked(values.Items.IndexOf("女"), true);
+                    Click(fa, "OkButton_Click");
+                });
+                Click(f, "toolStripButton_FilterAdv_Click");
+
+                Assert.Equal(1, jbxx.dView.Count);
+                Assert.Equal(woman, dataClass.GetIntValue(jbxx.dView[0]["id"]));
+            }
+            finally
+            {
+                typeof(FilterAdv).GetField("LastFilterSql", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+            }
+            Close(f);
+        }
+
+        [Fact]
+        public void BatchAppendInfoImportsASmallWorkbookAndSavesIt()
+        {
+            short dw = NewDept();
+            string sfzhm = Sfz("19900307", 1);
+            string file = Path.Combine(TestDb.Folder, "import" + seq + ".xls");
+            HSSFWorkbook wb = new HSSFWorkbook();
+            var sh = wb.CreateSheet("Sheet1");
+            string[] head = { "姓名", "身份证号码", "部门", "人员状态" };
+            string[] row = { "导入甲", sfzhm, "测试部门" + dw, "在职" };
+            var r0 = sh.CreateRow(0);
+            var r1 = sh.CreateRow(1);
+            for (int i = 0; i < head.Length; i++)
+            {
+                r0.CreateCell(i).SetCellValue(head[i]);
+                r1.CreateCell(i).SetCellValue(row[i]);
+            }
+            using (FileStream fs = File.Create(file)) wb.Write(fs);
+
+            BatchAppendInfo f = new BatchAppendInfo();
+            f.Show();
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+            // the 从电子表格导入 item after its file dialog
+            int n = jbxx.ImportFromExcel(file, Get<Dictionary<string, string>>(f, "ColTitleNameDict"), false);
+            Assert.Equal(1, n);
+            Modal.Answer("MessageBoxForm", m => m.Close());
+            Click(f, "SaveToolStripButton_Click");
+
+            int id = dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm='{sfzhm}' And xm='导入甲' And statue=1"));
+            Assert.True(id > 0);
+            Assert.Equal((int)dw, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select DwCode From DwCodeId Where MainId={id}")));
+            Close(f);
+        }
+
+        // ---- departments -----------------------------------------------------------------
+
+        [Fact]
+        public void DwFormAddsADepartmentAndRefusesToDeleteAStaffedOne()
+        {
+            short staffed = NewDept();
+            NewPerson("在岗", Sfz("19750505", 7), staffed);
+            dwForm f = new dwForm();
+            f.Show();
+            DwTreeClass dw = Get<DwTreeClass>(f, "dw");
+            TreeView tree = Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes[0];
+
+            Click(f, "AddNewToolStripButton_Click");
+            DataRowView added = dw.dView[dw.dView.Count - 1];
+            string name = "新部门" + seq;
+            added["dwName"] = name;
+            added.EndEdit();
+            Click(f, "SaveToolStripButton_Click");
+            Assert.Equal("0", DbHelp.ExecuteScalar($"Select fatherCode From dwInfo Where dwName='{name}'"));
+            Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select class From dwInfo Where dwName='{name}'")));
+
+            DataGridView g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            g.ClearSelection();
+            foreach (DataGridViewRow r in g.Rows)
+                r.Selected = dataClass.GetIntValue(((DataRowView)r.DataBoundItem)["dwCode"]) == staffed;
+            int errForms = Modal.Count("errListForm", () => Click(f, "DelToolStripButton_Click"));
+            Assert.Equal(1, errForms);
+            Click(f, "SaveToolStripButton_Click");
+            Assert.NotNull(DbHelp.ExecuteScalar($"Select dwCode From dwInfo Where dwCode={staffed}"));
+            Close(f);
+        }
+
+        // ---- reduction and move ----------------------------------------------------------
+
+        [Fact]
+        public void RyjsFormReducesAPerson()
+        {
+            short dw = NewDept();
+            int id = NewPerson("减员", Sfz("19660606", 1), dw);
+            ryjsForm f = Open<ryjsForm>(dw);
+            SelectRows(f, id);
+            Get<ComboBox>(f, "ReasonComboBox").SelectedValue = "3";
+            Get<DateTimePicker>(f, "JsDateTimePicker").Value = new DateTime(2024, 3, 15);
+
+            Click(f, "RyjsToolStripButton_Click");
+
+            Assert.Equal(3, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select statue From jbxx Where id={id}")));
+            Assert.Equal(new DateTime(2024, 3, 15), Convert.ToDateTime(DbHelp.ExecuteScalar($"Select jssj From jbxx Where id={id}")));
+            Assert.Equal(0, Get<ObvoTra.exGrid>(f, "exGrid1").RowCount);
+            Close(f);
+        }
+
+        [Fact]
+        public void ReductionIsRefusedWhenLaterMonthlyRowsExist()
+        {
+            short dw = NewDept();
+            int id = NewPerson("有考勤", Sfz("19660607", 2), dw);
+            int kqId = dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(id) From kqMonData")) + 1;
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into kqMonData (id,MainId,theYear,theMon) Values ({kqId},{id},2024,5)"));
+            ryjsForm f = Open<ryjsForm>(dw);
+            SelectRows(f, id);
+            Get<ComboBox>(f, "ReasonComboBox").SelectedValue = "2";
+            Get<DateTimePicker>(f, "JsDateTimePicker").Value = new DateTime(2024, 3, 15);
+
+            int errForms = Modal.Count("errListForm", () => Click(f, "RyjsToolStripButton_Click"));
+
+            Assert.Equal(1, errForms);
+            Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select statue From jbxx Where id={id}")));
+            Assert.Equal(DBNull.Value, DbHelp.ExecuteScalar($"Select jssj From jbxx Where id={id}"));
+            Close(f);
+        }
+
+        [Fact]
+        public void MoveToFormMovesAPersonFromTheChosenMonth()
+        {
+            short from = NewDept(), to = NewDept();
+            int id = NewPerson("调动", Sfz("19770707", 3), from);
+            moveToForm f = Open<moveToForm>(from);
+            SelectRows(f, id);
+            ComboBox target = Get<ComboBox>(f, "NewDwComboBox");
+            target.SelectedIndex = target.Items.Cast<DataRowView>().ToList().FindIndex(r => dataClass.GetIntValue(r["dwCode"]) == to);
+            Get<ComboBox>(f, "YearComboBox").Text = "2024";
+            Get<ComboBox>(f, "MonthComboBox").Text = "6";
+
+            Click(f, "MoveToolStripButton_Click");
+
+            DataTable moves = dataClass.FillTable($"Select DwCode,StartYear,StartMon,EndYear,EndMon From DwCodeId Where MainId={id} Order By StartYear");
+            Assert.Equal(2, moves.Rows.Count);
+            Assert.Equal(new int[] { from, 1900, 1, 2024, 5 }, moves.Rows[0].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
+            Assert.Equal(new int[] { to, 2024, 6, 3000, 12 }, moves.Rows[1].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
+            Close(f);
+        }
+    }
+}
