@@ -49,6 +49,9 @@ namespace ObvoTra
             TopLeftHeaderCell.ToolTipText = "左键点我全选,右键点我设置表格样式";
             ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithAutoHeaderText;
             EnableHeadersVisualStyles = false;
+            // Columns.Clear() raises only a Refresh change, so the column properties are cleared
+            // here to keep one entry per column index.
+            this.Columns.CollectionChanged += (s, e) => { if (e.Action == CollectionChangeAction.Refresh && this.ColumnCount == 0) edit.initColPros(); };
         }
 
         ~exGrid()
@@ -135,7 +138,7 @@ namespace ObvoTra
         /// </summary>
         public void exFilter()
         {
-            if (exCanFilterYn)
+            if (exCanFilterYn && HaveDataViewYn)
             {
                 FilterForm filterForm = new FilterForm(this);
                 filterForm.ShowDialog();
@@ -143,6 +146,7 @@ namespace ObvoTra
                 {
                     string NewRowFilter = GetGridFilter();
                     ExDataView.RowFilter = NewRowFilter;
+                    ResetVirtualRowCount();
                     Columns[MouseAtCol].HeaderCell.Style.ForeColor = Color.Red;
                     if (exAutoSumYn)
                     {
@@ -154,19 +158,52 @@ namespace ObvoTra
 
         /// <summary>
         /// Clears one column's filter and reapplies the rest. exCancelAllFilter does the same for
-        /// every column but does not recompute the totals.
+        /// every column.
         /// </summary>
         public void exCancelColFilter(int col)
         {
             exColFilters[col] = null;
             this.ExDataView.RowFilter = GetGridFilter();
+            ResetVirtualRowCount();
             if (exAutoSumYn) { exCalcAllColSum(); }
         }
 
         public void exCancelAllFilter()
         {
+            exCancelAllFilter(false);
+        }
+
+        /// <summary>
+        /// Clears every column filter after a data reload. ResetHeaderColorYn turns the header
+        /// texts black again; pass false when the caller has just coloured the headers itself.
+        /// </summary>
+        public void exCancelAllFilter(bool ResetHeaderColorYn)
+        {
             exColFilters = new GridFilterSql[BatchMinNum];
+            if (ResetHeaderColorYn)
+            {
+                for (int i = 0; i < this.ColumnCount; i++)
+                {
+                    Columns[i].HeaderCell.Style.ForeColor = Color.Black;
+                }
+            }
+            if (ExDataView == null) return;
             ExDataView.RowFilter = GetGridFilter();
+            ResetVirtualRowCount();
+            if (exAutoSumYn) { exCalcAllColSum(); }
+        }
+
+        /// <summary>
+        /// A virtual grid draws RowCount rows, so the count follows the view after its filter
+        /// changes.
+        /// </summary>
+        public void ResetVirtualRowCount()
+        {
+            if (VirtualMode && HaveDataViewYn && ColumnCount > 0)
+            {
+                this.RowCount = ExDataView.Count;
+                this.Invalidate();
+            }
         }
 
         /// <summary>
@@ -202,14 +239,70 @@ namespace ObvoTra
         }
 
         global::System.Data.DataView _exDataView;
+        /// <summary>
+        /// A virtual grid keeps the view without binding to it, since a bound grid cannot take a
+        /// RowCount; its rows are served through CellValueNeeded.
+        /// </summary>
         public DataView ExDataView
         {
             get { return _exDataView; }
             set
             {
                 _exDataView = value;
-                this.DataSource = _exDataView;
+                HaveDataViewYn = value != null;
+                if (VirtualMode)
+                {
+                    if (ColumnCount > 0) this.RowCount = value == null ? 0 : value.Count;
+                }
+                else
+                {
+                    this.DataSource = _exDataView;
+                }
             }
+        }
+
+        /// <summary>
+        /// 是否有数据视图
+        /// </summary>
+        [Category("Data")]
+        public bool HaveDataViewYn { get; set; }
+
+        bool _exVirtualAutoYn = true;
+        /// <summary>
+        /// In virtual mode the grid serves ExDataView's rows itself, by each column's
+        /// DataPropertyName; forms with their own CellValueNeeded handlers set this false.
+        /// </summary>
+        [Category("Data")]
+        public bool exVirtualAutoYn
+        {
+            get { return _exVirtualAutoYn; }
+            set { _exVirtualAutoYn = value; }
+        }
+
+        protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
+        {
+            if (VirtualMode && exVirtualAutoYn && HaveDataViewYn && e.RowIndex < ExDataView.Count)
+            {
+                string fd = Columns[e.ColumnIndex].DataPropertyName;
+                if (fd != "" && ExDataView.Table.Columns.Contains(fd))
+                {
+                    e.Value = ExDataView[e.RowIndex][fd];
+                }
+            }
+            base.OnCellValueNeeded(e);
+        }
+
+        protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e)
+        {
+            if (VirtualMode && exVirtualAutoYn && HaveDataViewYn && e.RowIndex < ExDataView.Count)
+            {
+                string fd = Columns[e.ColumnIndex].DataPropertyName;
+                if (fd != "" && ExDataView.Table.Columns.Contains(fd))
+                {
+                    ExDataView[e.RowIndex][fd] = e.Value ?? DBNull.Value;
+                }
+            }
+            base.OnCellValuePushed(e);
         }
 
         #endregion
@@ -864,7 +957,7 @@ namespace ObvoTra
                         // Only input types that order at or below Decimal are summed. This relies
                         // on the numeric members coming first in GridColumnInputType, so
                         // reordering that enum changes which columns are summed.
-                        if (ExColPros[col0].ColumnInputType <= GridColumnInputType.Decimal)
+                        if (col0 < ExColPros.Count && ExColPros[col0].ColumnInputType <= GridColumnInputType.Decimal)
                         {
                             colsum += GetColSum(col0);
                         }
@@ -897,7 +990,7 @@ namespace ObvoTra
                     ErrYn = true;
                     break;
                 }
-                if (aCell.Visible && ExColPros[aCell.ColumnIndex].ColumnInputType <= GridColumnInputType.Decimal)
+                if (aCell.Visible && aCell.ColumnIndex < ExColPros.Count && ExColPros[aCell.ColumnIndex].ColumnInputType <= GridColumnInputType.Decimal)
                 {
                     colsum += GetDecimalValue(aCell.Value);
                 }
@@ -943,7 +1036,7 @@ namespace ObvoTra
                     decimal dmSum = 0;
                     foreach (DataGridViewCell cell in this.SelectedCells)
                     {
-                        if (cell.Visible && ExColPros[cell.ColumnIndex] != null && ExColPros[cell.ColumnIndex].ColumnInputType <= GridColumnInputType.Decimal)
+                        if (cell.Visible && cell.ColumnIndex < ExColPros.Count && ExColPros[cell.ColumnIndex] != null && ExColPros[cell.ColumnIndex].ColumnInputType <= GridColumnInputType.Decimal)
                         {
                             dmSum += GetDecimalValue(cell.Value);
                         }
@@ -1071,6 +1164,7 @@ namespace ObvoTra
         decimal GetColSum(int ColIndex)
         {
             string colName = this.Columns[ColIndex].Name.ToLower();
+            if (!HaveDataViewYn) return 0;
             DataTable theTable = this.ExDataView.Table;
 
             string exp = "Sum(" + colName + ")";
@@ -1735,6 +1829,21 @@ namespace ObvoTra
         }
         int currcentSelectMode = -1;
 
+        bool _ExCanSelectColumnYn = true;
+        /// <summary>
+        /// 是否可以点击列标题选中整列
+        /// </summary>
+        public bool ExCanSelectColumnYn
+        {
+            get { return _ExCanSelectColumnYn; }
+            set { _ExCanSelectColumnYn = value; }
+        }
+
+        /// <summary>
+        /// 选中的行数
+        /// </summary>
+        public int ExSelectRowCount { get; set; }
+
         /// <summary>
         /// A left-click on a column header switches to whole-column selection. A click anywhere
         /// else restores the selection mode captured on the first click, so column selection does
@@ -1750,7 +1859,7 @@ namespace ObvoTra
                 }
                 //选中列。
                 //如果选中的是标题头前面的指示单元格
-                if (e.RowIndex < 0 && e.ColumnIndex > -1)
+                if (e.RowIndex < 0 && e.ColumnIndex > -1 && ExCanSelectColumnYn)
                 {
                     this.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
                 }
@@ -2146,20 +2255,7 @@ namespace ObvoTra
                         }
                     }
 
-                    // HDR=YES makes the first sheet row the column names, which the CREATE TABLE
-                    // and INSERT statements rely on.
-                    string fileType = "Provider=Microsoft.jet.oledb.4.0;Extended Properties='Excel 8.0;HDR=YES;IMEX=2';" + "Data Source={0};";
-                    fileType = string.Format(fileType, fileName);
-                    OleDbConnection excelConn = new OleDbConnection(fileType);
-                    excelConn.Open();
-                    Dictionary<string, Type> Fields;
-                    string createExcelSheetSql = GetCreateExcelSheetSql(out Fields);
-                    OleDbCommand cmd = new OleDbCommand(createExcelSheetSql, excelConn);
-                    cmd.ExecuteNonQuery();
-
-                    InsertExcelData(Fields, excelConn);
-                    excelConn.Close();
-                    excelConn.Dispose();
+                    ExportToExcel(fileName);
                     MessageBox.Show("导出成功!", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
             }
@@ -2170,18 +2266,70 @@ namespace ObvoTra
         }
 
         /// <summary>
+        /// Writes the grid's rows into the sheet 导出数据 of the given workbook: the view's rows
+        /// when the grid has one, otherwise the cells the grid shows.
+        /// </summary>
+        public void ExportToExcel(string fileName)
+        {
+            // HDR=YES makes the first sheet row the column names, which the CREATE TABLE
+            // and INSERT statements rely on.
+            string fileType = "Provider=Microsoft.jet.oledb.4.0;Extended Properties='Excel 8.0;HDR=YES;IMEX=2';" + "Data Source={0};";
+            fileType = string.Format(fileType, fileName);
+            OleDbConnection excelConn = new OleDbConnection(fileType);
+            excelConn.Open();
+            DataView dv = HaveDataViewYn ? ExDataView : GetGridCellsView();
+            Dictionary<string, Type> Fields;
+            string createExcelSheetSql = GetCreateExcelSheetSql(dv, out Fields);
+            OleDbCommand cmd = new OleDbCommand(createExcelSheetSql, excelConn);
+            cmd.ExecuteNonQuery();
+
+            InsertExcelData(dv, Fields, excelConn);
+            excelConn.Close();
+            excelConn.Dispose();
+        }
+
+        /// <summary>
+        /// The shown cells of a grid without a data view, one text column per grid column except
+        /// for numeric, date and check columns.
+        /// </summary>
+        private DataView GetGridCellsView()
+        {
+            DataTable tb = new DataTable();
+            for (int i = 0; i < this.ColumnCount; i++)
+            {
+                Type t = Columns[i].ValueType;
+                if (t == null || t == typeof(object)) t = typeof(string);
+                tb.Columns.Add(Columns[i].Name, t);
+            }
+            for (int r = 0; r < this.RowCount; r++)
+            {
+                if (Rows[r].IsNewRow) continue;
+                DataRow row = tb.NewRow();
+                for (int i = 0; i < this.ColumnCount; i++)
+                {
+                    object v = this[i, r].Value;
+                    row[i] = v == null || v.ToString() == "" ? DBNull.Value : v;
+                }
+                tb.Rows.Add(row);
+            }
+            return tb.DefaultView;
+        }
+
+        /// <summary>
         /// 得到创建excel的sql语句
         /// </summary>
         /// <param name="Fields">导出的字段及类型</param>
         /// <returns></returns>
-        private string GetCreateExcelSheetSql(out Dictionary<string, Type> Fields)
+        private string GetCreateExcelSheetSql(DataView dv, out Dictionary<string, Type> Fields)
         {
             //创建excel表
             string strSql = "Create Table " + ExportTableName + " (";
             Fields = new Dictionary<string, Type>();
             for (int i = 0; i < this.ColumnCount; i++)
             {
-                DataColumn dc = this.ExDataView.Table.Columns[Columns[i].DataPropertyName];
+                DataColumn dc = HaveDataViewYn ? dv.Table.Columns[Columns[i].DataPropertyName] : dv.Table.Columns[i];
+                // Placeholder columns with no table field are not exported.
+                if (dc == null || Fields.ContainsKey(dc.ColumnName)) continue;
                 Fields.Add(dc.ColumnName, dc.DataType);
                 string type = "";
                 if (dc.DataType == typeof(string))
@@ -2190,7 +2338,7 @@ namespace ObvoTra
                     int len = dc.MaxLength <= 0 ? 10 : dc.MaxLength;
                     type += len.ToString() + ")";
                 }
-                else if (dc.DataType == typeof(byte) || dc.DataType == typeof(short) || dc.DataType == typeof(int))
+                else if (dc.DataType == typeof(byte) || dc.DataType == typeof(short) || dc.DataType == typeof(int) || dc.DataType == typeof(long))
                 {
                     type = dc.ColumnName + " integer";
                 }
@@ -2207,13 +2355,9 @@ namespace ObvoTra
                     type = dc.ColumnName + " bit";
                 }
 
-                strSql += type;
-                if (i < this.ColumnCount - 1)
-                {
-                    strSql += ",";
-                }
+                strSql += type + ",";
             }
-            strSql += ")";
+            strSql = strSql.TrimEnd(',') + ")";
             return strSql;
         }
 
@@ -2222,7 +2366,7 @@ namespace ObvoTra
         /// </summary>
         /// <param name="Fields"></param>
         /// <param name="excelConn"></param>
-        private void InsertExcelData(Dictionary<string, Type> Fields, OleDbConnection excelConn)
+        private void InsertExcelData(DataView dv, Dictionary<string, Type> Fields, OleDbConnection excelConn)
         {
             //插入数据
             string strSql = "Insert Into " + ExportTableName + "(";
@@ -2241,7 +2385,7 @@ namespace ObvoTra
                 strSql += "?,";
             }
             cmd.CommandText = strSql.Remove(strSql.Length - 1) + ")";
-            foreach (DataRowView dr in ExDataView)
+            foreach (DataRowView dr in dv)
             {
                 cmd.Parameters.Clear();
                 foreach (string name in Fields.Keys)
@@ -2255,7 +2399,7 @@ namespace ObvoTra
                     {
                         pValue = dr[name].ToString();
                     }
-                    else if (Fields[name] == typeof(byte) || Fields[name] == typeof(short) || Fields[name] == typeof(int))
+                    else if (Fields[name] == typeof(byte) || Fields[name] == typeof(short) || Fields[name] == typeof(int) || Fields[name] == typeof(long))
                     {
                         pValue = GetIntValue(dr[name]);
                     }
