@@ -26,7 +26,10 @@ namespace ObvoTra
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text-box cell would put its own text box in place of the picker here, so the
+            // base runs only on .NET.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             // The grid creates the editing control from EditType, so this cast expects an
             // exDateTimePt; Format is copied from the cell style set by exDateColumn.
             exDateTimePt exDTT = DataGridView.EditingControl as exDateTimePt;
