@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Aldero;
+using Aldero.BaseData;
 using ObvoTra;
 using Xunit;
 
@@ -103,6 +108,163 @@ namespace Aldero.Tests
                 pt.Value = new DateTime(2024, 3, 5);
                 Assert.True(g.EndEdit());
                 Assert.Equal(new DateTime(2024, 3, 5), tb.Rows[0]["rq"]);
+            }
+        }
+
+        /// <summary>The exported sheet, read as the program's Excel import reads a workbook.</summary>
+        static DataTable ReadSheet(string fileName)
+        {
+            DbExcelClass xls = new DbExcelClass();
+            xls.ExcelFileName = fileName;
+            using (DbConnection conn = xls.Conn)
+            {
+                conn.Open();
+                DbCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "Select * From [导出数据$]";
+                DataTable tb = new DataTable();
+                using (DbDataReader dr = cmd.ExecuteReader()) tb.Load(dr);
+                return tb;
+            }
+        }
+
+        static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// An exGrid bound to a data class's view, with a placeholder column as the layout files
+        /// give: a filter narrows rows and totals, the sort menu sorts the view, the export writes
+        /// the shown rows (Int64 columns included, the placeholder left out).
+        /// </summary>
+        [Fact]
+        public void BoundGridFiltersSortsSumsAndExports()
+        {
+            TestDb.Start();
+            GrSdsRateClass data = new GrSdsRateClass();
+            using (Form fm = new Form())
+            {
+                exGrid g = NewGrid(fm, false);
+                g.AutoGenerateColumns = false;
+                GridFunctions.AddCol(g, "sds_gz_Min", "下限", 80, GridColumnInputType.intCol, false);
+                GridFunctions.AddCol(g, "sds_gz_Max", "上限", 80, GridColumnInputType.intCol, false);
+                GridFunctions.AddCol(g, "sds_rate", "税率", 60, GridColumnInputType.Decimal, false);
+                GridFunctions.AddCol(g, "sds_sskc", "速算扣除数", 80, GridColumnInputType.intCol, false);
+                g.Columns.Add(new DataGridViewTextBoxColumn { Name = "bz", HeaderText = "备注", ReadOnly = true });
+                g.ExDataView = data.dView;
+                data.MyGrid = g;
+                fm.Show();
+                g.exAutoSumYn = true;
+                g.exAddSumGrid(new string[] { "sds_sskc" });
+                int all = data.dView.Count;
+                Assert.True(all > 2);
+
+                GridFunctions.GridFilter(g, "sds_rate > 0.1");
+                int n = data.dView.Count;
+                Assert.InRange(n, 1, all - 1);
+                Assert.Equal(n, g.RowCount);
+                decimal sum = Convert.ToDecimal(data.Tbl.Compute("Sum(sds_sskc)", "sds_rate > 0.1"));
+                Assert.Equal(sum, Convert.ToDecimal(g.exSumGrid[3, 0].Value));
+
+                // the sort menu on the 上限 column
+                typeof(exGrid).GetField("MouseAtCol", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(g, 1);
+                Invoke(g, "Sort_DescToolStripMenuItem_Click", null, EventArgs.Empty);
+                object max = data.Tbl.Compute("Max(sds_gz_Max)", "sds_rate > 0.1");
+                Assert.Equal(Convert.ToInt64(max), Convert.ToInt64(g[1, 0].Value));
+
+                string file = Path.Combine(TestDb.Folder, "bound.xls");
+                g.ExportToExcel(file);
+                DataTable sheet = ReadSheet(file);
+                Assert.Equal(new[] { "sds_gz_Min", "sds_gz_Max", "sds_rate", "sds_sskc" }, sheet.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal(n, sheet.Rows.Count);
+                Assert.Equal(max.ToString(), sheet.Rows[0]["sds_gz_Max"].ToString());
+
+                g.exCancelAllFilter(true);
+                Assert.Equal(all, g.RowCount);
+                Assert.Equal(Convert.ToDecimal(data.Tbl.Compute("Sum(sds_sskc)", "")), Convert.ToDecimal(g.exSumGrid[3, 0].Value));
+            }
+        }
+
+        /// <summary>
+        /// A virtual grid that serves its cells itself and has no data view (frmkqResult) exports
+        /// the cells it shows.
+        /// </summary>
+        [Fact]
+        public void GridWithoutDataViewExportsItsCells()
+        {
+            using (Form fm = new Form())
+            {
+                exGrid g = NewGrid(fm, true);
+                g.exVirtualAutoYn = false;
+                DataTable tb = PayTable();
+                g.Columns.Add("xm", "姓名");
+                g.Columns.Add("je", "金额");
+                g.CellValueNeeded += (s, e) => e.Value = tb.Rows[e.RowIndex][e.ColumnIndex];
+                g.RowCount = tb.Rows.Count;
+                fm.Show();
+                Assert.False(g.HaveDataViewYn);
+                string file = Path.Combine(Path.GetTempPath(), "aldero-grid-" + Guid.NewGuid().ToString("N") + ".xls");
+                g.ExportToExcel(file);
+                DataTable sheet = ReadSheet(file);
+                File.Delete(file);
+                Assert.Equal(3, sheet.Rows.Count);
+                Assert.Equal("王五", sheet.Rows[2]["xm"]);
+                Assert.Equal("7", sheet.Rows[2]["je"].ToString());
+            }
+        }
+
+        /// <summary>
+        /// The grid-settings dialog adds a field picked in FieldSelectForm to a form's columns and
+        /// deletes it again; FormField and the form's grid follow each save.
+        /// </summary>
+        [Fact]
+        public void GridSetAddsAndRemovesAColumnOfAFormsGrid()
+        {
+            TestDb.Start();
+            const string formName = "PersonForm";
+            using (Form fm = new Form())
+            using (FieldSelectForm fs = new FieldSelectForm())
+            {
+                exGrid g = NewGrid(fm, false);
+                foreach (DataRow dr in dataClass.FillTable("Select FieldName From FormField Where FormName='" + formName + "'").Rows)
+                {
+                    GridFunctions.AddCol(g, dr["FieldName"].ToString().ToLower(), dr["FieldName"].ToString(), 60, GridColumnInputType.TextColumm, false);
+                }
+                int cols = g.ColumnCount;
+                fm.Show();
+                GridSetForm set = new GridSetForm(formName, g, false, true);
+                set.Show();
+                GridSetClass setData = (GridSetClass)typeof(GridSetForm).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(set);
+
+                // 增加栏目: the picker lists attendance fields the form lacks; take the first
+                fs.KqXmYn = true;
+                fs.ExistFileds = setData.ExistFields;
+                fs.Show();
+                TreeView tree = (TreeView)fs.Controls["treeView1"];
+                TreeNode node = tree.Nodes["kqMonData"].Nodes[0];
+                node.Checked = true;
+                Invoke(fs, "OkButton_Click", null, EventArgs.Empty);
+                Assert.Single(fs.FieldNames);
+                string field = fs.FieldNames[0].FieldName;
+                setData.AddFields(fs.FieldNames);
+                Invoke(set, "SaveToolStripButton_Click", null, EventArgs.Empty);
+                string countSql = "Select Count(*) From FormField Where FormName='" + formName + "' And FieldName='" + field + "'";
+                Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar(countSql)));
+                Assert.Equal(cols + 1, g.ColumnCount);
+                Assert.Equal(node.Text, g.Columns[field.ToLower()].HeaderText);
+                Assert.Equal(g.ColumnCount, g.ExColPros.Count);
+
+                // 删除栏目 on that row, then save
+                exGrid setGrid = (exGrid)set.Controls["exGrid1"];
+                setGrid.ClearSelection();
+                int row = Enumerable.Range(0, setData.dView.Count).First(i => setData.dView[i]["FieldName"].ToString() == field);
+                setGrid.Rows[row].Selected = true;
+                Invoke(set, "Del_ToolStripButton_Click", null, EventArgs.Empty);
+                Invoke(set, "SaveToolStripButton_Click", null, EventArgs.Empty);
+                Assert.Equal(0, dataClass.GetIntValue(DbHelp.ExecuteScalar(countSql)));
+                Assert.Equal(cols, g.ColumnCount);
+                Assert.False(g.Columns.Contains(field));
+                set.Close();
             }
         }
     }

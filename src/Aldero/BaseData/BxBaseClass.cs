@@ -339,6 +339,7 @@ namespace Aldero.BaseData
                 }
             }
             exGrid1.StopSumYn = false;
+            exGrid1.ResetVirtualRowCount();
 
             exGrid1.Enabled = true;
 
