@@ -61,6 +61,8 @@ namespace Aldero.BaseData
                 row["title"] = f.Title;
                 row["ColWidth"] = 6;
                 row["xh"] = 0;
+                // Added fields can be deleted again, before or after saving.
+                row["FixedYn"] = false;
                 // Fields from jbxx are added as read-only.
                 row["ReadOnly"] = f.TableName == "jbxx" ? true : false;
                 this._tbl.Rows.Add(row);
