@@ -2329,7 +2329,7 @@ namespace ObvoTra
             {
                 DataColumn dc = HaveDataViewYn ? dv.Table.Columns[Columns[i].DataPropertyName] : dv.Table.Columns[i];
                 // Placeholder columns with no table field are not exported.
-                if (dc == null || Fields.ContainsKey(dc.ColumnName)) continue;
+                if (dc == null) continue;
                 Fields.Add(dc.ColumnName, dc.DataType);
                 string type = "";
                 if (dc.DataType == typeof(string))
