@@ -10,7 +10,7 @@ mono "$runner" tests/Aldero.Tests/bin/Aldero.Tests.dll -noappdomain -parallel no
 rc=${PIPESTATUS[0]}
 set -e
 # xunit prints "Total: N, Errors: N, Failed: N, Skipped: N"
-line=$(grep -E 'Total: [0-9]+' /tmp/aldero-tests.log | tail -n 1)
+line=$(grep -aE 'Total: [0-9]+' /tmp/aldero-tests.log | tail -n 1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
