@@ -66,6 +66,7 @@ namespace Aldero.Tests
         {
             T f = new T();
             f.Show();
+            Click(f, "DwToolStripButton_Click");
             TreeView tree = Get<TreeView>(f, "DwTreeView");
             tree.SelectedNode = tree.Nodes.Find("0." + dw, true)[0];
             Assert.Equal(dw, bxInit.Dw.CurrentDwCode);
@@ -185,6 +186,21 @@ namespace Aldero.Tests
             Assert.Equal(DBNull.Value, x1["cssj"]);
             Click(f, "SaveToolStripButton_Click");
             Assert.Equal(new DateTime(1985, 3, 12), Convert.ToDateTime(DbHelp.ExecuteScalar($"Select cssj From jbxx Where id={man}")));
+            Close(f);
+        }
+
+        [Fact]
+        public void PinyinIsMadeFromTheSeededWinPyTable()
+        {
+            short dw = NewDept();
+            int id = NewPerson("张绿", Sfz("19880808", 5), dw);
+            PersonForm f = Open<PersonForm>(dw);
+            SelectRows(f, id);
+
+            Click(f, "PinYinToolStripMenuItem_Click");
+            Click(f, "SaveToolStripButton_Click");
+
+            Assert.Equal("zhang lv", DbHelp.ExecuteScalar($"Select pinyin From jbxx Where id={id}"));
             Close(f);
         }
 

@@ -777,6 +777,7 @@ namespace Aldero.BaseData
                         ErrColl.Add(Info);
                     }
                     drv["pinyin"] = pyStr;
+                    drv.EndEdit();
                 }
             }
 
@@ -834,6 +835,7 @@ namespace Aldero.BaseData
                         errInfo = string.Format(errInfo,drv["xm"].ToString(),sfzhm);
                         ErrColl.Add(errInfo);
                     }
+                    drv.EndEdit();
                 }
             }
 
