@@ -160,6 +160,7 @@ namespace Aldero
         private void GridSetToolStripMenuItem_Click(object sender, EventArgs e)
         {
             GridFunctions.GridSet(this.Name, exGrid1, false, false);
+            // 按新的栏目设置重建表格，下拉栏目才显示名称
             initGrid();
         }
 
