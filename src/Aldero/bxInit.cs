@@ -67,6 +67,12 @@ namespace Aldero
 
             KqXiangMuDict = KqData.GetKqXiangMuAllDict();
             FillPersonDict();
+            // 列标题、节假日的xml文件：数据目录没有时从程序的data目录复制
+            string xmlPath = Path.Combine(Path.GetDirectoryName(typeof(bxInit).Assembly.Location), "data");
+            foreach (string f in new string[] { "GridCols.xml", "HolidayTemplate.xml", "HolidayData.xml", "HolidayNames.xml" })
+                if (!File.Exists(DataPath + f)) File.Copy(Path.Combine(xmlPath, f), DataPath + f);
+            xmlData.MainXml = new xmlData();
+            xmlData.MainXml.GetMainColHeader();
             try
             {
                 ZcYn = Zc.ZcYn();

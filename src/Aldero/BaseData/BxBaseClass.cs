@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Data.SQLite;
 using ObvoTra;
 
 namespace Aldero.BaseData
@@ -287,12 +288,13 @@ namespace Aldero.BaseData
         /// The id comes from the in-memory MaxId, not the database. SetAddRowId replaces it at save
         /// time.
         /// </summary>
-        public virtual void AddNew()
+        public virtual DataRow AddNew()
         {
             MaxId++;
             DataRow newr = _tbl.NewRow();
             newr[IdName] = MaxId;
             _tbl.Rows.Add(newr);
+            return newr;
         }
 
         /// <summary>
@@ -564,10 +566,84 @@ namespace Aldero.BaseData
 
         public virtual int GetMaxId()
         {
+            // SQLite-era classes set TblFields
+            if (TblFields != null) return DataClass.GetMaxId(IdName, _TableName);
             string sql = "Select Max({0}) As maxId From {1}";
             sql = string.Format(sql, IdName, _TableName);
             int result = dataClass.GetIntValue(DbHelp.ExecuteScalar(sql));
             return result;
+        }
+
+        /// <summary>
+        /// SQLite：字段名→参数类型，只含TblFields中表里有的列
+        /// </summary>
+        protected void GetTbFieldTypeDict()
+        {
+            TbFieldTypeDict = new Dictionary<string, DbType>();
+            foreach (string fd in TblFields)
+            {
+                if (!_tbl.Columns.Contains(fd)) continue;
+                Type t = _tbl.Columns[fd].DataType;
+                if (t == typeof(string)) TbFieldTypeDict.Add(fd, DbType.String);
+                else if (t == typeof(DateTime)) TbFieldTypeDict.Add(fd, DbType.DateTime);
+                else if (t == typeof(bool)) TbFieldTypeDict.Add(fd, DbType.Boolean);
+                else if (t == typeof(decimal)) TbFieldTypeDict.Add(fd, DbType.Decimal);
+                else if (t == typeof(double) || t == typeof(float)) TbFieldTypeDict.Add(fd, DbType.Double);
+                else TbFieldTypeDict.Add(fd, DbType.Int64);
+            }
+        }
+
+        /// <summary>
+        /// SQLite：在一个事务里删除、插入、修改，只写TblFields中的字段
+        /// </summary>
+        /// <returns>修改的行数</returns>
+        public virtual int SaveData_Sqlite()
+        {
+            int rtnInt = 0;
+            if (CheckData())
+            {
+                DbHelp.BEGINTRANSACTION();
+                try
+                {
+                    string[] fds = TbFieldTypeDict.Keys.ToArray();
+                    string setSql = string.Join(",", fds.Where(f => f != IdName).Select(f => "[" + f + "]=@" + f));
+                    string insSql = "Insert Into " + TableName + " ([" + string.Join("],[", fds) + "]) Values (@" + string.Join(",@", fds) + ")";
+                    foreach (DataRow dr in _tbl.Select(null, null, DataViewRowState.Deleted))
+                    {
+                        rtnInt += RunSql_Sqlite("Delete From " + TableName + " Where [" + IdName + "]=@" + IdName, dr, new[] { IdName }, DataRowVersion.Original);
+                    }
+                    foreach (DataRow dr in _tbl.Select(null, null, DataViewRowState.Added))
+                    {
+                        rtnInt += RunSql_Sqlite(insSql, dr, fds, DataRowVersion.Current);
+                    }
+                    foreach (DataRow dr in _tbl.Select(null, null, DataViewRowState.ModifiedCurrent))
+                    {
+                        rtnInt += RunSql_Sqlite("Update " + TableName + " Set " + setSql + " Where [" + IdName + "]=@" + IdName, dr, fds, DataRowVersion.Current);
+                    }
+                    DbHelp.COMMIT();
+                    _tbl.AcceptChanges();
+                    DataChangeYn = false;
+                }
+                catch (Exception ee)
+                {
+                    DbHelp.ROLLBACK();
+                    rtnInt = 0;
+                    commonClass.ShowOkBox("出现错误：" + ee.Message);
+                }
+            }
+            return rtnInt;
+        }
+
+        int RunSql_Sqlite(string sql, DataRow dr, string[] fds, DataRowVersion ver)
+        {
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, bxInit.HrConn))
+            {
+                foreach (string fd in fds)
+                {
+                    cmd.Parameters.Add("@" + fd, TbFieldTypeDict.ContainsKey(fd) ? TbFieldTypeDict[fd] : DbType.Int32).Value = dr[fd, ver];
+                }
+                return cmd.ExecuteNonQuery();
+            }
         }
 
         public virtual decimal GetColSum(string FieldName)
@@ -586,6 +662,9 @@ namespace Aldero.BaseData
         protected int _id = -1;
         protected string _IdName = "id";
         protected string _initGridSql = null;
+        // SQLite：表中实际的字段（不含联接来的列）
+        protected string[] TblFields = null;
+        protected Dictionary<string, DbType> TbFieldTypeDict = null;
         #endregion
 
     }

@@ -42,12 +42,13 @@ namespace Aldero.BaseData
         /// <summary>
         /// New rows default to a January–December range. There is no id assigned here.
         /// </summary>
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             DataRow newr = _tbl.NewRow();
             newr["qsMonth"] = 1;
             newr["zzMonth"] = 12;
             _tbl.Rows.Add(newr);
+            return newr;
         }
 
         public override bool CheckData()

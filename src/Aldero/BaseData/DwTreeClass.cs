@@ -408,7 +408,7 @@ namespace Aldero.BaseData
             }
         }
 
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             // Nothing happens when no node is selected. The new row goes under the selected node
             // and its tree node is shown in red.
@@ -428,6 +428,7 @@ namespace Aldero.BaseData
                 DwTree.EndUpdate();
                 currentNode.Expand();
             }
+            return null;
         }
 
         protected override bool CanDel(DataRowView drv, ref string errTxt)

@@ -56,7 +56,7 @@ namespace Aldero.BaseData
             }
         }
 
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             System.Data.DataRow tr = Tbl.NewRow();
 
@@ -67,6 +67,7 @@ namespace Aldero.BaseData
             tr["xsnum"] = 2;
 
             Tbl.Rows.Add(tr);
+            return tr;
         }
 
         /// <summary>

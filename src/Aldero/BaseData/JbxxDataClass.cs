@@ -737,6 +737,17 @@ namespace Aldero.BaseData
             return sCmdString;
         }
         
+        /// <summary>
+        /// SQLite：同上；zjsjYn为false时不按转正时间排除试用期人员（考勤要算试用期）
+        /// </summary>
+        public static string GetJbxxDataSql(int qsYear, int qsMon, int zzYear, int zzMon, int dwCode, bool zjsjYn)
+        {
+            string sSql = DataClass.GetDwSql_Sqlite(dwCode, zzYear, zzMon);
+            string zjSql = zjsjYn ? " And (Cast(Strftime('%Y',j.zjsj) As Integer)*12+Cast(Strftime('%m',j.zjsj) As Integer)<={2}*12+{3} Or j.zjsj Is Null)" : "";
+            string sCmdString = "(Select j.id,{4} From jbxx As j Inner Join ( " + sSql + " ) As d On j.id=d.MainId  Where ((j.statue=1" + zjSql + ") Or (j.statue<>1 And Cast(Strftime('%Y',j.jssj) As Integer)*12+Cast(Strftime('%m',j.jssj) As Integer)>{0}*12+{1}))) As j ";
+            return string.Format(sCmdString, qsYear, qsMon, zzYear, zzMon, "{0}");
+        }
+
         //为所有人员选中行生成姓名拼音
         public void MakeXmPinYin(ObvoTra.exGrid exGrid1)
         {

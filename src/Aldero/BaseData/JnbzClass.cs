@@ -51,9 +51,9 @@ namespace Aldero.BaseData
 
         }
 
-        public override void AddNew()
+        public override System.Data.DataRow AddNew()
         {
-            
+            return null;
         }
 
         public int LoadData(int qsYear,int qsMon,int zzYear,int zzMon, int dwCode, string AdvFilterSql = "")

@@ -28,7 +28,7 @@ namespace Aldero.BaseData
             MaxId = GetMaxId();
         }
 
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             // Ids are handed out locally from MaxId, so two editors working at once can create the
             // same id.
@@ -37,6 +37,7 @@ namespace Aldero.BaseData
             row["FormName"] = this._PrintFormName;
             row["id"] = MaxId;
             Tbl.Rows.Add(row);
+            return row;
         }
     }
 

@@ -37,7 +37,7 @@ namespace Aldero.BaseData
         /// The new row takes the current field so it belongs to the list now being edited; LoadData
         /// must run first.
         /// </summary>
-        public override void AddNew()
+        public override System.Data.DataRow AddNew()
         {
 
             System.Data.DataRow tr = Tbl.NewRow();
@@ -47,6 +47,7 @@ namespace Aldero.BaseData
             tr["field"] = this.currentField;
 
             Tbl.Rows.Add(tr);
+            return tr;
         }
 
         protected override bool CanDel(System.Data.DataRowView drv, ref string errTxt)

@@ -79,9 +79,9 @@ namespace Aldero.BaseData
             }
         }
 
-        public override void AddNew()
+        public override System.Data.DataRow AddNew()
         {
-            
+            return null;
         }
 
         /// <summary>

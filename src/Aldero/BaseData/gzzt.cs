@@ -163,7 +163,7 @@ namespace Aldero.BaseData
                 }
             }
         }
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             //已存在的字段
             string[] existFields = Tbl.AsEnumerable().Select(f => f["gzField"].ToString()).ToArray();
@@ -229,6 +229,7 @@ namespace Aldero.BaseData
             fm.Dispose();
             fm = null;
 
+            return null;
         }
 
 

@@ -34,7 +34,7 @@ namespace Aldero.BaseData
         /// <summary>
         /// 添加一行
         /// </summary>
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             // MaxId is advanced before use, so a new row always gets an id one above the largest
             // seen so far.
@@ -42,6 +42,7 @@ namespace Aldero.BaseData
             DataRow row = Tbl.NewRow();
             row["id"] = MaxId;
             Tbl.Rows.Add(row);
+            return row;
         }
         /// <summary>
         /// 保存数据前进行数据有效性检查,如果数据有效，返回true,否则返回false

@@ -36,7 +36,7 @@ namespace Aldero.BaseData
         /// <summary>
         /// 添加一行
         /// </summary>
-        public override void AddNew()
+        public override DataRow AddNew()
         {
             MaxId++;
             DataRow row = Tbl.NewRow();
@@ -44,6 +44,7 @@ namespace Aldero.BaseData
             row["theYear"] = old_year;
             row["id"] = MaxId;
             Tbl.Rows.Add(row);
+            return row;
         }
         public int LoadData(int theYear)
         {

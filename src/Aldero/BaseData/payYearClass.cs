@@ -46,9 +46,9 @@ namespace Aldero.BaseData
 
         }
 
-        public override void AddNew()
+        public override System.Data.DataRow AddNew()
         {
-            
+            return null;
         }
 
         public int LoadData(int theYear, int dwCode, string FieldName)
