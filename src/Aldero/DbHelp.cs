@@ -137,6 +137,8 @@ namespace Aldero
             DataTable tbl = new DataTable();
             using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, bxInit.HrConn))
                 dap.FillSchema(tbl, SchemaType.Source);
+            // 新增行先加入表再填值，非空的列由数据库的默认值处理
+            foreach (DataColumn dc in tbl.Columns) dc.AllowDBNull = true;
             return tbl;
         }
         /// <summary>
