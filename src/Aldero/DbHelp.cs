@@ -137,8 +137,9 @@ namespace Aldero
             DataTable tbl = new DataTable();
             using (SQLiteDataAdapter dap = new SQLiteDataAdapter(sql, bxInit.HrConn))
                 dap.FillSchema(tbl, SchemaType.Source);
-            // 新增行先加入表再填值，非空的列由数据库的默认值处理
-            foreach (DataColumn dc in tbl.Columns) dc.AllowDBNull = true;
+            // As Jet, only key columns refuse nulls, so new rows can leave Yes/No columns unset.
+            foreach (DataColumn c in tbl.Columns)
+                c.AllowDBNull = !tbl.PrimaryKey.Contains(c);
             return tbl;
         }
         /// <summary>
