@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Aldero.Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs that code under test shows (message boxes and the program's
+    /// own dialogs), as a user would, so a handler can run to its end in a test.
+    /// </summary>
+    static class Dialogs
+    {
+        /// <summary>
+        /// Runs act; each modal form it opens is handed to answer (or closed with OK when
+        /// answer returns false). Returns the titles of the forms seen.
+        /// </summary>
+        public static List<string> Run(Action act, Func<Form, bool> answer = null, DialogResult result = DialogResult.Yes)
+        {
+            List<string> seen = new List<string>();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(EnumerateOpen()))
+                {
+                    if (!f.Modal || !f.Visible || f.Tag as string == "answered") continue;
+                    f.Tag = "answered";
+                    seen.Add(f.Text);
+                    if (answer == null || !answer(f))
+                        f.DialogResult = result;
+                }
+            };
+            t.Start();
+            try { act(); }
+            finally { t.Stop(); t.Dispose(); }
+            return seen;
+        }
+
+        static IEnumerable<Form> EnumerateOpen()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Aldero;
+using Aldero.BaseData;
+using Xunit;
+
+namespace Aldero.Tests
+{
+    /// <summary>
+    /// The jobs of MainForm's menus: backup, restore, initialise, password, registration.
+    /// </summary>
+    public class MainMenuTests
+    {
+        public MainMenuTests()
+        {
+            TestDb.Start();
+        }
+
+        [Fact]
+        public void BackupIsWrittenAndRestored()
+        {
+            foreach (string f in Directory.GetFiles(bxInit.BakPath)) File.Delete(f);
+            DbHelp.ExecuteNonQuery("Delete * From temp_id");
+            DbHelp.ExecuteNonQuery("Insert Into temp_id (id) Values (41)");
+            Dialogs.Run(DataBase.BackupData);
+            string backup = Directory.GetFiles(bxInit.BakPath).Single();
+            Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + ".mdb", Path.GetFileName(backup));
+
+            DbHelp.ExecuteNonQuery("Delete * From temp_id");
+            // the file dialog picks the backup, then both questions are answered yes
+            Dialogs.Run(DataBase.RestoreDb, f =>
+            {
+                if (!(f is FileDialogForm)) return false;
+                ListBox list = (ListBox)f.Controls["FileListBox"];
+                list.SelectedItem = Path.GetFileName(backup);
+                ((Button)f.Controls["OkButton"]).PerformClick();
+                return true;
+            });
+            Assert.Equal(41, DbHelp.ExecuteScalar("Select id From temp_id"));
+            Assert.Equal(ConnectionStateOpen(), bxInit.HrConn.State);
+        }
+
+        [Fact]
+        public void InitialiseReplacesTheDatabaseWithTheEmptyOne()
+        {
+            DbHelp.ExecuteNonQuery("Insert Into temp_id (id) Values (42)");
+            Dialogs.Run(DataBase.InitDb);
+            Assert.Null(DbHelp.ExecuteScalar("Select id From temp_id Where id=42"));
+            Assert.NotEmpty(DbHelp.FillTable_Sqlite("Select kqCode From kqXiangMu").Rows);
+        }
+
+        [Fact]
+        public void PasswordIsChangedOnlyWithTheOldOne()
+        {
+            string user = "", pass = "";
+            UserClass.GetUserInfo(ref user, ref pass);
+            using (UserForm f = new UserForm())
+            {
+                f.Show();
+                ((TextBox)f.Controls["OldPassWordTextBox"]).Text = pass + "x";
+                ((TextBox)f.Controls["NewPassWordTextBox"]).Text = "new1";
+                ((TextBox)f.Controls["ConfirmTextBox"]).Text = "new1";
+                Dialogs.Run(() => ((Button)f.Controls["OkButton"]).PerformClick());
+                string u2 = "", p2 = "";
+                UserClass.GetUserInfo(ref u2, ref p2);
+                Assert.Equal(pass, p2);
+
+                ((TextBox)f.Controls["OldPassWordTextBox"]).Text = pass;
+                Dialogs.Run(() => ((Button)f.Controls["OkButton"]).PerformClick());
+                UserClass.GetUserInfo(ref u2, ref p2);
+                Assert.Equal("new1", p2);
+            }
+        }
+
+        [Fact]
+        public void WrongRegistrationCodeIsRefused()
+        {
+            using (ZcForm f = new ZcForm())
+            {
+                f.Show();
+                ((TextBox)f.Controls["ZcmTextBox"]).Text = "0123456789ABCDEF0123456789ABCDEF";
+                Dialogs.Run(() => ((Button)f.Controls["ZcButton"]).PerformClick());
+                Assert.False(Zc.ZcYn());
+                Assert.False(bxInit.ZcYn);
+            }
+        }
+
+        static System.Data.ConnectionState ConnectionStateOpen()
+        {
+            return System.Data.ConnectionState.Open;
+        }
+    }
+}
