@@ -19,7 +19,6 @@ namespace Aldero
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
             this.AddNewToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.DelToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -29,11 +28,11 @@ namespace Aldero
             this.exGrid1 = new ObvoTra.exGrid();
             this.banCiName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.banCiCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.StartTimeA = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.EndTimeA = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.StartTimeA = new ObvoTra.exDateColumn("HH:mm");
+            this.EndTimeA = new ObvoTra.exDateColumn("HH:mm");
             this.BreakTimeA = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.StartTimeB = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.EndTimeB = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.StartTimeB = new ObvoTra.exDateColumn("HH:mm");
+            this.EndTimeB = new ObvoTra.exDateColumn("HH:mm");
             this.BreakTimeB = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OverTimeNum = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.WorkingHours = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -167,11 +166,9 @@ namespace Aldero
             this.banCiCode.Name = "banCiCode";
             this.banCiCode.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.banCiCode.Width = 70;
-            dataGridViewCellStyle3.Format = "HH:mm";
             // 
             // StartTimeA
             // 
-            this.StartTimeA.DefaultCellStyle = dataGridViewCellStyle3;
             this.StartTimeA.DataPropertyName = "StartTimeA";
             this.StartTimeA.HeaderText = "第一时段上班";
             this.StartTimeA.Name = "StartTimeA";
@@ -180,7 +177,6 @@ namespace Aldero
             // 
             // EndTimeA
             // 
-            this.EndTimeA.DefaultCellStyle = dataGridViewCellStyle3;
             this.EndTimeA.DataPropertyName = "EndTimeA";
             this.EndTimeA.HeaderText = "第一时段下班";
             this.EndTimeA.Name = "EndTimeA";
@@ -197,7 +193,6 @@ namespace Aldero
             // 
             // StartTimeB
             // 
-            this.StartTimeB.DefaultCellStyle = dataGridViewCellStyle3;
             this.StartTimeB.DataPropertyName = "StartTimeB";
             this.StartTimeB.HeaderText = "第二时段上班";
             this.StartTimeB.Name = "StartTimeB";
@@ -206,7 +201,6 @@ namespace Aldero
             // 
             // EndTimeB
             // 
-            this.EndTimeB.DefaultCellStyle = dataGridViewCellStyle3;
             this.EndTimeB.DataPropertyName = "EndTimeB";
             this.EndTimeB.HeaderText = "第二时段下班";
             this.EndTimeB.Name = "EndTimeB";
@@ -268,11 +262,11 @@ namespace Aldero
         private ObvoTra.exGrid exGrid1;
         private System.Windows.Forms.DataGridViewTextBoxColumn banCiName;
         private System.Windows.Forms.DataGridViewTextBoxColumn banCiCode;
-        private System.Windows.Forms.DataGridViewTextBoxColumn StartTimeA;
-        private System.Windows.Forms.DataGridViewTextBoxColumn EndTimeA;
+        private ObvoTra.exDateColumn StartTimeA;
+        private ObvoTra.exDateColumn EndTimeA;
         private System.Windows.Forms.DataGridViewTextBoxColumn BreakTimeA;
-        private System.Windows.Forms.DataGridViewTextBoxColumn StartTimeB;
-        private System.Windows.Forms.DataGridViewTextBoxColumn EndTimeB;
+        private ObvoTra.exDateColumn StartTimeB;
+        private ObvoTra.exDateColumn EndTimeB;
         private System.Windows.Forms.DataGridViewTextBoxColumn BreakTimeB;
         private System.Windows.Forms.DataGridViewTextBoxColumn OverTimeNum;
         private System.Windows.Forms.DataGridViewTextBoxColumn WorkingHours;

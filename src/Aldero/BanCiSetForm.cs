@@ -28,9 +28,9 @@ namespace Aldero
             foreach (DataGridViewColumn col in exGrid1.Columns)
             {
                 exGrid.exColPropertyClass cp = new exGrid.exColPropertyClass();
-                if (col.DefaultCellStyle.Format == "HH:mm")
+                if (col is exDateColumn)
                 {
-                    cp.ColumnInputType = GridColumnInputType.hhmmColumn;
+                    cp.ColumnInputType = GridColumnInputType.DateColumn;
                 }
                 else if (col.Name == "banCiName")
                 {

@@ -19,7 +19,6 @@ namespace Aldero
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.ToolStrip1 = new System.Windows.Forms.ToolStrip();
             this.AddNewToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.DelToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -32,14 +31,14 @@ namespace Aldero
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.AutoWriteToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.HolidayName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LegalStartDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LegalEndDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HolidayStartDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.HolidayEndDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.LegalStartDate = new ObvoTra.exDateColumn("yyyy-MM-dd");
+            this.LegalEndDate = new ObvoTra.exDateColumn("yyyy-MM-dd");
+            this.HolidayStartDate = new ObvoTra.exDateColumn("yyyy-MM-dd");
+            this.HolidayEndDate = new ObvoTra.exDateColumn("yyyy-MM-dd");
             this.Days = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.TiaoXiuDate1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.TiaoXiuDate2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.TiaoXiuDate3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.TiaoXiuDate1 = new ObvoTra.exDateColumn("yyyy-MM-dd");
+            this.TiaoXiuDate2 = new ObvoTra.exDateColumn("yyyy-MM-dd");
+            this.TiaoXiuDate3 = new ObvoTra.exDateColumn("yyyy-MM-dd");
             this.ToolStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.exGrid1)).BeginInit();
             this.SuspendLayout();
@@ -197,11 +196,9 @@ namespace Aldero
             this.HolidayName.Name = "HolidayName";
             this.HolidayName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.HolidayName.Width = 90;
-            dataGridViewCellStyle3.Format = "yyyy-MM-dd";
             // 
             // LegalStartDate
             // 
-            this.LegalStartDate.DefaultCellStyle = dataGridViewCellStyle3;
             this.LegalStartDate.DataPropertyName = "LegalStartDate";
             this.LegalStartDate.HeaderText = "法定起始日期";
             this.LegalStartDate.Name = "LegalStartDate";
@@ -210,7 +207,6 @@ namespace Aldero
             // 
             // LegalEndDate
             // 
-            this.LegalEndDate.DefaultCellStyle = dataGridViewCellStyle3;
             this.LegalEndDate.DataPropertyName = "LegalEndDate";
             this.LegalEndDate.HeaderText = "法定终止日期";
             this.LegalEndDate.Name = "LegalEndDate";
@@ -219,7 +215,6 @@ namespace Aldero
             // 
             // HolidayStartDate
             // 
-            this.HolidayStartDate.DefaultCellStyle = dataGridViewCellStyle3;
             this.HolidayStartDate.DataPropertyName = "HolidayStartDate";
             this.HolidayStartDate.HeaderText = "放假起始日期";
             this.HolidayStartDate.Name = "HolidayStartDate";
@@ -228,7 +223,6 @@ namespace Aldero
             // 
             // HolidayEndDate
             // 
-            this.HolidayEndDate.DefaultCellStyle = dataGridViewCellStyle3;
             this.HolidayEndDate.DataPropertyName = "HolidayEndDate";
             this.HolidayEndDate.HeaderText = "放假终止日期";
             this.HolidayEndDate.Name = "HolidayEndDate";
@@ -246,7 +240,6 @@ namespace Aldero
             // 
             // TiaoXiuDate1
             // 
-            this.TiaoXiuDate1.DefaultCellStyle = dataGridViewCellStyle3;
             this.TiaoXiuDate1.DataPropertyName = "TiaoXiuDate1";
             this.TiaoXiuDate1.HeaderText = "调休上班日期1";
             this.TiaoXiuDate1.Name = "TiaoXiuDate1";
@@ -255,7 +248,6 @@ namespace Aldero
             // 
             // TiaoXiuDate2
             // 
-            this.TiaoXiuDate2.DefaultCellStyle = dataGridViewCellStyle3;
             this.TiaoXiuDate2.DataPropertyName = "TiaoXiuDate2";
             this.TiaoXiuDate2.HeaderText = "调休上班日期2";
             this.TiaoXiuDate2.Name = "TiaoXiuDate2";
@@ -264,7 +256,6 @@ namespace Aldero
             // 
             // TiaoXiuDate3
             // 
-            this.TiaoXiuDate3.DefaultCellStyle = dataGridViewCellStyle3;
             this.TiaoXiuDate3.DataPropertyName = "TiaoXiuDate3";
             this.TiaoXiuDate3.HeaderText = "调休上班日期3";
             this.TiaoXiuDate3.Name = "TiaoXiuDate3";
@@ -304,13 +295,13 @@ namespace Aldero
         private System.Windows.Forms.ToolStripButton ExitToolStripButton;
         private ObvoTra.exGrid exGrid1;
         private System.Windows.Forms.DataGridViewTextBoxColumn HolidayName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn LegalStartDate;
-        private System.Windows.Forms.DataGridViewTextBoxColumn LegalEndDate;
-        private System.Windows.Forms.DataGridViewTextBoxColumn HolidayStartDate;
-        private System.Windows.Forms.DataGridViewTextBoxColumn HolidayEndDate;
+        private ObvoTra.exDateColumn LegalStartDate;
+        private ObvoTra.exDateColumn LegalEndDate;
+        private ObvoTra.exDateColumn HolidayStartDate;
+        private ObvoTra.exDateColumn HolidayEndDate;
         private System.Windows.Forms.DataGridViewTextBoxColumn Days;
-        private System.Windows.Forms.DataGridViewTextBoxColumn TiaoXiuDate1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn TiaoXiuDate2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn TiaoXiuDate3;
+        private ObvoTra.exDateColumn TiaoXiuDate1;
+        private ObvoTra.exDateColumn TiaoXiuDate2;
+        private ObvoTra.exDateColumn TiaoXiuDate3;
     }
 }
