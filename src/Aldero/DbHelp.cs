@@ -139,7 +139,7 @@ namespace Aldero
                 dap.FillSchema(tbl, SchemaType.Source);
             // As Jet, only key columns refuse nulls, so new rows can leave Yes/No columns unset.
             foreach (DataColumn c in tbl.Columns)
-                c.AllowDBNull = tbl.PrimaryKey.Contains(c);
+                c.AllowDBNull = !tbl.PrimaryKey.Contains(c);
             return tbl;
         }
         /// <summary>
