@@ -65,5 +65,57 @@ namespace Aldero.Tests
             // 4 h in the morning plus 4.5 h in the afternoon less a 30-minute break
             Assert.Equal(480L, Convert.ToInt64(DbHelp.ExecuteScalar("Select WorkingHours From kqBanCi Where banCiName='白班'")));
         }
+    
+        [Fact]
+        public void YearsHolidaysAddedFromTemplatesWithLunarAndQingMingDates()
+        {
+            TestDb.Start();
+            using (HolidayForm f = new HolidayForm())
+            {
+                f.Show();
+                ((ToolStripComboBox)Field(f, "YearToolStripComboBox")).Text = "2024";
+                Click(f, "AutoWriteToolStripButton_Click");
+                Click(f, "SaveToolStripButton_Click");
+                f.Close();
+            }
+            DataTable t = DbHelp.FillTable_Sqlite("Select HolidayName,HolidayStartDate,HolidayEndDate From kqHolidayData Where theYear=2024");
+            Assert.Equal(DbHelp.FillTable_Sqlite("Select id From HolidaySet").Rows.Count, t.Rows.Count);
+            // 正月初一 to 初三 of 2024 fall on 10 to 12 February; Qingming is 4 April
+            DataRow cj = t.Select("HolidayName='春节'")[0];
+            Assert.Equal(new DateTime(2024, 2, 10), Convert.ToDateTime(cj["HolidayStartDate"]));
+            Assert.Equal(new DateTime(2024, 2, 12), Convert.ToDateTime(cj["HolidayEndDate"]));
+            Assert.Equal(new DateTime(2024, 4, 4), Convert.ToDateTime(t.Select("HolidayName='清明节'")[0]["HolidayStartDate"]));
+        }
+    
+        [Fact]
+        public void CalendarMarksAHolidayAndItsSwappedWorkday()
+        {
+            TestDb.Start();
+            kqHolidayClass hd = new kqHolidayClass();
+            hd.LoadData(2025);
+            hd.AddNew();
+            DataRowView drv = hd.dView[hd.dView.Count - 1];
+            drv["HolidayName"] = "国庆节";
+            drv["LegalStartDate"] = drv["HolidayStartDate"] = new DateTime(2025, 10, 1);
+            drv["LegalEndDate"] = drv["HolidayEndDate"] = new DateTime(2025, 10, 8);
+            drv["TiaoXiuDate1"] = new DateTime(2025, 9, 28);
+            drv.EndEdit();
+            hd.SaveData();
+
+            using (CalendarForm f = new CalendarForm())
+            {
+                f.Show();
+                ((ToolStripComboBox)Field(f, "YearToolStripComboBox")).Text = "2025";
+                DataGridView g = (DataGridView)Field(f, "grid1");
+                // 2025 starts on a Wednesday (column 2); 1 October is day 273 of the year
+                DataGridViewCell oct1 = GridFunctions.GetNextNCell(g, 0, 2, 273);
+                Assert.Equal("10月", oct1.Value);
+                Assert.Equal(System.Drawing.Color.Red, oct1.Style.ForeColor);
+                Assert.Equal("国庆节", oct1.ToolTipText);
+                DataGridViewCell sep28 = GridFunctions.GetNextNCell(g, 0, 2, 270);
+                Assert.Equal("国庆节调休", sep28.ToolTipText);
+                f.Close();
+            }
+        }
     }
 }
