@@ -194,6 +194,7 @@ namespace Aldero
             this.DelToolStripButton.Name = "DelToolStripButton";
             this.DelToolStripButton.Size = new System.Drawing.Size(76, 21);
             this.DelToolStripButton.Text = "删除人员";
+            this.DelToolStripButton.Click += new System.EventHandler(this.DelToolStripButton_Click);
             // 
             // SaveToolStripButton
             // 

@@ -165,6 +165,12 @@ namespace Aldero
             }
         }
 
+        private void DelToolStripButton_Click(object sender, EventArgs e)
+        {
+            sds.DeleteRows(exGrid1);
+            exGrid1.exCalcAllColSum();
+        }
+
         private void AutoCalcToolStripButton_Click(object sender, EventArgs e)
         {
             sds.CalcAll();
