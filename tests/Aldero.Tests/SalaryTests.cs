@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Aldero;
+using Aldero.BaseData;
+using Xunit;
+
+namespace Aldero.Tests
+{
+    /// <summary>
+    /// 薪酬管理: account sets, monthly salary sheets, income tax and the department report.
+    /// Department 10 has a child department 11; each test adds its own people and account set.
+    /// </summary>
+    public class SalaryTests
+    {
+        static int nextId = 9000;
+
+        static void Start()
+        {
+            TestDb.Start();
+            if (DbHelp.ExecuteScalar("Select dwCode From dwInfo Where dwCode=10") == null)
+            {
+                DbHelp.ExecuteNonQuery("Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class,HaveChildYn) Values (10,'一部','0',1,1,True)");
+                DbHelp.ExecuteNonQuery("Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class,HaveChildYn) Values (11,'一部一组','0.10',1,2,False)");
+            }
+            bxInit.Dw = new DwTreeClass(true);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return m.Invoke(target, args);
+        }
+
+        static int Int(string sql) => dataClass.GetIntValue(DbHelp.ExecuteScalar(sql));
+
+        /// <summary>
+        /// Runs an action and closes every errListForm it opens, returning the listed errors.
+        /// </summary>
+        static List<string> WithErrList(Action a)
+        {
+            List<string> errs = new List<string>();
+            EventHandler idle = (s, e) =>
+            {
+                foreach (errListForm f in Application.OpenForms.OfType<errListForm>().ToList())
+                {
+                    errs.AddRange(f.Controls.Find("ErrTextBox", true).Cast<TextBox>().SelectMany(t => t.Lines));
+                    f.Close();
+                }
+            };
+            Application.Idle += idle;
+            try { a(); } finally { Application.Idle -= idle; }
+            return errs;
+        }
+
+        static int AddPerson(int dwCode, int ztbh)
+        {
+            int id = ++nextId;
+            DbHelp.ExecuteNonQuery(string.Format("Insert Into jbxx (id,xm,statue,ztbh) Values ({0},'人员{0}',1,{1})", id, ztbh));
+            DbHelp.ExecuteNonQuery(string.Format("Insert Into DwCodeId (MainId,DwCode,StartYear,StartMon,EndYear,EndMon) Values ({0},{1},2000,1,3000,12)", id, dwCode));
+            return id;
+        }
+
+        /// <summary>
+        /// 工资科目 and 工资账套 as their screens save them: two items 基本工资/扣款 (once), a new set,
+        /// the items added to the set and a formula for 应发工资 entered in the formula editor.
+        /// </summary>
+        static int NewSet(string ztmc, string gsTitles)
+        {
+            GzKmSetClass km = new GzKmSetClass();
+            foreach (string kmmc in new[] { "基本工资", "扣款" })
+            {
+                if (km.Tbl.Select("kmmc='" + kmmc + "'").Length == 0)
+                {
+                    km.AddNew();
+                    km.Tbl.Rows[km.Tbl.Rows.Count - 1]["kmmc"] = kmmc;
+                }
+            }
+            km.SaveData();
+
+            GzztMcClass mc = new GzztMcClass();
+            mc.AddNew();
+            mc.Tbl.Rows[mc.Tbl.Rows.Count - 1]["ztmc"] = ztmc;
+            mc.SaveData();
+            int ztbh = Int("Select id From gzztMc Where ztmc='" + ztmc + "'");
+
+            GzztDataClass data = new GzztDataClass(ztbh);
+            // GzztDataClass.AddNew takes these from FieldSelectForm; the rows are built as it builds them.
+            foreach (DataRow k in dataClass.FillTable("Select id,gzfield,kmmc,xsnum From gzKm Where kmmc In ('基本工资','扣款')").Rows)
+            {
+                DataRow r = data.Tbl.NewRow();
+                data.MaxId++;
+                r["id"] = data.MaxId;
+                r["ztbh"] = ztbh;
+                r["gzField"] = k["gzfield"];
+                r["title"] = k["kmmc"];
+                r["ReadOnly"] = false;
+                r["gzFieldLb"] = 1;
+                r["gzKmlb"] = 1;
+                r["kmId"] = k["id"];
+                r["xsNum"] = k["xsnum"];
+                data.Tbl.Rows.Add(r);
+            }
+            frmGzJsgs f = new frmGzJsgs();
+            f.gzzt = data;
+            f.gsField = "gz_yfgz";
+            f.gsTxt = gsTitles;
+            f.NotLessZeroYn = false;
+            f.jsgsSxh = 1;
+            Call(f, "frmGzJsgs_Load", f, EventArgs.Empty);
+            Call(f, "button_Ok_Click", f, EventArgs.Empty);
+            Assert.NotNull(f.gsRealValue);
+            DataRow yf = data.Tbl.Select("gzField='gz_yfgz'")[0];
+            yf["jsgsTxt"] = f.gsRealValue;
+            yf["NotLessZeroYn"] = f.NotLessZeroYn;
+            yf["jsgsSxh"] = f.jsgsSxh;
+            f.Dispose();
+            data.SaveData();
+            return ztbh;
+        }
+
+        static string Field(string kmmc) => DbHelp.ExecuteScalar("Select gzfield From gzKm Where kmmc='" + kmmc + "'").ToString();
+
+        /// <summary>
+        /// 新建 a sheet as GzTableAddForm does (people added automatically), then fill the two items.
+        /// </summary>
+        static GzDataClass NewSheet(int ztbh, int y, int m, decimal jbgz, decimal kk)
+        {
+            GzTablesClass tb = new GzTablesClass();
+            tb.LoadData(-1, -1);
+            tb.AddGzTable(ztbh, y, m, true);
+            GzDataClass gz = new GzDataClass(y, m, ztbh, false);
+            gz.LoadData(0);
+            foreach (DataRowView drv in gz.dView)
+            {
+                drv[Field("基本工资")] = jbgz;
+                drv[Field("扣款")] = kk;
+                drv.EndEdit();
+            }
+            return gz;
+        }
+
+        [Fact]
+        public void AccountSetWithItemAndFormulaIsVerifiedAndSaved()
+        {
+            Start();
+            int ztbh = NewSet("账套甲", "[基本工资]-[扣款]");
+            string gs = DbHelp.ExecuteScalar("Select jsgsTxt From gzztData Where ztbh=" + ztbh + " And gzField='gz_yfgz'").ToString();
+            Assert.Equal("[" + Field("基本工资") + "]-[" + Field("扣款") + "]", gs);
+            Assert.Equal(5, Int("Select Count(*) From gzztData Where ztbh=" + ztbh));
+            // the sheet layout of the set follows its items
+            Assert.Equal(5, Int("Select Count(*) From FormField Where FormName='gzData_" + ztbh + "'"));
+        }
+
+        [Fact]
+        public void FormulaEditorRefusesUnknownItem()
+        {
+            Start();
+            frmGzJsgs f = new frmGzJsgs();
+            f.gzzt = new GzztDataClass(-1);
+            f.gsField = "gz_yfgz";
+            f.gsTxt = "[没有的项目]*2";
+            Call(f, "frmGzJsgs_Load", f, EventArgs.Empty);
+            List<string> errs = WithErrList(() => Call(f, "button_Ok_Click", f, EventArgs.Empty));
+            Assert.Null(f.gsRealValue);
+            Assert.Contains("未找到此字段:没有的项目", errs);
+        }
+
+        [Fact]
+        public void MonthSheetIsCreatedFilledComputedAndClosed()
+        {
+            Start();
+            int ztbh = NewSet("账套乙", "[基本工资]/[扣款]");
+            AddPerson(10, ztbh);
+            AddPerson(11, ztbh);
+            GzDataClass gz = NewSheet(ztbh, 2024, 3, 100, -8);
+            Assert.Equal(2, gz.dView.Count);
+            gz.AutoCalc(null);
+            gz.SaveData();
+            // Jet divides in floating point: 100/-8 = -12.5
+            Assert.Equal(-12.5m, dataClass.GetDecimalValue(DbHelp.ExecuteScalar("Select Min(gz_yfgz) From gzData Where ztbh=" + ztbh)));
+
+            GzTablesClass tb = new GzTablesClass();
+            tb.CountGz(ztbh, 2024, 3);
+            DataRow sheet = tb.Tbl.Rows[0];
+            Assert.Equal(2, dataClass.GetIntValue(sheet["PepoleCount"]));
+            Assert.Equal(-25m, dataClass.GetDecimalValue(sheet["yfGzHj"]));
+            // 结账 as GzTablesClass.Finish writes the dialog's answer
+            sheet["jzyn"] = true;
+            sheet["sfDate"] = new DateTime(2024, 3, 31);
+            tb.SaveData();
+            Assert.True(dataClass.GetBoolValue(DbHelp.ExecuteScalar("Select jzyn From gzTables Where ztbh=" + ztbh)));
+        }
+
+        [Fact]
+        public void SetInUseAndClosedSheetCannotBeDeleted()
+        {
+            Start();
+            int ztbh = NewSet("账套丙", "");
+            AddPerson(10, ztbh);
+            NewSheet(ztbh, 2024, 4, 1, 1).SaveData();
+            GzTablesClass tb = new GzTablesClass();
+            tb.LoadData(-1, ztbh);
+            tb.Tbl.Rows[0]["jzyn"] = true;
+            tb.SaveData();
+
+            string err = "";
+            Assert.False((bool)Call(tb, "CanDel", tb.dView[0], err));
+            GzztMcClass mc = new GzztMcClass();
+            mc.dView.RowFilter = "id=" + ztbh;
+            Assert.False((bool)Call(mc, "CanDel", mc.dView[0], err));
+        }
+
+        [Fact]
+        public void TaxBandsAreSavedAndMonthTaxComputed()
+        {
+            Start();
+            GrSdsRateClass rate = new GrSdsRateClass();
+            rate.SetSdsStartNum(60000);
+            rate.dView[0]["sds_rate"] = 0.03m;
+            rate.CalcSskcs();
+            rate.SaveData();
+            Assert.Equal(2520, Int("Select sds_sskc From GrSds_Rate Where sds_gz_Min=36000"));
+            Assert.Equal(60000, GrSdsRateClass.GetSdsStartNum());
+
+            int ztbh = NewSet("账套丁", "[基本工资]-[扣款]");
+            int id = AddPerson(10, ztbh);
+            GzDataClass gz = NewSheet(ztbh, 2025, 1, 20000, 0);
+            gz.AutoCalc(null);
+            gz.SaveData();
+            GzTablesClass tb = new GzTablesClass();
+            tb.LoadData(2025, ztbh);
+            tb.Tbl.Rows[0]["sfDate"] = new DateTime(2025, 1, 31);
+            tb.SaveData();
+
+            GrSdsCalcMonClass sds = new GrSdsCalcMonClass("个人所得税月计算明细.xml");
+            sds.LoadData(2025, 1, 0);
+            sds.AppendFromGzData();
+            sds.MakeData();
+            sds.SaveData();
+            // (20000 - 60000/12) * 3% = 450
+            Assert.Equal(450m, dataClass.GetDecimalValue(DbHelp.ExecuteScalar("Select sds_yjsds From GrSdsCalcMon Where theYear=2025 And theMon=1 And MainId=" + id)));
+        }
+
+        [Fact]
+        public void OverlappingTaxBandsAreRefused()
+        {
+            Start();
+            GrSdsRateClass rate = new GrSdsRateClass();
+            rate.dView[1]["sds_gz_Min"] = 30000;
+            bool ok = true;
+            List<string> errs = WithErrList(() => ok = rate.CheckData());
+            Assert.False(ok);
+            Assert.Contains("第2行应纳税所得额下限与上一行上限不同!", errs);
+        }
+
+        [Fact]
+        public void ReportTotalsSalaryByDepartment()
+        {
+            Start();
+            int ztbh = NewSet("账套戊", "[基本工资]-[扣款]");
+            AddPerson(10, ztbh);
+            AddPerson(11, ztbh);
+            GzDataClass gz = NewSheet(ztbh, 2023, 5, 300, 0);
+            gz.dView[1][Field("基本工资")] = 200;
+            gz.AutoCalc(null);
+            gz.SaveData();
+
+            ReportClass rpt = new ReportClass();
+            rpt.ReportGz(2023, 5, 2023, 5, ztbh);
+            DataRow parent = rpt.RptTbl.Rows.Find(10);
+            DataRow child = rpt.RptTbl.Rows.Find(11);
+            Assert.Equal(500m, dataClass.GetDecimalValue(parent["gz_yfgz"]));
+            Assert.Equal(2, dataClass.GetIntValue(parent["rs"]));
+            Assert.Equal(1, dataClass.GetIntValue(child["rs"]));
+        }
+    }
+}
