@@ -173,14 +173,14 @@ namespace Aldero.Tests
         public void MonthSheetIsCreatedFilledComputedAndClosed()
         {
             Start();
-            int ztbh = NewSet("账套乙", "[基本工资]/[扣款]");
+            int ztbh = NewSet("账套乙", "Abs([基本工资])/[扣款]");
             AddPerson(10, ztbh);
             AddPerson(11, ztbh);
             GzDataClass gz = NewSheet(ztbh, 2024, 3, 100, -8);
             Assert.Equal(2, gz.dView.Count);
             gz.AutoCalc(null);
             gz.SaveData();
-            // Jet divides in floating point: 100/-8 = -12.5
+            // a formula with a function is worked out by the database, as Jet would: Abs(100)/-8 = -12.5
             Assert.Equal(-12.5m, dataClass.GetDecimalValue(DbHelp.ExecuteScalar("Select Min(gz_yfgz) From gzData Where ztbh=" + ztbh)));
 
             GzTablesClass tb = new GzTablesClass();
