@@ -38,21 +38,31 @@ namespace Aldero.Tests
         static int Int(string sql) => dataClass.GetIntValue(DbHelp.ExecuteScalar(sql));
 
         /// <summary>
+        /// Runs an action; each dialog of type T it opens is answered by <paramref name="answer"/>,
+        /// which must close it.
+        /// </summary>
+        static void Answer<T>(Action<T> answer, Action a) where T : Form
+        {
+            EventHandler idle = (s, e) =>
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().ToList())
+                    answer(f);
+            };
+            Application.Idle += idle;
+            try { a(); } finally { Application.Idle -= idle; }
+        }
+
+        /// <summary>
         /// Runs an action and closes every errListForm it opens, returning the listed errors.
         /// </summary>
         static List<string> WithErrList(Action a)
         {
             List<string> errs = new List<string>();
-            EventHandler idle = (s, e) =>
+            Answer<errListForm>(f =>
             {
-                foreach (errListForm f in Application.OpenForms.OfType<errListForm>().ToList())
-                {
-                    errs.AddRange(f.Controls.Find("ErrTextBox", true).Cast<TextBox>().SelectMany(t => t.Lines));
-                    f.Close();
-                }
-            };
-            Application.Idle += idle;
-            try { a(); } finally { Application.Idle -= idle; }
+                errs.AddRange(((TextBox)f.Controls.Find("ErrTextBox", true)[0]).Lines);
+                f.Close();
+            }, a);
             return errs;
         }
 
@@ -88,22 +98,13 @@ namespace Aldero.Tests
             int ztbh = Int("Select id From gzztMc Where ztmc='" + ztmc + "'");
 
             GzztDataClass data = new GzztDataClass(ztbh);
-            // GzztDataClass.AddNew takes these from FieldSelectForm; the rows are built as it builds them.
-            foreach (DataRow k in dataClass.FillTable("Select id,gzfield,kmmc,xsnum From gzKm Where kmmc In ('基本工资','扣款')").Rows)
+            // 新增 in the set's screen: both items ticked in FieldSelectForm
+            Answer<FieldSelectForm>(fm =>
             {
-                DataRow r = data.Tbl.NewRow();
-                data.MaxId++;
-                r["id"] = data.MaxId;
-                r["ztbh"] = ztbh;
-                r["gzField"] = k["gzfield"];
-                r["title"] = k["kmmc"];
-                r["ReadOnly"] = false;
-                r["gzFieldLb"] = 1;
-                r["gzKmlb"] = 1;
-                r["kmId"] = k["id"];
-                r["xsNum"] = k["xsnum"];
-                data.Tbl.Rows.Add(r);
-            }
+                foreach (TreeNode n in ((TreeView)fm.Controls.Find("treeView1", true)[0]).Nodes["gzkm"].Nodes)
+                    n.Checked = n.Text == "基本工资" || n.Text == "扣款";
+                ((Button)fm.Controls.Find("OkButton", true)[0]).PerformClick();
+            }, data.AddNew);
             frmGzJsgs f = new frmGzJsgs();
             f.gzzt = data;
             f.gsField = "gz_yfgz";
