@@ -234,12 +234,12 @@ namespace Aldero.BaseData
             fd.ColWidth = 15;
             info.Add(fd);
 
-            // This rs entry is built but never added to info; FieldNames gets a column only when
-            // gzKm has a title for it.
+            // FieldNames gets a column only when gzKm has a title for it, so rs is added here.
             fd = new SimpleColFieldInfo();
             fd.FieldName = "rs";
             fd.Title = "人数";
             fd.ColWidth = 3;
+            info.Add(fd);
             foreach (string fdName in FieldNames)
             {
                 if (dic.ContainsKey(fdName))
