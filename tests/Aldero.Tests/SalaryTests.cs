@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,6 +22,10 @@ namespace Aldero.Tests
         static void Start()
         {
             TestDb.Start();
+            // the grid layouts shipped next to the program
+            Directory.CreateDirectory(bxInit.GridViewPath);
+            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(SalaryTests).Assembly.Location), "GridView")))
+                File.Copy(f, bxInit.GridViewPath + Path.GetFileName(f), true);
             if (DbHelp.ExecuteScalar("Select dwCode From dwInfo Where dwCode=10") == null)
             {
                 DbHelp.ExecuteNonQuery("Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class,HaveChildYn) Values (10,'一部','0',1,1,True)");
