@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -22,10 +21,6 @@ namespace Aldero.Tests
         static void Start()
         {
             TestDb.Start();
-            // the grid layouts shipped next to the program
-            Directory.CreateDirectory(bxInit.GridViewPath);
-            foreach (string f in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(SalaryTests).Assembly.Location), "GridView")))
-                File.Copy(f, bxInit.GridViewPath + Path.GetFileName(f), true);
             if (DbHelp.ExecuteScalar("Select dwCode From dwInfo Where dwCode=10") == null)
             {
                 DbHelp.ExecuteNonQuery("Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class,HaveChildYn) Values (10,'一部','0',1,1,True)");
@@ -43,31 +38,16 @@ namespace Aldero.Tests
         static int Int(string sql) => dataClass.GetIntValue(DbHelp.ExecuteScalar(sql));
 
         /// <summary>
-        /// Runs an action; each dialog of type T it opens is answered by <paramref name="answer"/>,
-        /// which must close it.
-        /// </summary>
-        static void Answer<T>(Action<T> answer, Action a) where T : Form
-        {
-            EventHandler idle = (s, e) =>
-            {
-                foreach (T f in Application.OpenForms.OfType<T>().ToList())
-                    answer(f);
-            };
-            Application.Idle += idle;
-            try { a(); } finally { Application.Idle -= idle; }
-        }
-
-        /// <summary>
         /// Runs an action and closes every errListForm it opens, returning the listed errors.
         /// </summary>
         static List<string> WithErrList(Action a)
         {
             List<string> errs = new List<string>();
-            Answer<errListForm>(f =>
+            Dialogs.Run(a, f =>
             {
                 errs.AddRange(((TextBox)f.Controls.Find("ErrTextBox", true)[0]).Lines);
-                f.Close();
-            }, a);
+                return false;
+            });
             return errs;
         }
 
@@ -104,12 +84,13 @@ namespace Aldero.Tests
 
             GzztDataClass data = new GzztDataClass(ztbh);
             // 新增 in the set's screen: both items ticked in FieldSelectForm
-            Answer<FieldSelectForm>(fm =>
+            Dialogs.Run(data.AddNew, fm =>
             {
                 foreach (TreeNode n in ((TreeView)fm.Controls.Find("treeView1", true)[0]).Nodes["gzkm"].Nodes)
                     n.Checked = n.Text == "基本工资" || n.Text == "扣款";
                 ((Button)fm.Controls.Find("OkButton", true)[0]).PerformClick();
-            }, data.AddNew);
+                return true;
+            });
             frmGzJsgs f = new frmGzJsgs();
             f.gzzt = data;
             f.gsField = "gz_yfgz";
