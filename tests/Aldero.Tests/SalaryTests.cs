@@ -84,7 +84,7 @@ namespace Aldero.Tests
 
             GzztDataClass data = new GzztDataClass(ztbh);
             // 新增 in the set's screen: both items ticked in FieldSelectForm
-            Dialogs.Run(data.AddNew, fm =>
+            Dialogs.Run(() => data.AddNew(), fm =>
             {
                 foreach (TreeNode n in ((TreeView)fm.Controls.Find("treeView1", true)[0]).Nodes["gzkm"].Nodes)
                     n.Checked = n.Text == "基本工资" || n.Text == "扣款";
