@@ -85,11 +85,15 @@ namespace Aldero
             this.exGrid1.EnableHeadersVisualStyles = false;
             this.exGrid1.exAutoSumSelectCellsYn = false;
             this.exGrid1.exAutoSumYn = false;
+            this.exGrid1.ExCanSelectColumnYn = true;
             this.exGrid1.exCheckDataYn = false;
             this.exGrid1.ExDataView = null;
             this.exGrid1.ExFindColValues = null;
             this.exGrid1.ExFindDefColName = "";
+            this.exGrid1.ExSelectRowCount = 0;
             this.exGrid1.ExSortYn = false;
+            this.exGrid1.exVirtualAutoYn = false;
+            this.exGrid1.HaveDataViewYn = false;
             this.exGrid1.Location = new System.Drawing.Point(15, 20);
             this.exGrid1.Name = "exGrid1";
             this.exGrid1.PasteCheckYn = true;
@@ -105,9 +109,12 @@ namespace Aldero
             this.exGrid1.RowTemplate.Height = 23;
             this.exGrid1.Size = new System.Drawing.Size(948, 482);
             this.exGrid1.TabIndex = 16;
+            this.exGrid1.VirtualMode = true;
             this.exGrid1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.exGrid1_CellEnter);
             this.exGrid1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.exGrid1_CellFormatting);
             this.exGrid1.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.exGrid1_CellMouseDoubleClick);
+            this.exGrid1.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.exGrid1_CellValueNeeded);
+            this.exGrid1.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.exGrid1_CellValuePushed);
             this.exGrid1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.exGrid1_DataError);
             this.exGrid1.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.exGrid1_RowEnter);
             // 

@@ -16,6 +16,7 @@ namespace Aldero
         private const string GridViewFile = "工资账套项目.xml";
         private const string jsgsGridViewFile = "计算公式表格.xml";
         private Aldero.BaseData.GzztDataClass data;
+        private List<string> GridFields;
         public GzztForm()
         {
             InitializeComponent();
@@ -59,6 +60,9 @@ namespace Aldero
             {
                 exGrid1.Columns["xsNum"].ReadOnly = true;
             }
+            // Built after the columns exist; the value needed and pushed handlers use this list to
+            // map columns to fields.
+            GridFields = GridFunctions.FillGridFieldLst(exGrid1, data.Tbl);
             exGrid1.exCanFilterYn = false;
             data.MyGrid = exGrid1;
         }
@@ -66,6 +70,9 @@ namespace Aldero
         private void AddNew()
         {
             data.AddNew();
+            // The grid is in virtual mode and draws only RowCount rows, so the count must follow
+            // the view after each add.
+            exGrid1.RowCount = data.dView.Count;
         }
         private void Delete()
         {
@@ -81,13 +88,31 @@ namespace Aldero
         }
         #endregion
         /// <summary>
+        /// 表格取值
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void exGrid1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridFunctions.GridCellValueNeeded(exGrid1, e, data.dView, GridFields);
+        }
+        /// <summary>
+        /// 表格赋值
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void exGrid1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridFunctions.GridCellValuePushed(exGrid1, e, data.dView, GridFields);
+        }
+        /// <summary>
         /// 编辑公式
         /// </summary>
         /// <param name="drv"></param>
         private void EditJsgs(DataRowView drv)
         {
             // Only items whose gzkmLb is 2 have a formula to edit.
-            if (dataClass.GetIntValue(drv["gzkmLb"]) == 2)
+            if (DataClass.GetIntValue(drv["gzkmLb"]) == 2)
             {
                 Aldero.frmGzJsgs frmGzJsgs = new Aldero.frmGzJsgs();
                 frmGzJsgs.Text = "计算公式:" + drv["title"].ToString();
@@ -100,19 +125,19 @@ namespace Aldero
                 //新增字段
                 if (drv["NotLessZeroYn"] != DBNull.Value)
                 {
-                    frmGzJsgs.NotLessZeroYn = dataClass.GetIntValue(drv["NotLessZeroYn"]) != 0;
+                    frmGzJsgs.NotLessZeroYn = DataClass.GetBoolValue(drv["NotLessZeroYn"]);
                 }
                 else
                 {
                     frmGzJsgs.NotLessZeroYn = true;
                 }
-                frmGzJsgs.jsgsSxh = dataClass.GetIntValue(drv["jsgsSxh"]);
+                frmGzJsgs.jsgsSxh = DataClass.GetIntValue(drv["jsgsSxh"]);
                 frmGzJsgs.ShowDialog();
                 // A null gsRealValue means the dialog ended without a result, so nothing is
                 // written back.
                 if (frmGzJsgs.gsRealValue != null)
                 {
-                    // The grid is bound, so this write goes into the data view.
+                    // In virtual mode this write goes through CellValuePushed into the data view.
                     exGrid1.CurrentCell.Value = frmGzJsgs.gsRealValue;
                     drv["NotLessZeroYn"] = frmGzJsgs.NotLessZeroYn;
                     drv["jsgsSxh"] = frmGzJsgs.jsgsSxh;
