@@ -9,7 +9,7 @@ using ObvoTra;
 
 namespace Aldero
 {
-    public partial class frmGzzt : Form
+    public partial class GzztForm : Form
     {
         public int GzztBh { get; set; }
         public bool ztYyYn = false;
@@ -17,7 +17,7 @@ namespace Aldero
         private const string jsgsGridViewFile = "计算公式表格.xml";
         private Aldero.BaseData.GzztDataClass data;
         private List<string> GridFields;
-        public frmGzzt()
+        public GzztForm()
         {
             InitializeComponent();
         }
@@ -84,7 +84,7 @@ namespace Aldero
             // is pushed into the data view before saving. Without this, the last edited cell would
             // not be saved.
             exGrid1.CurrentCell = null;
-            data.SaveData_Sqlite();
+            data.SaveData();
         }
         #endregion
         /// <summary>
@@ -125,7 +125,7 @@ namespace Aldero
                 //新增字段
                 if (drv["NotLessZeroYn"] != DBNull.Value)
                 {
-                    frmGzJsgs.NotLessZeroYn = DataClass.GetIntValue(drv["NotLessZeroYn"]) != 0;
+                    frmGzJsgs.NotLessZeroYn = DataClass.GetBoolValue(drv["NotLessZeroYn"]);
                 }
                 else
                 {
