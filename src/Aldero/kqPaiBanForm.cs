@@ -87,11 +87,12 @@ namespace Aldero
             dColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
             dColumn.ReadOnly = true;
             // The new column takes its width from PaiBanCqDays, so that column must exist in the
-            // field list built above or this line throws.
-            dColumn.Width = exGrid1.Columns["PaiBanCqDays"].Width;
+            // field list built above or this line throws; the field list names its columns in
+            // lower case, and Mono looks column names up case-sensitively.
+            dColumn.Width = exGrid1.Columns["paibancqdays"].Width;
             exGrid1.Columns.Add(dColumn);
 
-            exGrid1.Columns["PaiBanCqDays"].Visible = false;  //隐藏实际综合工时天数列
+            exGrid1.Columns["paibancqdays"].Visible = false;  //隐藏实际综合工时天数列
 
             // Day headers for the chosen month are written here and the per-day flags are returned
             // through DaysWorkYnDict.
