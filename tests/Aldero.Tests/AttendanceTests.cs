@@ -38,6 +38,10 @@ namespace Aldero.Tests
             {
                 f.Show();
                 Click(f, "AddNewToolStripButton_Click");
+                exGrid g = (exGrid)Field(f, "exGrid1");
+                // entering the new row sets its read-only state from the item's flags
+                g.CurrentCell = g["kqName", g.RowCount - 1];
+                Assert.False(g.Rows[g.RowCount - 1].ReadOnly);
                 SetCell(f, "kqName", "婚假");
                 SetCell(f, "ShowTxt", "婚");
                 SetCell(f, "cqLb", (short)3);

@@ -100,14 +100,15 @@ namespace Aldero.BaseData
         }
         public bool GetReadOnlyYn(DataRowView drv)
         {
-            return (bool)drv["ReadOnly"];
+            // Rows added here leave ReadOnly unset (the database default is false).
+            return drv["ReadOnly"] != DBNull.Value && (bool)drv["ReadOnly"];
         }
         /// <summary>
         /// Rows marked FixedYn are system attendance items and cannot be deleted.
         /// </summary>
         protected override bool CanDel(DataRowView drv, ref string errTxt)
         {
-            Boolean fixYn = Convert.ToBoolean(drv["FixedYn"]);
+            Boolean fixYn = drv["FixedYn"] != DBNull.Value && Convert.ToBoolean(drv["FixedYn"]);
             if (fixYn)
             {
                 errTxt= "考勤类型名称:{0} ,此行未能删除，原因：系统固定考勤项目!";
