@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System;
 using xlsPrint;
+using myEnum = xlsPrint.myEnum;
 
 namespace Aldero
 {
