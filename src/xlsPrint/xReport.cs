@@ -431,7 +431,9 @@ namespace xlsPrint
         private string SumValue(string name, string format)
         {
             string v;
-            if (!SumFieldValues.TryGetValue(name, out v) && !SumFieldValues.TryGetValue(name.ToLower(), out v))
+            DataGridViewColumn col = FindColumn(name);
+            if (!SumFieldValues.TryGetValue(name, out v) && !SumFieldValues.TryGetValue(name.ToLower(), out v)
+                && (col == null || !SumFieldValues.TryGetValue(col.HeaderText, out v)))
             {
                 return "";
             }
