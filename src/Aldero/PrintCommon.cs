@@ -21,7 +21,7 @@ namespace Aldero
             using (OleDbCommand cmd = new OleDbCommand("Select ReportName,ReportFileName From PrintReportFiles Where FormName=? Order By id", bxInit.conn))
             {
                 cmd.Parameters.AddWithValue("p0", formName ?? "");
-                using (OleDbDataAdapter dap = new OleDbDataAdapter(cmd))
+                using (OleDbDataAdapter dap = new OleDbDataAdapter { SelectCommand = cmd })
                 {
                     DataTable tb = new DataTable();
                     dap.Fill(tb);

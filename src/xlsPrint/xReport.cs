@@ -187,6 +187,7 @@ namespace xlsPrint
             float h = (ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height) - ps.Margins.Top - ps.Margins.Bottom;
             MakePages(h / Scale);
             pageIndex = 0;
+            monoPrinter = Type.GetType("Mono.Runtime") != null && e.PrintAction != PrintAction.PrintToPreview;
         }
 
         private void Pd_PrintPage(object sender, PrintPageEventArgs e)
@@ -258,7 +259,7 @@ namespace xlsPrint
                 using (SolidBrush fb = new SolidBrush(s.CellFont.ForeColor == Color.Empty ? Color.Black : s.CellFont.ForeColor))
                 {
                     RectangleF trc = new RectangleF(rc.X + 2, rc.Y, rc.Width - 4, rc.Height);
-                    g.DrawString(text, f, fb, trc, s.Alignment.StrFormat);
+                    DrawText(g, text, f, fb, trc, s.Alignment.StrFormat.Alignment, s.Alignment.StrFormat.LineAlignment);
                 }
             }
             if (s.Borders.yn)
@@ -270,6 +271,39 @@ namespace xlsPrint
                 DrawLine(g, s.Borders.DiagonalLeft, rc.Left, rc.Top, rc.Right, rc.Bottom);
                 DrawLine(g, s.Borders.DiagonalRight, rc.Left, rc.Bottom, rc.Right, rc.Top);
             }
+        }
+
+        private static Graphics measureG;
+        /// <summary>
+        /// Mono在打印机上绘制文本时按1/72英寸取坐标和字号,比线条所用的1/100英寸大100/72倍
+        /// </summary>
+        private bool monoPrinter;
+
+        /// <summary>
+        /// 按对齐方式算出文本位置,平移到该点再绘制:Mono打印时,DrawString的坐标、布局矩形内的偏移及MeasureString会被错误缩放,
+        /// 只有原点处的文本位置正确,故文本尺寸在位图上量取,按其DPI换算为1/100英寸
+        /// </summary>
+        private void DrawText(Graphics g, string text, Font f, Brush b, RectangleF rc, StringAlignment h, StringAlignment v)
+        {
+            if (measureG == null)
+            {
+                measureG = Graphics.FromImage(new Bitmap(1, 1));
+            }
+            SizeF sz = measureG.MeasureString(text, f);
+            sz = new SizeF(sz.Width * 100 / measureG.DpiX, sz.Height * 100 / measureG.DpiY);
+            float x = rc.X, y = rc.Y;
+            if (h == StringAlignment.Center) x += (rc.Width - sz.Width) / 2;
+            else if (h == StringAlignment.Far) x += rc.Width - sz.Width;
+            if (v == StringAlignment.Center) y += (rc.Height - sz.Height) / 2;
+            else if (v == StringAlignment.Far) y += rc.Height - sz.Height;
+            GraphicsState gs = g.Save();
+            g.TranslateTransform(x, y);
+            if (monoPrinter)
+            {
+                g.ScaleTransform(0.72f, 0.72f);
+            }
+            g.DrawString(text, f, b, 0, 0);
+            g.Restore(gs);
         }
 
         private static void DrawLine(Graphics g, Border b, float x1, float y1, float x2, float y2)
@@ -296,10 +330,7 @@ namespace xlsPrint
                 {
                     string t = ReplaceText(parts[i].value ?? "").Replace("&P", pageNo).Replace("&N", pageCount).Replace("&&", "&");
                     if (t == "") continue;
-                    using (StringFormat sf = new StringFormat { Alignment = al[i] })
-                    {
-                        g.DrawString(t, f, Brushes.Black, rc, sf);
-                    }
+                    DrawText(g, t, f, Brushes.Black, rc, al[i], StringAlignment.Near);
                 }
             }
         }

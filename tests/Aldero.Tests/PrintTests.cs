@@ -1,0 +1,124 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Aldero;
+using Xunit;
+
+namespace Aldero.Tests
+{
+    /// <summary>
+    /// Reports printed from a screen's grid through the shipped print templates (PrintView), on the
+    /// CUPS PDF printer that .ci/printer.sh sets up.
+    /// </summary>
+    public class PrintTests
+    {
+        static readonly string BinPath = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location);
+
+        /// <summary>
+        /// A grid as MonpayForm shows it: bound to the monthly payments, columns named by field.
+        /// </summary>
+        static ObvoTra.exGrid MonPayGrid(int rows)
+        {
+            DataTable tb = new DataTable();
+            tb.Columns.Add("xm", typeof(string));
+            tb.Columns.Add("sfzhm", typeof(string));
+            tb.Columns.Add("m_ylbx_gr", typeof(decimal));
+            tb.Columns.Add("m_sybx_gr", typeof(decimal));
+            tb.Columns.Add("m_yb_gr", typeof(decimal));
+            for (int i = 1; i <= rows; i++)
+            {
+                tb.Rows.Add("Person" + i, "11010119800101" + i.ToString("0000"), 100m + i, 10m, 2.5m);
+            }
+            Form frm = new Form();
+            ObvoTra.exGrid grid = new ObvoTra.exGrid();
+            grid.AutoGenerateColumns = false;
+            foreach (DataColumn dc in tb.Columns)
+            {
+                DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn { Name = dc.ColumnName, DataPropertyName = dc.ColumnName, HeaderText = dc.ColumnName };
+                if (dc.DataType == typeof(decimal)) col.DefaultCellStyle.Format = "0.00";
+                grid.Columns.Add(col);
+            }
+            frm.Controls.Add(grid);
+            frm.CreateControl();
+            grid.ExDataView = tb.DefaultView;
+            return grid;
+        }
+
+        static xlsPrint.xReport OpenMonPayReport(ObvoTra.exGrid grid)
+        {
+            xlsPrint.xReport rpt = new xlsPrint.xReport(grid, true);
+            Assert.True(rpt.OpenXml(Path.Combine(BinPath, "PrintView", "月缴费表_个人.xml")));
+            rpt.ReplaceTextDict.Add("{部门}", "办公室");
+            rpt.ReplaceTextDict.Add("{年}", "2024");
+            rpt.ReplaceTextDict.Add("{月}", "5");
+            DataView dv = grid.ExDataView;
+            foreach (string f in new[] { "m_ylbx_gr", "m_sybx_gr", "m_yb_gr" })
+            {
+                rpt.SumFieldValues.Add(f, dv.Table.Compute("Sum(" + f + ")", "").ToString());
+            }
+            return rpt;
+        }
+
+        [Fact]
+        public void PreviewPagesGridRowsWithHeaderOnEveryPageAndTotalsAtTheEnd()
+        {
+            ObvoTra.exGrid grid = MonPayGrid(80);
+            xlsPrint.xReport rpt = OpenMonPayReport(grid);
+            PreviewPrintController pc = new PreviewPrintController();
+            rpt.RunPrint(pc);
+
+            Assert.True(rpt.Pages.Count > 1);
+            Assert.Equal(rpt.Pages.Count, pc.GetPreviewPageInfo().Length);
+            foreach (var page in rpt.Pages)
+            {
+                // title with the replaced texts, then the column header row
+                Assert.Equal("办公室2024年5月社会保险个人缴费表", page[0].Texts[1]);
+                Assert.Equal("姓名", page[1].Texts[2]);
+            }
+            var data = rpt.Pages.SelectMany(p => p).Where(r => r.TemplateRow == 3).ToList();
+            Assert.Equal(80, data.Count);
+            Assert.Equal(Enumerable.Range(1, 80).Select(i => i.ToString()), data.Select(r => r.Texts[1]));
+            Assert.Equal("Person80", data[79].Texts[2]);
+            Assert.Equal("180.00", data[79].Texts[4]);
+            // the grand total row closes the last page only
+            var last = rpt.Pages.Last().Last();
+            Assert.Equal(4, last.TemplateRow);
+            Assert.Equal("合计", last.Texts[1]);
+            Assert.Equal("11240.00", last.Texts[4]);
+            Assert.Equal("800.00", last.Texts[5]);
+            Assert.Equal(1, rpt.Pages.SelectMany(p => p).Count(r => r.TemplateRow == 4));
+        }
+
+        [Fact]
+        public void PrintToThePdfPrinterWritesTheGridValues()
+        {
+            ObvoTra.exGrid grid = MonPayGrid(3);
+            xlsPrint.xReport rpt = OpenMonPayReport(grid);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            rpt.Print(1);
+
+            string pdf = null;
+            string[] dirs = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
+            for (int i = 0; i < 60 && pdf == null; i++)
+            {
+                Thread.Sleep(500);
+                pdf = dirs.Where(Directory.Exists).SelectMany(d => new DirectoryInfo(d).GetFiles("*.pdf"))
+                    .Where(f => f.LastWriteTime >= start && f.Length > 0).OrderBy(f => f.LastWriteTime).Select(f => f.FullName).LastOrDefault();
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(500);
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Contains("Person2", text);
+            Assert.Contains("110101198001010003", text);
+            Assert.Contains("103.00", text);
+            Assert.Contains("306.00", text);
+        }
+    }
+}
