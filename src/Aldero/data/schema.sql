@@ -1101,3 +1101,11 @@ INSERT INTO FormField(id,FormName,FieldName,TableName,xh,ColWidth,ReadOnly,Fixed
   (408,'LdhtFrm','htlb','ldhtList',8,8,1,0),
   (409,'LdhtFrm','htzt','ldhtList',9,8,0,0);
 INSERT INTO GridStyles(FormName) VALUES ('PersonForm'),('kqMonDataForm'),('kqPaiBanForm'),('GzTablesForm');
+-- Print templates (PrintView) of the printing screens; gzData_1 is the first payroll set.
+INSERT INTO PrintReportFiles(id,FormName,ReportName,ReportFileName) VALUES
+  (1,'MonPayForm_Gr','个人缴费表','月缴费表_个人.xml'),
+  (2,'MonPayForm_Qy','企业缴费表','月缴费表_企业.xml'),
+  (3,'gzData_1','工资表','工资表.xml'),
+  (4,'gz_countForm','工资收入统计表','工资收入统计表.xml'),
+  (5,'GrSdsCalcMonForm','个人所得税计算表','个人所得税计算表.xml'),
+  (6,'kqMonDataForm','月考勤表','月考勤表.xml');
