@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing.Printing;
@@ -17,8 +18,6 @@ namespace Aldero.Tests
     /// </summary>
     public class PrintTests
     {
-        static readonly string BinPath = Path.GetDirectoryName(typeof(PrintTests).Assembly.Location);
-
         /// <summary>
         /// A grid as MonpayForm shows it: bound to the monthly payments, columns named by field.
         /// </summary>
@@ -49,10 +48,16 @@ namespace Aldero.Tests
             return grid;
         }
 
+        /// <summary>
+        /// As MonpayForm's 打印预览 and 打印: the report chosen in the combo, from PrintView.
+        /// </summary>
         static xlsPrint.xReport OpenMonPayReport(ObvoTra.exGrid grid)
         {
+            TestDb.Start();
+            ComboBox cb = new ComboBox();
+            List<string> names = PrintCommon.FillReportCombox("MonPayForm_Gr", cb);
             xlsPrint.xReport rpt = new xlsPrint.xReport(grid, true);
-            Assert.True(rpt.OpenXml(Path.Combine(BinPath, "PrintView", "月缴费表_个人.xml")));
+            Assert.True(rpt.OpenXml(bxInit.PrintViewPath + PrintCommon.GetPrintReportFileName(cb, names)));
             rpt.ReplaceTextDict.Add("{部门}", "办公室");
             rpt.ReplaceTextDict.Add("{年}", "2024");
             rpt.ReplaceTextDict.Add("{月}", "5");
@@ -62,6 +67,28 @@ namespace Aldero.Tests
                 rpt.SumFieldValues.Add(f, dv.Table.Compute("Sum(" + f + ")", "").ToString());
             }
             return rpt;
+        }
+
+        [Fact]
+        public void LayoutFileGivesTheGridItsHeadersAndColumns()
+        {
+            TestDb.Start();
+            DataTable tb = new DataTable();
+            foreach (string f in new[] { "grbh", "xm", "sfzhm" }) tb.Columns.Add(f, typeof(string));
+            foreach (string f in new[] { "m_ylbx_gr", "m_sybx_gr", "m_yb_gr" }) tb.Columns.Add(f, typeof(decimal));
+            ObvoTra.exGrid grid = new ObvoTra.exGrid();
+            ShowGridClass sg = new ShowGridClass();
+            Assert.True(sg.FillGridFromReport("月缴费明细_个人.xml", ref grid, tb, null, true));
+
+            var cols = grid.Columns.Cast<DataGridViewColumn>().ToList();
+            Assert.Equal(new[] { "grbh", "xm", "sfzhm", "m_ylbx_gr", "m_sybx_gr", "m_yb_gr" }, cols.Select(c => c.DataPropertyName));
+            Assert.Equal(new[] { "个人编号", "姓名", "身份证号码", "养老保险", "失业保险", "医疗保险" }, cols.Select(c => c.HeaderText));
+            // the marker row's styles and the column widths (points to pixels)
+            Assert.Equal("0.00", grid.Columns["m_ylbx_gr"].DefaultCellStyle.Format);
+            Assert.Equal(DataGridViewContentAlignment.MiddleRight, grid.Columns["m_ylbx_gr"].DefaultCellStyle.Alignment);
+            Assert.Equal(160, grid.Columns["sfzhm"].Width);
+            // the layout's jbxx fields make the data classes' select list
+            Assert.Equal("j.grbh,j.xm,j.sfzhm", sg.GetJbxxFieldSql("月缴费明细_个人.xml"));
         }
 
         [Fact]
