@@ -147,5 +147,36 @@ namespace Aldero.Tests
             Assert.Contains("103.00", text);
             Assert.Contains("306.00", text);
         }
+
+        [Fact]
+        public void ReportSettingsAddAndDeleteAScreensReportsThatTheComboThenOffers()
+        {
+            TestDb.Start();
+            bool saved = false;
+            List<string> seen = Dialogs.Run(() => saved = PrintCommon.SetReport("kqMonDataForm"), f =>
+            {
+                PrintReportSetForm frm = f as PrintReportSetForm;
+                if (frm == null) return false;
+                ObvoTra.exGrid grid = (ObvoTra.exGrid)frm.Controls.Find("exGrid1", true)[0];
+                Assert.Equal(1, grid.RowCount);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                frm.DelToolStripButton.PerformClick();
+                frm.AddToolStripButton.PerformClick();
+                DataRowView drv = grid.ExDataView[grid.ExDataView.Count - 1];
+                drv["ReportName"] = "考勤汇总";
+                drv["ReportFileName"] = "考勤汇总.xml";
+                drv.EndEdit();
+                frm.SaveToolStripButton.PerformClick();
+                frm.ExitToolStripButton.PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { "报表设置" }, seen);
+            Assert.True(saved);
+            ComboBox cb = new ComboBox();
+            List<string> names = PrintCommon.FillReportCombox("kqMonDataForm", cb);
+            Assert.Equal(new[] { "考勤汇总" }, cb.Items.Cast<string>());
+            Assert.Equal("考勤汇总.xml", PrintCommon.GetPrintReportFileName(cb, names));
+        }
     }
 }
