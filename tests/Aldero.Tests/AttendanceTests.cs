@@ -121,5 +121,57 @@ namespace Aldero.Tests
                 f.Close();
             }
         }
+    
+        /// <summary>
+        /// Picks the department in the form's own tree, as a click on it would.
+        /// </summary>
+        static void PickDw(Form f, string key)
+        {
+            TreeView tree = (TreeView)Field(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find(key, true)[0];
+        }
+
+        [Fact]
+        public void MonthsRosterMadeAutomaticallyAndAttendanceFilledAndCountedFromIt()
+        {
+            TestDb.Start();
+            DbHelp.ExecuteNonQuery("Insert Into dwInfo(dwCode,dwName,fatherCode,xh,class) Values (91,'考勤部','0',91,1)");
+            DbHelp.ExecuteNonQuery("Insert Into jbxx(id,xm,statue) Values (9101,'排班甲',1)");
+            DbHelp.ExecuteNonQuery("Insert Into DwCodeId(MainId,DwCode,StartYear,StartMon,EndYear,EndMon) Values (9101,91,2000,1,3000,12)");
+            DbHelp.ExecuteNonQuery("Insert Into kqBanCi(id,banCiName,banCiCode) Values (9101,'早班',12)");
+            bxInit.CurrentYear = 2023;
+            bxInit.CurrentMonth = 3;
+            bxInit.Dw = new DwTreeClass(true);
+            using (kqPaiBanForm f = new kqPaiBanForm())
+            {
+                f.Show();
+                PickDw(f, "0.91");
+                kqPaiBanClass pb = (kqPaiBanClass)Field(f, "paiBan");
+                Assert.Equal(1, pb.AppendFromJbxx());
+                pb.dView[0]["day1"] = (short)12;
+                Click(f, "AutoWriteToolStripButton_Click");
+                Click(f, "SaveToolStripButton_Click");
+                f.Close();
+            }
+            // March 2023 has 23 working days: the shift of the 1st is carried to each of them
+            Assert.Equal(23L, Convert.ToInt64(DbHelp.ExecuteScalar("Select PaiBanCqDays From kqPaiBan Where MainId=9101 And theYear=2023 And theMon=3")));
+            Assert.Equal(DBNull.Value, DbHelp.ExecuteScalar("Select day4 From kqPaiBan Where MainId=9101"));
+
+            using (kqMonDataForm f = new kqMonDataForm())
+            {
+                f.Show();
+                kqMonDataClass kq = (kqMonDataClass)Field(f, "kq");
+                Assert.Equal(1, kq.AppendFromJbxx());
+                Click(f, "AutoSetCq_ToolStripButton_Click");
+                Click(f, "CountCq_ToolStripButton_Click");
+                Click(f, "SaveToolStripButton_Click");
+                f.Close();
+            }
+            DataRow r = DbHelp.FillTable_Sqlite("Select * From kqMonData Where MainId=9101 And theYear=2023 And theMon=3").Rows[0];
+            Assert.Equal(23L, Convert.ToInt64(r["WillCqDays"]));
+            Assert.Equal(23L, Convert.ToInt64(r["RealCqDays"]));
+            Assert.Equal(8L, Convert.ToInt64(r["HolidayDays"]));
+            Assert.Equal(5L, Convert.ToInt64(r["day4"]));
+        }
     }
 }
