@@ -51,6 +51,21 @@ namespace Aldero.Tests
             }
             Assert.Equal(3L, Convert.ToInt64(DbHelp.ExecuteScalar("Select cqLb From kqXiangMu Where kqName='婚假'")));
             Assert.Equal("婚", bxInit.KqXiangMuDict[21].ShowTxt);
+            // a fixed item is kept, the new one goes, and the global items follow
+            using (KqXiangMu f = new KqXiangMu())
+            {
+                f.Show();
+                exGrid g = (exGrid)Field(f, "exGrid1");
+                g.ClearSelection();
+                g.Rows[0].Selected = true;
+                g.Rows[g.RowCount - 1].Selected = true;
+                Dialogs.Run(() => Click(f, "DelToolStripButton_Click"));
+                Click(f, "SaveToolStripButton_Click");
+                f.Close();
+            }
+            Assert.Null(DbHelp.ExecuteScalar("Select id From kqXiangMu Where kqName='婚假'"));
+            Assert.NotNull(DbHelp.ExecuteScalar("Select id From kqXiangMu Where kqCode=1"));
+            Assert.False(bxInit.KqXiangMuDict.ContainsKey(21));
 
             using (BanCiSetForm f = new BanCiSetForm())
             {
@@ -172,6 +187,30 @@ namespace Aldero.Tests
             Assert.Equal(23L, Convert.ToInt64(r["RealCqDays"]));
             Assert.Equal(8L, Convert.ToInt64(r["HolidayDays"]));
             Assert.Equal(5L, Convert.ToInt64(r["day4"]));
+        }
+    
+        [Fact]
+        public void RosterRowDeletedOnTheScreenIsSaved()
+        {
+            TestDb.Start();
+            DbHelp.ExecuteNonQuery("Insert Into dwInfo(dwCode,dwName,fatherCode,xh,class) Values (92,'考勤二部','0',92,1)");
+            DbHelp.ExecuteNonQuery("Insert Into jbxx(id,xm,statue) Values (9201,'排班乙',1)");
+            DbHelp.ExecuteNonQuery("Insert Into DwCodeId(MainId,DwCode,StartYear,StartMon,EndYear,EndMon) Values (9201,92,2000,1,3000,12)");
+            bxInit.Dw = new DwTreeClass(true);
+            using (kqPaiBanForm f = new kqPaiBanForm())
+            {
+                f.Show();
+                PickDw(f, "0.92");
+                ((kqPaiBanClass)Field(f, "paiBan")).AppendFromJbxx();
+                Click(f, "SaveToolStripButton_Click");
+                exGrid g = (exGrid)Field(f, "exGrid1");
+                g.ClearSelection();
+                g.Rows[0].Selected = true;
+                Click(f, "DelToolStripButton_Click");
+                Click(f, "SaveToolStripButton_Click");
+                f.Close();
+            }
+            Assert.Equal(0L, Convert.ToInt64(DbHelp.ExecuteScalar("Select Count(*) From kqPaiBan Where MainId=9201")));
         }
     }
 }

@@ -116,6 +116,8 @@ namespace Aldero.BaseData
             int PaiBanDays;
             foreach(DataRow row in Tbl.Rows)
             {
+                // Rows deleted on the screen have no values to read.
+                if (row.RowState == DataRowState.Deleted) continue;
                 iCqDays=dataClass.GetIntValue(row["cqDays"]);
                 PaiBanDays=dataClass.GetIntValue(row["PaiBanCqDays"]);
                 if (iCqDays!= PaiBanDays)
