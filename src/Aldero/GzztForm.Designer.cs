@@ -1,6 +1,6 @@
 namespace Aldero
 {
-	partial class frmGzzt
+	partial class GzztForm
 	{
 		/// <summary>
 		/// 必需的设计器变量。
@@ -175,14 +175,14 @@ namespace Aldero
             this.ExitToolStripButton.Text = "退出";
             this.ExitToolStripButton.Click += new System.EventHandler(this.ExitToolStripButton_Click);
             // 
-            // frmGzzt
+            // GzztForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(975, 536);
             this.Controls.Add(this.ToolStrip1);
             this.Controls.Add(this.groupBox_gzztData);
-            this.Name = "frmGzzt";
+            this.Name = "GzztForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "工资账套管理";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GzztForm_FormClosing);
