@@ -27,14 +27,14 @@ namespace Aldero.Tests
         // ---- helpers -------------------------------------------------------------------
 
         /// <summary>
-        /// A department under the root, as dwForm would save it; bxInit.Dw is read again as
-        /// MainForm does after dwForm closes.
+        /// A department under the root, as dwForm would save it, ordered after the other tests'
+        /// departments; bxInit.Dw is read again as dwForm does on closing.
         /// </summary>
         static short NewDept()
         {
             seq++;
             short code = (short)(dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(dwCode) From dwInfo")) + 1);
-            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({code},'测试部门{code}','0',{code},1)"));
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({code},'测试部门{code}','0',{9000 + code},1)"));
             bxInit.Dw = new DwTreeClass(true);
             return code;
         }
@@ -311,6 +311,7 @@ namespace Aldero.Tests
             DataRowView added = dw.dView[dw.dView.Count - 1];
             string name = "新部门" + seq;
             added["dwName"] = name;
+            added["xh"] = 9999;
             added.EndEdit();
             Click(f, "SaveToolStripButton_Click");
             Assert.Equal("0", DbHelp.ExecuteScalar($"Select fatherCode From dwInfo Where dwName='{name}'"));

@@ -95,8 +95,8 @@ namespace Aldero.BaseData
 
         /// <summary>
         /// Collects the ID numbers of staff who are not in the loaded table. CheckData uses it to
-        /// reject numbers that already exist elsewhere in the database. An empty sfzhm is stored
-        /// under an empty-string key.
+        /// reject numbers that already exist elsewhere in the database. People without an sfzhm
+        /// share the empty-string key, and a number held twice keeps the last name.
         /// </summary>
         public void FillAllSfzDict()
         {
@@ -119,7 +119,7 @@ namespace Aldero.BaseData
                 {
                     j = dataClass.GetIntValue(dr["id"]);
                     if(!OldId.Contains(j))
-                        AllSfzDict.Add(dr["sfzhm"].ToString(), dr["xm"].ToString());
+                        AllSfzDict[dr["sfzhm"].ToString()] = dr["xm"].ToString();
                 }
             }
         }
