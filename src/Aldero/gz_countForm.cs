@@ -215,6 +215,7 @@ namespace Aldero
 
         private void ToolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            DwTreeView.Visible = false;
         }
 
         private void SaveToolStripButton_Click(object sender, EventArgs e)
