@@ -84,6 +84,11 @@ namespace Aldero.BaseData
 
                 System.Data.DataTable tb = new System.Data.DataTable();
                 dap.FillSchema(tb, System.Data.SchemaType.Mapped);
+                // The pivoted months take the types of the columns they are merged into.
+                foreach (System.Data.DataColumn dc in tb.Columns)
+                {
+                    dc.DataType = _tbl.Columns[dc.ColumnName].DataType;
+                }
                 dap.Fill(tb);
                 tb.PrimaryKey = new System.Data.DataColumn[] { tb.Columns["id"] };
 
