@@ -53,11 +53,6 @@ namespace Aldero.BaseData
             AddExpColumn("real_qyhj", "ISNULL(m_ylbx_qy,0)+ISNULL(m_sybx_qy,0)+ISNULL(m_yb_qy,0)+ISNULL(m_gs_qy,0)+ISNULL(m_shengyu_qy,0)");
         }
 
-        public override void AddNew()
-        {
-
-        }
-
         /// <summary>
         /// 读入某年月某部门的数据，年月部门和筛选条件都没变时不重读，返回 0
         /// </summary>
