@@ -985,7 +985,8 @@ namespace ObvoTra
                 {
                     aCell = this.SelectedCells[i];
                 }
-                catch (InvalidCastException)
+                // The selection can shrink while this runs; Mono then throws ArgumentOutOfRange.
+                catch (Exception ex) when (ex is InvalidCastException || ex is ArgumentOutOfRangeException)
                 {
                     ErrYn = true;
                     break;
