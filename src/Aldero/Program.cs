@@ -14,7 +14,7 @@ namespace Aldero
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             bxInit.Init(AppDomain.CurrentDomain.BaseDirectory);
-            //TMP Application.Run(new MainForm());
+            Application.Run(new MainForm());
         }
     }
 }
