@@ -37,6 +37,8 @@ namespace Aldero
             cols.Add(new SimpleColFieldInfo { FieldName = "sfzhm", Title = "身份证号码", ColWidth = 20 });
             cols.Add(new SimpleColFieldInfo { FieldName = "dwcode", Title = "部门", ColWidth = 16 });
             cols.Add(new SimpleColFieldInfo { FieldName = "ztbh", Title = "工资账套", ColWidth = 16 });
+            // the department column comes with the first LoadData; the grid needs it before
+            rel.Tbl.Columns.Add("dwCode", typeof(short));
             ShowGridClass sg = new ShowGridClass();
             Dictionary<string, Dictionary<short, string>> combos = rel.SpecialComboxCols();
             combos.Add("dwcode", dataClass.GetDwDicts());

@@ -143,6 +143,8 @@ namespace Aldero.Tests
         static void PickDw(Form f, string key)
         {
             TreeView tree = (TreeView)Field(f, "DwTreeView");
+            // shown first, as 选择部门 does: a hidden tree raises no selection on Mono
+            tree.Visible = true;
             tree.SelectedNode = tree.Nodes.Find(key, true)[0];
         }
 

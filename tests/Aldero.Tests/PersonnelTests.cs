@@ -33,7 +33,8 @@ namespace Aldero.Tests
         static short NewDept()
         {
             seq++;
-            short code = (short)(dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(dwCode) From dwInfo")) + 1);
+            // codes from 500 on stay clear of the fixed codes other test classes use
+            short code = (short)(Math.Max(500, dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(dwCode) From dwInfo"))) + 1);
             Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({code},'测试部门{code}','0',{9000 + code},1)"));
             bxInit.Dw = new DwTreeClass(true);
             return code;
