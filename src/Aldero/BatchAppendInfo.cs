@@ -21,6 +21,7 @@ namespace Aldero
         private System.ComponentModel.IContainer components = null;
         Dictionary<String, Dictionary<short, String>> SpecialCols=new Dictionary<string, Dictionary<short, string>>();  // 特殊组合列的字典数据源
         Dictionary<String, String> ColTitleNameDict = new Dictionary<string, string>(); // 电子表格列与表头对应的字典
+        List<String> GridFields;  // 表格对应的列
         bool SaveDataYn = false;
 
         internal ToolStrip ToolStrip1;
@@ -82,6 +83,8 @@ namespace Aldero
                 // only run once per form.
                 ColTitleNameDict.Add(c.HeaderText, c.DataPropertyName.ToLower());
             }
+            //构建表格对应的列集
+            GridFields = GridFunctions.FillGridFieldLst(exGrid1, jbxx.Tbl);
         }
 
 
@@ -108,6 +111,9 @@ namespace Aldero
             int count = 0;
            
             count = jbxx.SaveData();
+            // The grid is in virtual mode, so its row count must be reset by hand whenever the
+            // view's row count changes.
+            exGrid1.RowCount = jbxx.dView.Count;
             // Set after every save call, even one that saved 0 rows, so closing always refreshes
             // the person dictionary once a save has run.
             SaveDataYn = true;  // 写入数据成功，窗体退出时调用 bxInit.FillPersonDict();
@@ -128,8 +134,22 @@ namespace Aldero
             if(openFileDialog1.ShowDialog() ==DialogResult.OK && File.Exists(openFileDialog1.FileName) )
             {
                 int count = jbxx.ImportFromExcel(this.openFileDialog1.FileName,ColTitleNameDict,false);
+                // Same as after saving: the virtual grid shows no imported rows until RowCount
+                // matches the view.
+                exGrid1.RowCount = jbxx.dView.Count;
+                exGrid1.Refresh();
                 MessageBox.Show("共导入" + count.ToString() + "条记录!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }            
+        }
+
+        private void exGrid1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridFunctions.GridCellValueNeeded(exGrid1, e, jbxx.dView, GridFields);
+        }
+
+        private void exGrid1_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            GridFunctions.GridCellValuePushed(exGrid1, e, jbxx.dView, GridFields);
         }
 
         private void AddNewToolStripButton_Click(object sender, EventArgs e)
@@ -404,11 +424,15 @@ namespace Aldero
             this.exGrid1.exAutoSumSelectCellsYn = false;
             this.exGrid1.exAutoSumYn = false;
             this.exGrid1.exCanFilterYn = true;
+            this.exGrid1.ExCanSelectColumnYn = true;
             this.exGrid1.exCheckDataYn = false;
             this.exGrid1.ExDataView = null;
             this.exGrid1.ExFindColValues = null;
             this.exGrid1.ExFindDefColName = "";
+            this.exGrid1.ExSelectRowCount = 0;
             this.exGrid1.ExSortYn = true;
+            this.exGrid1.exVirtualAutoYn = false;
+            this.exGrid1.HaveDataViewYn = false;
             this.exGrid1.Location = new Point(0, 28);
             this.exGrid1.Name = "exGrid1";
             this.exGrid1.PasteCheckYn = true;
@@ -424,6 +448,9 @@ namespace Aldero
             this.exGrid1.RowTemplate.Height = 23;
             this.exGrid1.Size = new Size(844, 579);
             this.exGrid1.TabIndex = 19;
+            this.exGrid1.VirtualMode = true;
+            this.exGrid1.CellValueNeeded += new DataGridViewCellValueEventHandler(this.exGrid1_CellValueNeeded);
+            this.exGrid1.CellValuePushed += new DataGridViewCellValueEventHandler(this.exGrid1_CellValuePushed);
             this.exGrid1.DataError += new DataGridViewDataErrorEventHandler(this.exGrid1_DataError);
             // 
             // saveFileDialog1
