@@ -1008,6 +1008,24 @@ namespace ObvoTra
         }
 
 
+        static readonly bool MonoYn = Type.GetType("Mono.Runtime") != null;
+        /// <summary>
+        /// Mono's combo cell shows the stored code; show the code's text from DisplayValues, as
+        /// .NET's combo cell does.
+        /// </summary>
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            short code;
+            string txt;
+            if (MonoYn && e.ColumnIndex >= 0 && e.ColumnIndex < ExColPros.Count && ExColPros[e.ColumnIndex].DisplayValues != null
+                && e.Value != null && short.TryParse(e.Value.ToString(), out code) && ExColPros[e.ColumnIndex].DisplayValues.TryGetValue(code, out txt))
+            {
+                e.Value = txt;
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
+
         /// <summary>
         /// Leaving a cell marks any in-flight background sum as stale.
         /// </summary>

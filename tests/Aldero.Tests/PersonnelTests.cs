@@ -160,6 +160,9 @@ namespace Aldero.Tests
             Assert.True(id > 0);
             Assert.Equal((int)dw, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select DwCode From DwCodeId Where MainId={id} And EndYear=3000")));
             Assert.False(jbxx.DataChangeYn);
+            // the code column shows the code's text
+            ObvoTra.exGrid grid = Get<ObvoTra.exGrid>(f, "exGrid1");
+            Assert.Equal("在职", grid.Rows[jbxx.dView.Count - 1].Cells["statue"].FormattedValue);
             Close(f);
         }
 
