@@ -121,14 +121,11 @@ namespace Aldero.Tests
             Assert.Equal(1, rpt.Pages.SelectMany(p => p).Count(r => r.TemplateRow == 4));
         }
 
-        [Fact]
-        public void PrintToThePdfPrinterWritesTheGridValues()
+        /// <summary>
+        /// The PDF the printer writes for a job sent after start, or null after 30 seconds.
+        /// </summary>
+        internal static string WaitForPdf(DateTime start)
         {
-            ObvoTra.exGrid grid = MonPayGrid(3);
-            xlsPrint.xReport rpt = OpenMonPayReport(grid);
-            DateTime start = DateTime.Now.AddSeconds(-1);
-            rpt.Print(1);
-
             string pdf = null;
             string[] dirs = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
             for (int i = 0; i < 60 && pdf == null; i++)
@@ -137,6 +134,18 @@ namespace Aldero.Tests
                 pdf = dirs.Where(Directory.Exists).SelectMany(d => new DirectoryInfo(d).GetFiles("*.pdf"))
                     .Where(f => f.LastWriteTime >= start && f.Length > 0).OrderBy(f => f.LastWriteTime).Select(f => f.FullName).LastOrDefault();
             }
+            return pdf;
+        }
+
+        [Fact]
+        public void PrintToThePdfPrinterWritesTheGridValues()
+        {
+            ObvoTra.exGrid grid = MonPayGrid(3);
+            xlsPrint.xReport rpt = OpenMonPayReport(grid);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            rpt.Print(1);
+
+            string pdf = WaitForPdf(start);
             Assert.NotNull(pdf);
             Thread.Sleep(500);
             Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
