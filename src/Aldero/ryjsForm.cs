@@ -65,13 +65,8 @@ namespace Aldero
             cols.Add(new BxStruct.SimpleColFieldInfo { FieldName = "sfzhm", Title = "身份证号码", ColWidth = 20 });
             cols.Add(new BxStruct.SimpleColFieldInfo { FieldName = "dwCode", Title = "部门", ColWidth = 20 });
             ShowGridClass sgc = new ShowGridClass();
-            Dictionary<short, string> dwDict = new Dictionary<short, string>();
-            foreach (KeyValuePair<int, string> kv in bxInit.Dw.DwNameDict)
-            {
-                dwDict.Add((short)kv.Key, kv.Value);
-            }
             sgc.SpecialComboxCols = new Dictionary<string, Dictionary<short, string>>();
-            sgc.SpecialComboxCols.Add("dwcode", dwDict);
+            sgc.SpecialComboxCols.Add("dwcode", dataClass.GetDwDicts());
             sgc.FillGridFromSimpleFieldList(ref exGrid1, tbl, cols);
             exGrid1.ExFindDefColName = "xm";
             exGrid1.exAddStatusStrip();
