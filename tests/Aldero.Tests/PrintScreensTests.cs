@@ -23,6 +23,7 @@ namespace Aldero.Tests
         [InlineData(typeof(gz_countForm))]
         [InlineData(typeof(GrSdsCalcMonForm))]
         [InlineData(typeof(kqMonDataForm))]
+        [InlineData(typeof(pay_Year))]
         public void PrintingScreenPreviewsPrintsSetsUpAndSetsReports(Type formType)
         {
             TestDb.Start();

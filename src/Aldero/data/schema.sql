@@ -1108,4 +1108,5 @@ INSERT INTO PrintReportFiles(id,FormName,ReportName,ReportFileName) VALUES
   (3,'gzData_1','工资表','工资表.xml'),
   (4,'gz_countForm','工资收入统计表','工资收入统计表.xml'),
   (5,'GrSdsCalcMonForm','个人所得税计算表','个人所得税计算表.xml'),
-  (6,'kqMonDataForm','月考勤表','月考勤表.xml');
+  (6,'kqMonDataForm','月考勤表','月考勤表.xml'),
+  (7,'pay_Year','年缴纳明细表','年缴纳明细表.xml');
