@@ -34,6 +34,9 @@ namespace Aldero.Tests
                 ToolStripComboBox sort = (ToolStripComboBox)typeof(MainForm).GetField("ToolStripComboBox_Sort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
                 Assert.Equal("按顺序号排序", sort.Text);
                 Assert.Equal("shx", bxInit.SortOnFieldName);
+                sort.SelectedIndex = 2;
+                Assert.Equal("", dataClass.GetSysSetStr("SortField"));
+                Assert.Equal("", bxInit.SortOnFieldName);
                 Assert.NotNull(bxInit.Dw);
 
                 foreach (string name in Buttons)
