@@ -6,6 +6,7 @@ using Aldero;
 using Aldero.BaseData;
 using ObvoTra;
 using Xunit;
+using static Aldero.Tests.Dialogs;
 
 namespace Aldero.Tests
 {
@@ -14,19 +15,9 @@ namespace Aldero.Tests
     /// </summary>
     public class AttendanceTests
     {
-        static object Field(Form f, string name)
-        {
-            return f.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
-        }
-
-        static void Click(Form f, string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
-        }
-
         static void SetCell(Form f, string col, object value)
         {
-            exGrid g = (exGrid)Field(f, "exGrid1");
+            exGrid g = (exGrid)Get<object>(f, "exGrid1");
             g[col, g.RowCount - 1].Value = value;
         }
 
@@ -38,7 +29,7 @@ namespace Aldero.Tests
             {
                 f.Show();
                 Click(f, "AddNewToolStripButton_Click");
-                exGrid g = (exGrid)Field(f, "exGrid1");
+                exGrid g = (exGrid)Get<object>(f, "exGrid1");
                 // entering the new row sets its read-only state from the item's flags
                 g.CurrentCell = g["kqName", g.RowCount - 1];
                 Assert.False(g.Rows[g.RowCount - 1].ReadOnly);
@@ -55,7 +46,7 @@ namespace Aldero.Tests
             using (KqXiangMu f = new KqXiangMu())
             {
                 f.Show();
-                exGrid g = (exGrid)Field(f, "exGrid1");
+                exGrid g = (exGrid)Get<object>(f, "exGrid1");
                 g.ClearSelection();
                 g.Rows[0].Selected = true;
                 g.Rows[g.RowCount - 1].Selected = true;
@@ -92,7 +83,7 @@ namespace Aldero.Tests
             using (HolidayForm f = new HolidayForm())
             {
                 f.Show();
-                ((ToolStripComboBox)Field(f, "YearToolStripComboBox")).Text = "2024";
+                ((ToolStripComboBox)Get<object>(f, "YearToolStripComboBox")).Text = "2024";
                 Click(f, "AutoWriteToolStripButton_Click");
                 Click(f, "SaveToolStripButton_Click");
                 f.Close();
@@ -124,8 +115,8 @@ namespace Aldero.Tests
             using (CalendarForm f = new CalendarForm())
             {
                 f.Show();
-                ((ToolStripComboBox)Field(f, "YearToolStripComboBox")).Text = "2025";
-                DataGridView g = (DataGridView)Field(f, "grid1");
+                ((ToolStripComboBox)Get<object>(f, "YearToolStripComboBox")).Text = "2025";
+                DataGridView g = (DataGridView)Get<object>(f, "grid1");
                 // 2025 starts on a Wednesday (column 2); 1 October is day 273 of the year
                 DataGridViewCell oct1 = GridFunctions.GetNextNCell(g, 0, 2, 273);
                 Assert.Equal("10月", oct1.Value);
@@ -142,7 +133,7 @@ namespace Aldero.Tests
         /// </summary>
         static void PickDw(Form f, string key)
         {
-            TreeView tree = (TreeView)Field(f, "DwTreeView");
+            TreeView tree = (TreeView)Get<object>(f, "DwTreeView");
             // shown first, as 选择部门 does: a hidden tree raises no selection on Mono
             tree.Visible = true;
             tree.SelectedNode = tree.Nodes.Find(key, true)[0];
@@ -163,7 +154,7 @@ namespace Aldero.Tests
             {
                 f.Show();
                 PickDw(f, "0.91");
-                kqPaiBanClass pb = (kqPaiBanClass)Field(f, "paiBan");
+                kqPaiBanClass pb = (kqPaiBanClass)Get<object>(f, "paiBan");
                 Assert.Equal(1, pb.AppendFromJbxx());
                 pb.dView[0]["day1"] = (short)12;
                 Click(f, "AutoWriteToolStripButton_Click");
@@ -177,7 +168,7 @@ namespace Aldero.Tests
             using (kqMonDataForm f = new kqMonDataForm())
             {
                 f.Show();
-                kqMonDataClass kq = (kqMonDataClass)Field(f, "kq");
+                kqMonDataClass kq = (kqMonDataClass)Get<object>(f, "kq");
                 Assert.Equal(1, kq.AppendFromJbxx());
                 Click(f, "AutoSetCq_ToolStripButton_Click");
                 Click(f, "CountCq_ToolStripButton_Click");
@@ -203,9 +194,9 @@ namespace Aldero.Tests
             {
                 f.Show();
                 PickDw(f, "0.92");
-                ((kqPaiBanClass)Field(f, "paiBan")).AppendFromJbxx();
+                ((kqPaiBanClass)Get<object>(f, "paiBan")).AppendFromJbxx();
                 Click(f, "SaveToolStripButton_Click");
-                exGrid g = (exGrid)Field(f, "exGrid1");
+                exGrid g = (exGrid)Get<object>(f, "exGrid1");
                 g.ClearSelection();
                 g.Rows[0].Selected = true;
                 Click(f, "DelToolStripButton_Click");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Aldero.Tests
@@ -33,6 +34,22 @@ namespace Aldero.Tests
             try { act(); }
             finally { t.Stop(); t.Dispose(); }
             return seen;
+        }
+
+        /// <summary>
+        /// Runs a form's event handler as its button or menu item would.
+        /// </summary>
+        public static void Click(Form f, string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A private field of a screen (its data class, grid or tree).
+        /// </summary>
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static IEnumerable<Form> EnumerateOpen()

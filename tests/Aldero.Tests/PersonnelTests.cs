@@ -9,6 +9,7 @@ using Aldero;
 using Aldero.BaseData;
 using NPOI.HSSF.UserModel;
 using Xunit;
+using static Aldero.Tests.Dialogs;
 
 namespace Aldero.Tests
 {
@@ -53,15 +54,6 @@ namespace Aldero.Tests
             return "110101" + birth + (seq % 100).ToString("00") + seqDigit + "X";
         }
 
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Click(Form f, string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-        }
 
         static T Open<T>(short dw) where T : Form, new()
         {

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Aldero;
 using Xunit;
+using static Aldero.Tests.Dialogs;
 
 namespace Aldero.Tests
 {
@@ -13,11 +14,6 @@ namespace Aldero.Tests
     /// </summary>
     public class PrintScreensTests
     {
-        static void Click(Form f, string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-        }
-
         [Theory]
         [InlineData(typeof(MonpayForm))]
         [InlineData(typeof(gz_countForm))]
