@@ -248,6 +248,8 @@ namespace Aldero
                     else
                     {
                         thisCol.ReadOnly = true;
+                        // the placeholder gets its property entry too, so ExColPros stays in step with the columns
+                        exGrid1.ExColPros.Add(new ObvoTra.exGrid.exColPropertyClass());
                     }
                 
                     thisCol.SortMode = DataGridViewColumnSortMode.NotSortable;

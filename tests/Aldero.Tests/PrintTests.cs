@@ -89,6 +89,14 @@ namespace Aldero.Tests
             Assert.Equal(160, grid.Columns["sfzhm"].Width);
             // the layout's jbxx fields make the data classes' select list
             Assert.Equal("j.grbh,j.xm,j.sfzhm", sg.GetJbxxFieldSql("月缴费明细_个人.xml"));
+
+            // a marker the table lacks becomes a placeholder; the columns after it keep their properties
+            tb.Columns.Remove("sfzhm");
+            ObvoTra.exGrid grid2 = new ObvoTra.exGrid();
+            Assert.True(sg.FillGridFromReport("月缴费明细_个人.xml", ref grid2, tb, null, true));
+            Assert.Equal(grid2.ColumnCount, grid2.ExColPros.Count);
+            Assert.True(grid2.Columns[2].ReadOnly);
+            Assert.Equal(ObvoTra.GridColumnInputType.Decimal, grid2.ExColPros[3].ColumnInputType);
         }
 
         [Fact]
