@@ -69,9 +69,12 @@ namespace Aldero.Tests
         static void Close(Form f)
         {
             // a save prompt, if any, is answered No
-            Modal.Count("MessageBoxForm", f.Close);
+            Run(f.Close, null, DialogResult.No);
             f.Dispose();
         }
+
+        // the title of errListForm, the program's error list
+        const string ErrListTitle = "提示信息";
 
         static void SelectRows(Form f, params int[] ids)
         {
@@ -83,51 +86,6 @@ namespace Aldero.Tests
                     r.Selected = true;
             }
             Assert.Equal(ids.Length, g.SelectedRows.Count);
-        }
-
-        /// <summary>
-        /// Answers a modal dialog: a timer, which the dialog's own message loop runs, finds the
-        /// open form by its type name and acts on it.
-        /// </summary>
-        static class Modal
-        {
-            public static void Answer(string typeName, Action<Form> act)
-            {
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
-                {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible && x.Modal);
-                    if (f != null)
-                    {
-                        t.Stop();
-                        t.Dispose();
-                        act(f);
-                    }
-                };
-                t.Start();
-            }
-
-            /// <summary>
-            /// Runs action while dialogs of typeName are closed as they come; returns how many came.
-            /// </summary>
-            public static int Count(string typeName, Action action)
-            {
-                int n = 0;
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (s, e) =>
-                {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible && x.Modal);
-                    if (f != null)
-                    {
-                        n++;
-                        f.Close();
-                    }
-                };
-                t.Start();
-                try { action(); }
-                finally { t.Stop(); t.Dispose(); }
-                return n;
-            }
         }
 
         // ---- people ----------------------------------------------------------------------
@@ -169,9 +127,7 @@ namespace Aldero.Tests
             JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
             SelectRows(f, man, woman, wrong);
 
-            int errForms = 0;
-            Modal.Answer("MessageBoxForm", m => m.Close());
-            errForms = Modal.Count("errListForm", () => Click(f, "SfzToCsnyToolStripMenuItem_Click"));
+            int errForms = Run(() => Click(f, "SfzToCsnyToolStripMenuItem_Click"), null, DialogResult.OK).Count(t => t == ErrListTitle);
 
             Assert.Equal(1, errForms);
             DataRow m1 = jbxx.Tbl.Rows.Find(man), w1 = jbxx.Tbl.Rows.Find(woman), x1 = jbxx.Tbl.Rows.Find(wrong);
@@ -215,7 +171,7 @@ namespace Aldero.Tests
             drv["sfzhm"] = sfzhm;
             drv["statue"] = 1;
             drv.EndEdit();
-            int errForms = Modal.Count("errListForm", () => Click(f, "SaveToolStripButton_Click"));
+            int errForms = Run(() => Click(f, "SaveToolStripButton_Click")).Count(t => t == ErrListTitle);
 
             Assert.Equal(1, errForms);
             Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select Count(*) From jbxx Where sfzhm='{sfzhm}'")));
@@ -236,15 +192,15 @@ namespace Aldero.Tests
 
             try
             {
-                Modal.Answer("FilterAdv", fa =>
+                Run(() => Click(f, "toolStripButton_FilterAdv_Click"), fa =>
                 {
                     ComboBox field = Get<ComboBox>(fa, "FieldComboBox");
                     field.SelectedValue = "xb";
                     CheckedListBox values = Get<CheckedListBox>(fa, "ValueCheckedListBox");
                     values.SetItemChecked(values.Items.IndexOf("女"), true);
                     Click(fa, "OkButton_Click");
+                    return true;
                 });
-                Click(f, "toolStripButton_FilterAdv_Click");
 
                 Assert.Equal(1, jbxx.dView.Count);
                 Assert.Equal(woman, dataClass.GetIntValue(jbxx.dView[0]["id"]));
@@ -281,8 +237,7 @@ namespace Aldero.Tests
             // the 从电子表格导入 item after its file dialog
             int n = jbxx.ImportFromExcel(file, Get<Dictionary<string, string>>(f, "ColTitleNameDict"), false);
             Assert.Equal(1, n);
-            Modal.Answer("MessageBoxForm", m => m.Close());
-            Click(f, "SaveToolStripButton_Click");
+            Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK);
 
             int id = dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm='{sfzhm}' And xm='导入甲' And statue=1"));
             Assert.True(id > 0);
@@ -317,7 +272,7 @@ namespace Aldero.Tests
             g.ClearSelection();
             foreach (DataGridViewRow r in g.Rows)
                 r.Selected = dataClass.GetIntValue(((DataRowView)r.DataBoundItem)["dwCode"]) == staffed;
-            int errForms = Modal.Count("errListForm", () => Click(f, "DelToolStripButton_Click"));
+            int errForms = Run(() => Click(f, "DelToolStripButton_Click")).Count(t => t == ErrListTitle);
             Assert.Equal(1, errForms);
             Click(f, "SaveToolStripButton_Click");
             Assert.NotNull(DbHelp.ExecuteScalar($"Select dwCode From dwInfo Where dwCode={staffed}"));
@@ -356,7 +311,7 @@ namespace Aldero.Tests
             Get<ComboBox>(f, "ReasonComboBox").SelectedValue = "2";
             Get<DateTimePicker>(f, "JsDateTimePicker").Value = new DateTime(2024, 3, 15);
 
-            int errForms = Modal.Count("errListForm", () => Click(f, "RyjsToolStripButton_Click"));
+            int errForms = Run(() => Click(f, "RyjsToolStripButton_Click")).Count(t => t == ErrListTitle);
 
             Assert.Equal(1, errForms);
             Assert.Equal(1, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select statue From jbxx Where id={id}")));
