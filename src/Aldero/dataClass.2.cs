@@ -199,14 +199,13 @@ namespace Aldero
         /// </summary>
         public static string GetDwFatherCodeFilter(int dwCode)
         {
-            // Example: father path "1.3" with dwCode 7 gives "1.3.7%". A unit without a father
-            // gives just "%".
+            // Example: father path "1.3" with dwCode 7 gives "1.3.7". A unit without a father
+            // gives "".
             string f = bxInit.Dw.GetDwFather(dwCode);
             if (f != "")
             {
                 f += "." + dwCode.ToString();
             }
-            f += "%";
             return f;
         }
         /// <summary>
@@ -216,10 +215,10 @@ namespace Aldero
         {
             string dwFatherCodeFilter = GetDwFatherCodeFilter(dwCode);
             string sql = "Select c.MainId,c.DwCode From DwCodeId As c Inner Join dwInfo As d On c.dwCode=d.dwCode Where 1=1 ";
-            // A filter of just "%" means no unit restriction is applied.
-            if (dwFatherCodeFilter != "%")
+            // An empty filter means no unit restriction is applied.
+            if (dwFatherCodeFilter != "")
             {
-                sql += "And (d.dwCode=" + dwCode.ToString() + " Or d.fatherCode Like '" + dwFatherCodeFilter.ToString() + "')";
+                sql += "And (d.dwCode=" + dwCode.ToString() + " Or d.fatherCode='" + dwFatherCodeFilter + "' Or d.fatherCode Like '" + dwFatherCodeFilter + ".%')";
             }
             // Year and month are folded into a count of months, e.g. 2023/5 becomes 2023*12+5 =
             // 24281. The range is inclusive at both ends.

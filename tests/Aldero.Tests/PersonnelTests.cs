@@ -279,6 +279,23 @@ namespace Aldero.Tests
             Close(f);
         }
 
+        [Fact]
+        public void ChoosingADepartmentLeavesOutADepartmentWhoseCodeBeginsWithItsCode()
+        {
+            // dw and dw*10: "0.dw%" is also the start of "0.dw0", the path of the other's groups
+            short dw = NewDept(), other = (short)(dw * 10), group = (short)(dw * 10 + 1);
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({other},'部门{other}','0',{other},1)"));
+            Assert.Null(DbHelp.ExecuteNonQuery($"Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values ({group},'一组{group}','0.{other}',1,2)"));
+            bxInit.Dw = new DwTreeClass(true);
+            int own = NewPerson("本部人", Sfz("19810101", 1), dw);
+            NewPerson("他部人", Sfz("19810102", 2), group);
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+
+            Assert.Equal(new[] { own }, jbxx.dView.Cast<DataRowView>().Select(r => dataClass.GetIntValue(r["id"])).ToArray());
+            Close(f);
+        }
+
         // ---- reduction and move ----------------------------------------------------------
 
         [Fact]

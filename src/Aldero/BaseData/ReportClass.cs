@@ -287,8 +287,8 @@ namespace Aldero.BaseData
                     newrow["class"] = row["class"];
                     if (dwclass > 1)
                         newrow["dwName"] = new string(' ', (dwclass - 1) * 4) + row["dwName"].ToString();
-                    // A descendant's fatherCode starts with this department's own path. For
-                    // example, fatherCode ".1.5" and dwCode 7 give the prefix ".1.5.7".
+                    // A descendant's fatherCode is this department's own path or starts with it and
+                    // a dot. For example, fatherCode ".1.5" and dwCode 7 give ".1.5.7".
                     fatherCode = row["fatherCode"].ToString() + "." + dwCode.ToString();
 
                     //DwCode的所有子部门和DwCode自身部门统计
@@ -296,7 +296,7 @@ namespace Aldero.BaseData
                     // When dwCode is 0 the filter stays empty, so Select returns every row and the
                     // row totals the whole table.
                     if(dwCode!=0)
-                        filter = "fatherCode Like '" + fatherCode + "%' Or dwCode=" + dwCode.ToString();
+                        filter = "fatherCode='" + fatherCode + "' Or fatherCode Like '" + fatherCode + ".%' Or dwCode=" + dwCode.ToString();
                     dRows = dataTbl.Select(filter);
                     foreach (DataRow drow in dRows)
                     {
