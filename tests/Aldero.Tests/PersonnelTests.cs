@@ -279,6 +279,30 @@ namespace Aldero.Tests
             Close(f);
         }
 
+        /// <summary>
+        /// In dwForm, selects the tree node key and adds a department named name under it; returns its code.
+        /// </summary>
+        static int AddDept(dwForm f, string key, string name)
+        {
+            DwTreeClass dw = Get<DwTreeClass>(f, "dw");
+            TreeView tree = Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find(key, true)[0];
+            Click(f, "AddNewToolStripButton_Click");
+            DataRowView added = dw.dView[dw.dView.Count - 1];
+            added["dwName"] = name;
+            added.EndEdit();
+            return dataClass.GetIntValue(added["dwCode"]);
+        }
+
+        static void DeleteDept(dwForm f, int code)
+        {
+            DataGridView g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            g.ClearSelection();
+            foreach (DataGridViewRow r in g.Rows)
+                r.Selected = dataClass.GetIntValue(((DataRowView)r.DataBoundItem)["dwCode"]) == code;
+            Click(f, "DelToolStripButton_Click");
+        }
+
         [Fact]
         public void ChoosingADepartmentLeavesOutADepartmentWhoseCodeBeginsWithItsCode()
         {
@@ -293,6 +317,25 @@ namespace Aldero.Tests
             JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
 
             Assert.Equal(new[] { own }, jbxx.dView.Cast<DataRowView>().Select(r => dataClass.GetIntValue(r["id"])).ToArray());
+            Close(f);
+        }
+
+        [Fact]
+        public void DwFormRefusesToDeleteADepartmentWhoseChildWasAddedInTheSameSession()
+        {
+            short dw = NewDept();
+            dwForm f = new dwForm();
+            f.Show();
+            int parent = AddDept(f, "0." + dw, "生产部" + seq);
+            AddDept(f, "0." + dw + "." + parent, "一车间" + seq);
+            Click(f, "SaveToolStripButton_Click");
+
+            Get<TreeView>(f, "DwTreeView").SelectedNode = Get<TreeView>(f, "DwTreeView").Nodes.Find("0." + dw, true)[0];
+            int errForms = Run(() => DeleteDept(f, parent)).Count(t => t == ErrListTitle);
+            Click(f, "SaveToolStripButton_Click");
+
+            Assert.Equal(1, errForms);
+            Assert.NotNull(DbHelp.ExecuteScalar($"Select dwCode From dwInfo Where dwCode={parent}"));
             Close(f);
         }
 

@@ -420,6 +420,7 @@ namespace Aldero.BaseData
                 newDataRow["dwName"] = "新增部门";
                 newDataRow["dwCode"] = _MaxDwCode;
                 newDataRow["fatherCode"] = currentNode.Name;
+                DwFatherDict[_MaxDwCode] = currentNode.Name;
                 Tbl.Rows.Add(newDataRow);
                 DwTree.BeginUpdate();
                 string newKey = currentNode.Name + "." + _MaxDwCode.ToString();
