@@ -339,6 +339,23 @@ namespace Aldero.Tests
             Close(f);
         }
 
+        [Fact]
+        public void DwFormSavesDepartmentsWithTheCodesItsTreeGaveThem()
+        {
+            short dw = NewDept();
+            dwForm f = new dwForm();
+            f.Show();
+            AddDept(f, "0." + dw, "新增一" + seq);
+            DeleteDept(f, AddDept(f, "0." + dw, "新增二" + seq));
+            int sales = AddDept(f, "0." + dw, "销售部" + seq);
+            int group = AddDept(f, "0." + dw + "." + sales, "华北组" + seq);
+            Click(f, "SaveToolStripButton_Click");
+            Close(f);
+
+            Assert.Equal("0." + dw, DbHelp.ExecuteScalar($"Select fatherCode From dwInfo Where dwCode={sales} And dwName='销售部{seq}'"));
+            Assert.Equal("0." + dw + "." + sales, DbHelp.ExecuteScalar($"Select fatherCode From dwInfo Where dwCode={group} And dwName='华北组{seq}'"));
+        }
+
         // ---- reduction and move ----------------------------------------------------------
 
         [Fact]

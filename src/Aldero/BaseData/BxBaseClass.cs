@@ -545,7 +545,7 @@ namespace Aldero.BaseData
         /// <summary>
         /// 增加行时给行自动编号
         /// </summary>
-        protected void SetAddRowId()
+        protected virtual void SetAddRowId()
         {
             string sql = "Select Max({0}) as id From {1}";
             sql = string.Format(sql, IdName, TableName);

@@ -490,6 +490,11 @@ namespace Aldero.BaseData
             base.DeleteRows(exGrid1);
         }
 
+        //部门代码在新增时给定,树和下级部门的fatherCode都用它,保存时不再重新编号
+        protected override void SetAddRowId()
+        {
+        }
+
  
         public void SetChild()
         {
