@@ -764,8 +764,10 @@ namespace ObvoTra
                 LogicsA.Add(new ListCombo("<=", "小于或等于"));
                 // The pattern operators are offered only for string columns. Their codes include
                 // the opening quote, for example "like '%" for "contains", which GetGridFilter
-                // joins directly to the value.
-                if (FilterGrid.Columns[FilterGrid.MouseAtCol].ValueType.Name == "String")
+                // joins directly to the value. Mono leaves ValueType null on bound columns, whose
+                // type is then the bound field's.
+                DataGridViewColumn col0 = FilterGrid.Columns[FilterGrid.MouseAtCol];
+                if ((col0.ValueType ?? FilterGrid.ExDataView.Table.Columns[col0.DataPropertyName].DataType).Name == "String")
                 {
                     LogicsA.Add(new ListCombo("like '", "起始于"));
                     LogicsA.Add(new ListCombo("not like '", "并非起始于"));

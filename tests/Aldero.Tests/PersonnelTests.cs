@@ -339,5 +339,36 @@ namespace Aldero.Tests
             Assert.Equal(new int[] { to, 2024, 6, 3000, 12 }, moves.Rows[1].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
             Close(f);
         }
+
+        // ---- the grid's column filter and batch entry ------------------------------------
+
+        [Fact]
+        public void ColumnFilterOfThePersonGridNarrowsAndClears()
+        {
+            short dw = NewDept();
+            NewPerson("张三", Sfz("19810101", 1), dw);
+            NewPerson("李四", Sfz("19810102", 2), dw);
+            NewPerson("王五", Sfz("19810103", 3), dw);
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            // the header menu acts on the column last clicked: 姓名
+            typeof(ObvoTra.exGrid).GetField("MouseAtCol", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(g, g.Columns["xm"].Index);
+            MethodInfo menu(string item) => typeof(ObvoTra.exGrid).GetMethod(item, BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Run(() => menu("FilterToolStripMenuItem_Click").Invoke(g, new object[] { null, EventArgs.Empty }), fm =>
+            {
+                ComboBox logic = Get<ComboBox>(fm, "comboBox_LogicA");
+                logic.SelectedIndex = logic.FindStringExact("包含");
+                Get<ComboBox>(fm, "comboBoxA").Text = "三";
+                Click(fm, "OK_button_Click");
+                return true;
+            });
+
+            Assert.Equal(new[] { "张三" }, jbxx.dView.Cast<DataRowView>().Select(r => r["xm"].ToString()));
+            menu("CancelFilterToolStripMenuItem_Click").Invoke(g, new object[] { null, EventArgs.Empty });
+            Assert.Equal(3, jbxx.dView.Count);
+            Close(f);
+        }
     }
 }
