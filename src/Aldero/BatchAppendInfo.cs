@@ -98,6 +98,7 @@ namespace Aldero
             {
                 jbxx.AddNew();
             }
+            exGrid1.RowCount = jbxx.dView.Count;
         }
 
         /// <summary>

@@ -370,5 +370,41 @@ namespace Aldero.Tests
             Assert.Equal(3, jbxx.dView.Count);
             Close(f);
         }
+
+        [Fact]
+        public void BatchAppendInfoShowsNewRowsToTypeIntoAndSavesThem()
+        {
+            short dw = NewDept();
+            string[] xm = { "成批甲", "成批乙" }, sfzhm = { Sfz("19930101", 1), Sfz("19930102", 2) };
+            BatchAppendInfo f = new BatchAppendInfo();
+            f.Show();
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            // 新增人员 twice with the default count 1
+            Click(f, "AddNewToolStripButton_Click");
+            Click(f, "AddNewToolStripButton_Click");
+
+            Assert.Equal(2, g.RowCount);
+            for (int r = 0; r < 2; r++)
+            {
+                foreach (var cell in new[] { ("xm", xm[r]), ("sfzhm", sfzhm[r]) })
+                {
+                    g.CurrentCell = g[cell.Item1, r];
+                    Assert.True(g.BeginEdit(true));
+                    g.EditingControl.Text = cell.Item2;
+                    Assert.True(g.EndEdit());
+                }
+                // the code columns take the picked code
+                g["dwcode", r].Value = dw;
+                g["statue", r].Value = (short)1;
+            }
+            // the "共保存了2人!" box
+            Assert.Equal(new[] { "提示" }, Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK));
+            foreach (int r in new[] { 0, 1 })
+            {
+                int id = dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm='{sfzhm[r]}' And xm='{xm[r]}'"));
+                Assert.Equal((int)dw, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select DwCode From DwCodeId Where MainId={id}")));
+            }
+            Close(f);
+        }
     }
 }
