@@ -1809,6 +1809,13 @@ namespace ObvoTra
             MouseLocation.X = e.X;
             MouseLocation.Y = e.Y;
             base.OnMouseUp(e);
+            // Mono raises CellMouseUp on data cells only, so a column header's menu is raised here.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (MonoYn && hit.Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                Rectangle r = GetCellDisplayRectangle(hit.ColumnIndex, -1, false);
+                OnCellMouseUp(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X - r.X, e.Y - r.Y, e));
+            }
         }
 
         Point MouseLocation = new Point(0, 0);
@@ -1844,7 +1851,11 @@ namespace ObvoTra
                 }
                 GridDataMenu.Show(this, MouseLocation);
             }
-            base.OnCellMouseUp(e);
+            // Mono's own handling looks up a data row, which a header (row -1) is not.
+            if (e.RowIndex > -1 || !MonoYn)
+            {
+                base.OnCellMouseUp(e);
+            }
         }
         int currcentSelectMode = -1;
 

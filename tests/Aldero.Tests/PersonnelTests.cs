@@ -352,11 +352,12 @@ namespace Aldero.Tests
             PersonForm f = Open<PersonForm>(dw);
             JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
             ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
-            // the header menu acts on the column last clicked: 姓名
-            typeof(ObvoTra.exGrid).GetField("MouseAtCol", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(g, g.Columns["xm"].Index);
-            MethodInfo menu(string item) => typeof(ObvoTra.exGrid).GetMethod(item, BindingFlags.NonPublic | BindingFlags.Instance);
+            // a right click on the 姓名 header, then 筛选 in its menu
+            var head = g.GetCellDisplayRectangle(g.Columns["xm"].Index, -1, false);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Right, 1, head.X + 5, head.Y + 5, 0) });
+            Assert.True(Get<ContextMenuStrip>(g, "GridHeaderMenu").Visible);
 
-            Run(() => menu("FilterToolStripMenuItem_Click").Invoke(g, new object[] { null, EventArgs.Empty }), fm =>
+            Run(() => Get<ToolStripMenuItem>(g, "FilterToolStripMenuItem").PerformClick(), fm =>
             {
                 ComboBox logic = Get<ComboBox>(fm, "comboBox_LogicA");
                 logic.SelectedIndex = logic.FindStringExact("包含");
@@ -366,7 +367,7 @@ namespace Aldero.Tests
             });
 
             Assert.Equal(new[] { "张三" }, jbxx.dView.Cast<DataRowView>().Select(r => r["xm"].ToString()));
-            menu("CancelFilterToolStripMenuItem_Click").Invoke(g, new object[] { null, EventArgs.Empty });
+            Get<ToolStripMenuItem>(g, "CancelFilterToolStripMenuItem").PerformClick();
             Assert.Equal(3, jbxx.dView.Count);
             Close(f);
         }
