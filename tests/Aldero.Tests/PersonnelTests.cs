@@ -416,5 +416,73 @@ namespace Aldero.Tests
             Assert.Equal(new int[] { to, 2024, 6, 3000, 12 }, moves.Rows[1].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
             Close(f);
         }
+
+        // ---- the grid's column filter and batch entry ------------------------------------
+
+        [Fact]
+        public void ColumnFilterOfThePersonGridNarrowsAndClears()
+        {
+            short dw = NewDept();
+            NewPerson("张三", Sfz("19810101", 1), dw);
+            NewPerson("李四", Sfz("19810102", 2), dw);
+            NewPerson("王五", Sfz("19810103", 3), dw);
+            PersonForm f = Open<PersonForm>(dw);
+            JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            // a right click on the 姓名 header, then 筛选 in its menu
+            var head = g.GetCellDisplayRectangle(g.Columns["xm"].Index, -1, false);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new MouseEventArgs(MouseButtons.Right, 1, head.X + 5, head.Y + 5, 0) });
+            Assert.True(Get<ContextMenuStrip>(g, "GridHeaderMenu").Visible);
+
+            Run(() => Get<ToolStripMenuItem>(g, "FilterToolStripMenuItem").PerformClick(), fm =>
+            {
+                ComboBox logic = Get<ComboBox>(fm, "comboBox_LogicA");
+                logic.SelectedIndex = logic.FindStringExact("包含");
+                Get<ComboBox>(fm, "comboBoxA").Text = "三";
+                Click(fm, "OK_button_Click");
+                return true;
+            });
+
+            Assert.Equal(new[] { "张三" }, jbxx.dView.Cast<DataRowView>().Select(r => r["xm"].ToString()));
+            Get<ToolStripMenuItem>(g, "CancelFilterToolStripMenuItem").PerformClick();
+            Assert.Equal(3, jbxx.dView.Count);
+            Close(f);
+        }
+
+        [Fact]
+        public void BatchAppendInfoShowsNewRowsToTypeIntoAndSavesThem()
+        {
+            short dw = NewDept();
+            string[] xm = { "成批甲", "成批乙" }, sfzhm = { Sfz("19930101", 1), Sfz("19930102", 2) };
+            BatchAppendInfo f = new BatchAppendInfo();
+            f.Show();
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            // 新增人员 twice with the default count 1
+            Click(f, "AddNewToolStripButton_Click");
+            Click(f, "AddNewToolStripButton_Click");
+
+            Assert.Equal(2, g.RowCount);
+            for (int r = 0; r < 2; r++)
+            {
+                foreach (var cell in new[] { ("xm", xm[r]), ("sfzhm", sfzhm[r]) })
+                {
+                    g.CurrentCell = g[cell.Item1, r];
+                    Assert.True(g.BeginEdit(true));
+                    g.EditingControl.Text = cell.Item2;
+                    Assert.True(g.EndEdit());
+                }
+                // the code columns take the picked code
+                g["dwcode", r].Value = dw;
+                g["statue", r].Value = (short)1;
+            }
+            // the "共保存了2人!" box
+            Assert.Equal(new[] { "提示" }, Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK));
+            foreach (int r in new[] { 0, 1 })
+            {
+                int id = dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm='{sfzhm[r]}' And xm='{xm[r]}'"));
+                Assert.Equal((int)dw, dataClass.GetIntValue(DbHelp.ExecuteScalar($"Select DwCode From DwCodeId Where MainId={id}")));
+            }
+            Close(f);
+        }
     }
 }
