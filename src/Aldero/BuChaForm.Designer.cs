@@ -68,6 +68,9 @@ namespace Aldero
             this.exGrid1.ReadOnly = true;
             this.exGrid1.ExFindDefColName = "xm";
             this.exGrid1.exAddSumGrid(this.buCha.GetSumFields());
+            this.exGrid1.exSumGrid.ColumnCount = this.exGrid1.ColumnCount;
+            for (int i = 0; i < this.exGrid1.ColumnCount; i++)
+                this.exGrid1.exSumGrid.Columns[i].Width = this.exGrid1.Columns[i].Width;
             this.exGrid1.exAddStatusStrip();
             this.exGrid1.exAutoSumSelectCellsYn = true;
 

@@ -4,9 +4,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Aldero;
 using Aldero.BaseData;
 using Xunit;
+using static Aldero.Tests.Dialogs;
 
 namespace Aldero.Tests
 {
@@ -215,6 +217,29 @@ namespace Aldero.Tests
             Assert.Equal(11000m, dataClass.GetDecimalValue(a["count_gz_sum"]));
             Assert.Equal(2, dataClass.GetIntValue(a["count_cq"]));
             Assert.Equal(5500m, dataClass.GetDecimalValue(a["count_pjgz"]));
+        }
+
+        [Fact]
+        public void CompanyDifferencesAreSummedAfterThePersonalOnes()
+        {
+            Start();
+            Jnbz(2022, P1, 400, 800);
+            MonPay(2022, 1, P1, 400);
+            using (BuChaForm f = new BuChaForm())
+            {
+                f.Show();
+                Click(f, "DwToolStripButton_Click");
+                TreeView tree = Get<TreeView>(f, "DwTreeView");
+                tree.SelectedNode = tree.Nodes.Find("0." + Dw, true)[0];
+                Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2022";
+                Get<ToolStripComboBox>(f, "zzMonthToolStripComboBox").SelectedItem = "3";
+                Click(f, "MakeDataToolStripButton_Click");
+                // 缴纳类别 个人 -> 企业: the 企业 layout has more columns than the 个人 one
+                Get<ToolStripComboBox>(f, "JfLbtoolStripComboBox").SelectedIndex = 1;
+                Click(f, "MakeDataToolStripButton_Click");
+                ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+                Assert.Equal("2400.00", g.exSumGrid[g.Columns["c_ylbx_qy"].Index, 0].Value);
+            }
         }
     }
 }
