@@ -264,5 +264,25 @@ namespace Aldero.Tests
             Assert.Equal(2, dataClass.GetIntValue(parent["rs"]));
             Assert.Equal(1, dataClass.GetIntValue(child["rs"]));
         }
+
+        [Fact]
+        public void EditingAnItemOnTheSheetRecalculatesTheRowsFormulas()
+        {
+            Start();
+            // the set's other formula items have no formula text
+            int ztbh = NewSet("账套己", "[基本工资]-[扣款]");
+            AddPerson(10, ztbh);
+            NewSheet(ztbh, 2022, 6, 300, 100).SaveData();
+            GzDataForm f = new GzDataForm { ztbh = ztbh, yfYear = 2022, yfMonth = 6 };
+            f.Show();
+            Dialogs.Click(f, "DwToolStripButton_Click");
+            TreeView tree = Dialogs.Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+            ObvoTra.exGrid g = Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1");
+            g[Field("基本工资"), 0].Value = 500m;
+            Assert.Equal(400m, dataClass.GetDecimalValue(g["gz_yfgz", 0].Value));
+            Dialogs.Run(f.Close, null, DialogResult.No);
+            f.Dispose();
+        }
     }
 }

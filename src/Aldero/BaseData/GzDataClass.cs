@@ -438,8 +438,8 @@ namespace Aldero.BaseData
             cmd.Connection = bxInit.conn;
             foreach (FormulaValueStruct fmaField in _FormulaFields)
             {
-                // Formulas with empty text have Fields set to null and are skipped here.
-                // CalcRowFormula does not skip them.
+                // Formulas with empty text have Fields set to null and are skipped here, as in
+                // CalcRowFormula.
                 if (fmaField.Fields != null)
                 {
                     foreach (DataRowView drv in dView)
@@ -458,7 +458,8 @@ namespace Aldero.BaseData
         {
             foreach (FormulaValueStruct fmaField in _FormulaFields)
             {
-                drv[fmaField.FormulaFieldName] = GetCalcFormulaValue(null, fmaField, drv, calcTb);
+                if (fmaField.Fields != null)
+                    drv[fmaField.FormulaFieldName] = GetCalcFormulaValue(null, fmaField, drv, calcTb);
             }
         }
 
