@@ -322,7 +322,8 @@ namespace xlsPrint
             using (Font f = new Font(sheet.DefaultStyle.CellFont.FontName, sheet.DefaultStyle.CellFont.FontSize, GraphicsUnit.Point))
             {
                 float h = f.GetHeight(g);
-                float y = top ? e.PageBounds.Top + side.Margin : e.PageBounds.Bottom - side.Margin - h;
+                PageSettings ps = e.PageSettings;
+                float y = top ? e.PageBounds.Top + side.Margin : (ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height) - side.Margin - h;
                 RectangleF rc = new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, h);
                 HeaderFooterValue[] parts = { side.left, side.center, side.right };
                 StringAlignment[] al = { StringAlignment.Near, StringAlignment.Center, StringAlignment.Far };

@@ -145,6 +145,19 @@ namespace Aldero.Tests
             return pdf;
         }
 
+        /// <summary>
+        /// The text of a printed PDF, laid out as on the page.
+        /// </summary>
+        internal static string PdfText(string pdf)
+        {
+            Assert.NotNull(pdf);
+            Thread.Sleep(500);
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
         [Fact]
         public void PrintToThePdfPrinterWritesTheGridValues()
         {
@@ -194,6 +207,20 @@ namespace Aldero.Tests
             List<string> names = PrintCommon.FillReportCombox("kqMonDataForm", cb);
             Assert.Equal(new[] { "考勤汇总" }, cb.Items.Cast<string>());
             Assert.Equal("考勤汇总.xml", PrintCommon.GetPrintReportFileName(cb, names));
+        }
+
+        [Fact]
+        public void LandscapePrintKeepsItsPageFooter()
+        {
+            TestDb.Start();
+            xlsPrint.xReport rpt = new xlsPrint.xReport(MonPayGrid(3), true);
+            // 工资收入统计's template: A4 landscape, footer 第&P页 共&N页
+            Assert.True(rpt.OpenXml(bxInit.PrintViewPath + "工资收入统计表.xml"));
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            rpt.Print(1);
+            string text = PdfText(WaitForPdf(start));
+            Assert.Contains("工资收入统计表", text);
+            Assert.Contains("第1页 共1页", text);
         }
     }
 }
