@@ -46,5 +46,30 @@ namespace Aldero.Tests
             finally { Application.ThreadException -= onError; }
             Assert.True(errors.Count == 0, errors.Count > 0 ? errors[0].ToString() : "");
         }
+
+        [Fact]
+        public void YearPaymentsPrintKeepsTheDifferenceColumnOnThePage()
+        {
+            TestDb.Start();
+            DbHelp.ExecuteNonQuery("Insert Into dwInfo(dwCode,dwName,fatherCode,class,xh,HaveChildYn,m_xh) Values (96,'打印测试部','0',1,96,0,96)");
+            DbHelp.ExecuteNonQuery("Insert Into jbxx(id,xm,statue) Values (9601,'打印甲',1)");
+            DbHelp.ExecuteNonQuery("Insert Into DwCodeId(MainId,DwCode,StartYear,StartMon,EndYear,EndMon) Values (9601,96,2000,1,3000,12)");
+            DbHelp.ExecuteNonQuery("Insert Into jnbz(id,MainId,qsYear,qsMon,zzYear,zzMon,ylbx_gr) Values (9601,9601,2021,1,2021,12,720)");
+            DbHelp.ExecuteNonQuery("Insert Into monPay(id,MainId,theYear,theMon,m_ylbx_gr) Values (9601,9601,2021,1,720)");
+            bxInit.Dw = new Aldero.BaseData.DwTreeClass(true);
+            using (Form f = new pay_Year())
+            {
+                f.Show();
+                Click(f, "DwToolStripButton_Click");
+                TreeView tree = Get<TreeView>(f, "DwTreeView");
+                tree.SelectedNode = tree.Nodes.Find("0.96", true)[0];
+                Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2021";
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Click(f, "Print_ToolStripMenuItem_Click");
+                string text = PrintTests.PdfText(PrintTests.WaitForPdf(start));
+                Assert.Matches(@"打印甲.*720\.00 +8640\.00 +7920\.00\r?\n", text);
+                f.Close();
+            }
+        }
     }
 }
