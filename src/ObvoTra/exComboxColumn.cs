@@ -1,3 +1,5 @@
+using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ObvoTra
@@ -28,6 +30,27 @@ namespace ObvoTra
             // restyled here before it is shown.
             DataGridViewComboBoxEditingControl cb = DataGridView.EditingControl as DataGridViewComboBoxEditingControl;
             cb.FlatStyle = FlatStyle.Flat;
+        }
+
+        /// <summary>
+        /// Mono's combo cell takes the picked text for the value; the value of the list item
+        /// showing that text is stored instead, as .NET's combo cell does.
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            IList list = DataSource as IList;
+            if (list != null)
+            {
+                foreach (object item in list)
+                {
+                    PropertyDescriptorCollection pds = TypeDescriptor.GetProperties(item);
+                    if (Equals(pds[DisplayMember].GetValue(item), formattedValue))
+                    {
+                        return pds[ValueMember].GetValue(item);
+                    }
+                }
+            }
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
     }
     #endregion

@@ -1027,6 +1027,20 @@ namespace ObvoTra
         }
 
         /// <summary>
+        /// Mono's combo cell stores the picked text, not its code; on Mono a combo column gets an
+        /// exComboxCell with the same list, which stores the code as .NET's combo cell does.
+        /// </summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            DataGridViewComboBoxColumn col = e.Column as DataGridViewComboBoxColumn;
+            if (MonoYn && col != null && !(col.CellTemplate is exComboxCell))
+            {
+                col.CellTemplate = new exComboxCell { DataSource = col.DataSource, DisplayMember = col.DisplayMember, ValueMember = col.ValueMember, DisplayStyle = col.DisplayStyle };
+            }
+            base.OnColumnAdded(e);
+        }
+
+        /// <summary>
         /// Leaving a cell marks any in-flight background sum as stale.
         /// </summary>
         protected override void OnCellLeave(DataGridViewCellEventArgs e)

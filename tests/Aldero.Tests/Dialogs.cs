@@ -45,6 +45,17 @@ namespace Aldero.Tests
         }
 
         /// <summary>
+        /// Types into a grid cell as a user would: the cell is entered, its edit begun and the text
+        /// put into the editing control (a drop-down list picks the item showing that text).
+        /// </summary>
+        public static void TypeIn(DataGridView g, string col, int row, string text)
+        {
+            g.CurrentCell = g[col, row];
+            g.BeginEdit(true);
+            g.EditingControl.Text = text;
+        }
+
+        /// <summary>
         /// A private field of a screen (its data class, grid or tree).
         /// </summary>
         public static T Get<T>(object o, string field)

@@ -339,5 +339,32 @@ namespace Aldero.Tests
             Assert.Equal(new int[] { to, 2024, 6, 3000, 12 }, moves.Rows[1].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
             Close(f);
         }
+
+        // ---- grid entry on Mono (issue 14) -------------------------------------------------
+
+        [Fact]
+        public void FindWorksAfterSavingDropsABlankNewRow()
+        {
+            short dw = NewDept();
+            NewPerson("查找甲", Sfz("19820304", 5), dw);
+            NewPerson("查找乙", Sfz("19820305", 6), dw);
+            PersonForm f = Open<PersonForm>(dw);
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+
+            // a status picked in a new row that gets no name; 保存 drops the row
+            Click(f, "AddNewToolStripButton_Click");
+            TypeIn(g, "statue", g.RowCount - 1, "离职");
+            Click(f, "SaveToolStripButton_Click");
+            Assert.Equal(2, g.RowCount);
+            Run(() => Click(f, "FindToolStripButton_Click"), fm =>
+            {
+                Get<ComboBox>(fm, "comboBox_Find").Text = "乙";
+                Click(fm, "FindButton_Click");
+                return false;
+            });
+
+            Assert.Equal("查找乙", g.CurrentCell.Value);
+            Close(f);
+        }
     }
 }
