@@ -667,6 +667,17 @@ namespace ObvoTra
             ComboxDropDownYn = false;
             base.OnCellEnter(e);
         }
+
+        /// <summary>
+        /// Mono's binding leaves the edit of its first row open, so a value typed there stays in
+        /// that edit and a save finds no change; the row's edit is ended before a cell is edited.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            DataRowView drv = MonoYn && DataSource != null ? Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+            if (drv != null) drv.EndEdit();
+            base.OnCellBeginEdit(e);
+        }
         #endregion 编辑
         #region 撤销
         /// <summary>

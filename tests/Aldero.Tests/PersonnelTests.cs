@@ -343,6 +343,20 @@ namespace Aldero.Tests
         // ---- grid entry on Mono (issue 14) -------------------------------------------------
 
         [Fact]
+        public void ANameTypedJustBeforeSavingIsStored()
+        {
+            short dw = NewDept();
+            int id = NewPerson("改名前", Sfz("19810203", 4), dw);
+            PersonForm f = Open<PersonForm>(dw);
+
+            TypeIn(Get<ObvoTra.exGrid>(f, "exGrid1"), "xm", 0, "改名后");
+            Click(f, "SaveToolStripButton_Click");
+
+            Assert.Equal("改名后", DbHelp.ExecuteScalar($"Select xm From jbxx Where id={id}"));
+            Close(f);
+        }
+
+        [Fact]
         public void FindWorksAfterSavingDropsABlankNewRow()
         {
             short dw = NewDept();
