@@ -248,7 +248,9 @@ namespace ObvoTra
             get { return _exDataView; }
             set
             {
+                if (_exDataView != null) _exDataView.Table.TableNewRow -= ExDataTable_TableNewRow;
                 _exDataView = value;
+                if (MonoYn && value != null) value.Table.TableNewRow += ExDataTable_TableNewRow;
                 HaveDataViewYn = value != null;
                 if (VirtualMode)
                 {
@@ -259,6 +261,15 @@ namespace ObvoTra
                     this.DataSource = _exDataView;
                 }
             }
+        }
+
+        /// <summary>
+        /// In a sorted list a new row may come in above the current one, and Mono would then put
+        /// the value being typed into the row that took its place; the edit is ended first.
+        /// </summary>
+        void ExDataTable_TableNewRow(object sender, DataTableNewRowEventArgs e)
+        {
+            if (DataSource != null && _exDataView.Sort != "") CurrentCell = null;
         }
 
         /// <summary>
@@ -669,14 +680,40 @@ namespace ObvoTra
         }
 
         /// <summary>
-        /// Mono's binding leaves the edit of its first row open, so a value typed there stays in
-        /// that edit and a save finds no change; the row's edit is ended before a cell is edited.
+        /// In a sorted list the row stays in edit while its cells are typed, so it keeps its place
+        /// until it is left or saved, as on .NET; Mono would move it at once and put the next value
+        /// typed into the row that took its place. Elsewhere the edit that Mono's binding leaves
+        /// open on its first row is ended, so a value typed there is not held from the save.
         /// </summary>
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             DataRowView drv = MonoYn && DataSource != null ? Rows[e.RowIndex].DataBoundItem as DataRowView : null;
-            if (drv != null) drv.EndEdit();
+            if (drv != null)
+            {
+                if (drv.DataView.Sort != "") drv.BeginEdit();
+                else drv.EndEdit();
+            }
             base.OnCellBeginEdit(e);
+        }
+
+        /// <summary>
+        /// Leaving a row, or clearing the current cell before a save, ends the cell's and the row's
+        /// edits first, as .NET does; Mono ends the row's edit only after it has taken the new row
+        /// by its index (where another row may have moved in), and not at all for a cleared cell.
+        /// The chosen row is found again once the row left has sorted into its place.
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            if (MonoYn && DataSource != null && CurrentCellAddress.Y > -1 && rowIndex != CurrentCellAddress.Y)
+            {
+                object item = rowIndex > -1 ? Rows[rowIndex].DataBoundItem : null;
+                if (EndEdit())
+                {
+                    BindingContext[DataSource, DataMember].EndCurrentEdit();
+                    if (item != null) rowIndex = ((System.Collections.IList)DataSource).IndexOf(item);
+                }
+            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
         #endregion 编辑
         #region 撤销

@@ -357,6 +357,40 @@ namespace Aldero.Tests
         }
 
         [Fact]
+        public void NewPeopleTypedIntoASortedListAreStoredAsTyped()
+        {
+            short dw = NewDept();
+            bxInit.SortOnFieldName = "xm";
+            try
+            {
+                PersonForm f = Open<PersonForm>(dw);
+                JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+                ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+                string[] names = { "王五", "张三", "李四" };
+                string[] ids = { Sfz("19700101", 1), Sfz("19700102", 2), Sfz("19700103", 3) };
+                for (int k = 0; k < 3; k++)
+                {
+                    Click(f, "AddNewToolStripButton_Click");
+                    int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
+                    TypeIn(g, "xm", r, names[k]);
+                    TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
+                    TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
+                }
+                Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK);
+
+                for (int k = 0; k < 3; k++)
+                    Assert.Equal(names[k], DbHelp.ExecuteScalar($"Select xm From jbxx Where sfzhm='{ids[k]}'"));
+                // the list then shows them sorted
+                Assert.Equal(jbxx.Tbl.Select("", "xm Asc").Select(r => r["xm"]), g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["xm"].Value));
+                Close(f);
+            }
+            finally
+            {
+                bxInit.SortOnFieldName = "";
+            }
+        }
+
+        [Fact]
         public void FindWorksAfterSavingDropsABlankNewRow()
         {
             short dw = NewDept();
