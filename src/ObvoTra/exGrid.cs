@@ -248,7 +248,9 @@ namespace ObvoTra
             get { return _exDataView; }
             set
             {
+                if (_exDataView != null) _exDataView.Table.TableNewRow -= ExDataTable_TableNewRow;
                 _exDataView = value;
+                if (MonoYn && value != null) value.Table.TableNewRow += ExDataTable_TableNewRow;
                 HaveDataViewYn = value != null;
                 if (VirtualMode)
                 {
@@ -259,6 +261,15 @@ namespace ObvoTra
                     this.DataSource = _exDataView;
                 }
             }
+        }
+
+        /// <summary>
+        /// In a sorted list a new row may come in above the current one, and Mono would then put
+        /// the value being typed into the row that took its place; the edit is ended first.
+        /// </summary>
+        void ExDataTable_TableNewRow(object sender, DataTableNewRowEventArgs e)
+        {
+            if (DataSource != null && _exDataView.Sort != "") CurrentCell = null;
         }
 
         /// <summary>
@@ -667,6 +678,43 @@ namespace ObvoTra
             ComboxDropDownYn = false;
             base.OnCellEnter(e);
         }
+
+        /// <summary>
+        /// In a sorted list the row stays in edit while its cells are typed, so it keeps its place
+        /// until it is left or saved, as on .NET; Mono would move it at once and put the next value
+        /// typed into the row that took its place. Elsewhere the edit that Mono's binding leaves
+        /// open on its first row is ended, so a value typed there is not held from the save.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            DataRowView drv = MonoYn && DataSource != null ? Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+            if (drv != null)
+            {
+                if (drv.DataView.Sort != "") drv.BeginEdit();
+                else drv.EndEdit();
+            }
+            base.OnCellBeginEdit(e);
+        }
+
+        /// <summary>
+        /// Leaving a row, or clearing the current cell before a save, ends the cell's and the row's
+        /// edits first, as .NET does; Mono ends the row's edit only after it has taken the new row
+        /// by its index (where another row may have moved in), and not at all for a cleared cell.
+        /// The chosen row is found again once the row left has sorted into its place.
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            if (MonoYn && DataSource != null && CurrentCellAddress.Y > -1 && rowIndex != CurrentCellAddress.Y)
+            {
+                object item = rowIndex > -1 ? Rows[rowIndex].DataBoundItem : null;
+                if (EndEdit())
+                {
+                    BindingContext[DataSource, DataMember].EndCurrentEdit();
+                    if (item != null) rowIndex = ((System.Collections.IList)DataSource).IndexOf(item);
+                }
+            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
         #endregion 编辑
         #region 撤销
         /// <summary>
@@ -1024,6 +1072,20 @@ namespace ObvoTra
                 e.FormattingApplied = true;
             }
             base.OnCellFormatting(e);
+        }
+
+        /// <summary>
+        /// Mono's combo cell stores the picked text, not its code; on Mono a combo column gets an
+        /// exComboxCell with the same list, which stores the code as .NET's combo cell does.
+        /// </summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            DataGridViewComboBoxColumn col = e.Column as DataGridViewComboBoxColumn;
+            if (MonoYn && col != null && !(col.CellTemplate is exComboxCell))
+            {
+                col.CellTemplate = new exComboxCell { DataSource = col.DataSource, DisplayMember = col.DisplayMember, ValueMember = col.ValueMember, DisplayStyle = col.DisplayStyle };
+            }
+            base.OnColumnAdded(e);
         }
 
         /// <summary>

@@ -484,5 +484,80 @@ namespace Aldero.Tests
             }
             Close(f);
         }
+
+        // ---- grid entry on Mono (issue 14) -------------------------------------------------
+
+        [Fact]
+        public void ANameTypedJustBeforeSavingIsStored()
+        {
+            short dw = NewDept();
+            int id = NewPerson("改名前", Sfz("19810203", 4), dw);
+            PersonForm f = Open<PersonForm>(dw);
+
+            TypeIn(Get<ObvoTra.exGrid>(f, "exGrid1"), "xm", 0, "改名后");
+            Click(f, "SaveToolStripButton_Click");
+
+            Assert.Equal("改名后", DbHelp.ExecuteScalar($"Select xm From jbxx Where id={id}"));
+            Close(f);
+        }
+
+        [Fact]
+        public void NewPeopleTypedIntoASortedListAreStoredAsTyped()
+        {
+            short dw = NewDept();
+            bxInit.SortOnFieldName = "xm";
+            try
+            {
+                PersonForm f = Open<PersonForm>(dw);
+                JbxxDataClass jbxx = Get<JbxxDataClass>(f, "jbxx");
+                ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+                string[] names = { "王五", "张三", "李四" };
+                string[] ids = { Sfz("19700101", 1), Sfz("19700102", 2), Sfz("19700103", 3) };
+                for (int k = 0; k < 3; k++)
+                {
+                    Click(f, "AddNewToolStripButton_Click");
+                    int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
+                    TypeIn(g, "xm", r, names[k]);
+                    TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
+                    TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
+                }
+                Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK);
+
+                for (int k = 0; k < 3; k++)
+                    Assert.Equal(names[k], DbHelp.ExecuteScalar($"Select xm From jbxx Where sfzhm='{ids[k]}'"));
+                // the list then shows them sorted
+                Assert.Equal(jbxx.Tbl.Select("", "xm Asc").Select(r => r["xm"]), g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["xm"].Value));
+                Close(f);
+            }
+            finally
+            {
+                bxInit.SortOnFieldName = "";
+            }
+        }
+
+        [Fact]
+        public void FindWorksAfterSavingDropsABlankNewRow()
+        {
+            short dw = NewDept();
+            NewPerson("查找甲", Sfz("19820304", 5), dw);
+            NewPerson("查找乙", Sfz("19820305", 6), dw);
+            PersonForm f = Open<PersonForm>(dw);
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+
+            // a status picked in a new row that gets no name; 保存 drops the row
+            Click(f, "AddNewToolStripButton_Click");
+            TypeIn(g, "statue", g.RowCount - 1, "离职");
+            Click(f, "SaveToolStripButton_Click");
+            Assert.Equal(2, g.RowCount);
+            Run(() => Click(f, "FindToolStripButton_Click"), fm =>
+            {
+                Get<ComboBox>(fm, "comboBox_Find").Text = "乙";
+                Click(fm, "FindButton_Click");
+                return false;
+            });
+
+            Assert.Equal("查找乙", g.CurrentCell.Value);
+            Close(f);
+        }
     }
 }
