@@ -339,5 +339,31 @@ namespace Aldero.Tests
             Assert.Equal(new int[] { to, 2024, 6, 3000, 12 }, moves.Rows[1].ItemArray.Select(x => dataClass.GetIntValue(x)).ToArray());
             Close(f);
         }
+
+        // ---- system codes ----------------------------------------------------------------
+
+        [Fact]
+        public void XiangMuFormDeletesACodeRightAfterSavingIt()
+        {
+            XiangMuForm f = new XiangMuForm();
+            f.Show();
+            Get<ListBox>(f, "XiangMuListBox").SelectedValue = "mz";
+            XiangMuClass xm = Get<XiangMuClass>(f, "xm");
+            Click(f, "AddNewToolStripButton_Click");
+            DataRowView drv = xm.dView[xm.dView.Count - 1];
+            drv["code"] = 90;
+            drv["content"] = "哈尼族";
+            drv.EndEdit();
+            Click(f, "SaveToolStripButton_Click");
+
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            g.ClearSelection();
+            g.Rows[xm.dView.Count - 1].Selected = true;
+            Click(f, "DelToolStripButton_Click");
+            Assert.True(g.Enabled);
+            Click(f, "SaveToolStripButton_Click");
+            Assert.Null(DbHelp.ExecuteScalar("Select id From sysData Where field='mz' And content='哈尼族'"));
+            Close(f);
+        }
     }
 }

@@ -53,7 +53,8 @@ namespace Aldero.BaseData
         protected override bool CanDel(System.Data.DataRowView drv, ref string errTxt)
         {
             //不能删除
-            if (System.Convert.ToBoolean(drv["FixedYn"]))
+            // Rows added here leave FixedYn unset (the database default is false).
+            if (drv["FixedYn"] != System.DBNull.Value && System.Convert.ToBoolean(drv["FixedYn"]))
             {
                 // Rows marked FixedYn are reserved by the system and cannot be deleted.
                 errTxt = drv["content"] + " 所在行未能删除,因为此项目为系统保留";
