@@ -24,6 +24,10 @@ namespace Aldero
         /// </summary>
         public string[] ExistFileds { get; set; }
         /// <summary>
+        /// 界面能载入的表，只列出这些表的项目；为空时都列出
+        /// </summary>
+        public string[] TableNames { get; set; }
+        /// <summary>
         /// 选中的字段；取消时为空
         /// </summary>
         public List<SelectFieldStruct> FieldNames = new List<SelectFieldStruct>();
@@ -39,6 +43,13 @@ namespace Aldero
             fs.GzKmYn = GzKmYn;
             fs.KqXmYn = KqXmYn;
             fs.FillTree(treeView1, ExistFileds ?? new string[0]);
+            for (int i = treeView1.Nodes.Count - 1; TableNames != null && i >= 0; i--)
+            {
+                if (Array.IndexOf(TableNames, treeView1.Nodes[i].Name) < 0)
+                {
+                    treeView1.Nodes.RemoveAt(i);
+                }
+            }
         }
 
         /// <summary>

@@ -44,11 +44,15 @@ namespace Aldero
             fm.GzKmYn = GzKmYn;
             fm.KqXmYn = KqXmYn;
             List<string> existFields = new List<string>();
+            List<string> tables = new List<string>();
             foreach (DataRowView drv in data.dView)
             {
                 existFields.Add(drv["FieldName"].ToString());
+                tables.Add(drv["TableName"].ToString());
             }
             fm.ExistFileds = existFields.ToArray();
+            // 只列出界面栏目所在表的项目，别的表界面载入不了
+            fm.TableNames = tables.ToArray();
             fm.ShowDialog();
             if (fm.FieldNames.Count > 0)
             {

@@ -267,5 +267,70 @@ namespace Aldero.Tests
                 set.Close();
             }
         }
+
+        /// <summary>
+        /// 表格设置 on 人员排班, 月度考勤表 and 工资表管理: every column the dialog offers is added
+        /// and saved, and the screen opened again loads it; the day and count columns cannot be
+        /// deleted.
+        /// </summary>
+        [Fact]
+        public void GridSetOffersOnlyColumnsTheScreenLoads()
+        {
+            TestDb.Start();
+            bxInit.Dw = new DwTreeClass(true);
+            int maxId = dataClass.GetIntValue(DbHelp.ExecuteScalar("Select Max(id) From FormField"));
+            try
+            {
+                foreach (Type t in new[] { typeof(kqPaiBanForm), typeof(kqMonDataForm), typeof(GzTablesForm) })
+                {
+                    List<string> added = new List<string>();
+                    string keptSql = "Select Count(*) From FormField Where FormName='" + t.Name + "' And FieldName In ('day1','WillCqDays')";
+                    int kept = dataClass.GetIntValue(DbHelp.ExecuteScalar(keptSql));
+                    Form f = (Form)Activator.CreateInstance(t);
+                    f.Show();
+                    string handler = t == typeof(GzTablesForm) ? "GridSet_ToolStripMenuItem_Click" : "ToolStripMenuItem_GridSet_Click";
+                    Dialogs.Run(() => Dialogs.Click(f, handler), set =>
+                    {
+                        Dialogs.Run(() => Dialogs.Click(set, "AddNew_ToolStripButton_Click"), fs =>
+                        {
+                            foreach (TreeNode g in ((TreeView)fs.Controls["treeView1"]).Nodes)
+                                foreach (TreeNode n in g.Nodes)
+                                {
+                                    n.Checked = true;
+                                    added.Add(n.Name.ToLower());
+                                }
+                            Invoke(fs, "OkButton_Click", null, EventArgs.Empty);
+                            return true;
+                        });
+                        GridSetClass data = Dialogs.Get<GridSetClass>(set, "data");
+                        exGrid setGrid = (exGrid)set.Controls["exGrid1"];
+                        setGrid.ClearSelection();
+                        for (int i = 0; i < data.dView.Count; i++)
+                            setGrid.Rows[i].Selected = data.dView[i]["FieldName"].ToString() == "day1" || data.dView[i]["FieldName"].ToString() == "WillCqDays";
+                        Dialogs.Run(() => Dialogs.Click(set, "Del_ToolStripButton_Click"));
+                        Dialogs.Click(set, "SaveToolStripButton_Click");
+                        Dialogs.Click(set, "Exit_ToolStripButton_Click");
+                        return true;
+                    });
+                    f.Close();
+                    f.Dispose();
+                    Assert.Equal(kept, dataClass.GetIntValue(DbHelp.ExecuteScalar(keptSql)));
+
+                    // the screen opens again with no message
+                    Assert.Empty(Dialogs.Run(() => { f = (Form)Activator.CreateInstance(t); f.Show(); }));
+                    exGrid grid = Dialogs.Get<exGrid>(f, "exGrid1");
+                    foreach (string fd in added)
+                    {
+                        Assert.True(grid.Columns.Contains(fd) && grid.ExDataView.Table.Columns.Contains(fd), t.Name + " does not load " + fd);
+                    }
+                    f.Close();
+                    f.Dispose();
+                }
+            }
+            finally
+            {
+                DbHelp.ExecuteNonQuery("Delete From FormField Where id>" + maxId);
+            }
+        }
     }
 }
