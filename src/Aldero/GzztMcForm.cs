@@ -52,7 +52,13 @@ namespace Aldero
         {
             if (mc.DataChangeYn)
             {
+                // 保存会清除当前单元格，保存成功后回到原来的行
+                int row = exGrid1.CurrentCell == null ? -1 : exGrid1.CurrentCell.RowIndex;
                 SaveData();
+                if (!mc.DataChangeYn && row > -1 && row < exGrid1.RowCount)
+                {
+                    exGrid1.CurrentCell = exGrid1[0, row];
+                }
             }
             mc.EditGzxm(exGrid1);
         }

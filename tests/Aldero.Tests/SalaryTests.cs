@@ -264,5 +264,26 @@ namespace Aldero.Tests
             Assert.Equal(2, dataClass.GetIntValue(parent["rs"]));
             Assert.Equal(1, dataClass.GetIntValue(child["rs"]));
         }
+
+        // ---- the screens -----------------------------------------------------------------
+
+        [Fact]
+        public void NewAccountSetsItemsOpenAtOnceFromItsRow()
+        {
+            Start();
+            using (GzztMcForm f = new GzztMcForm())
+            {
+                f.Show();
+                Dialogs.Click(f, "AddNewToolStripButton_Click");
+                ObvoTra.exGrid g = Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1");
+                g.CurrentCell = g["ztmc", g.RowCount - 1];
+                DataRowView drv = Dialogs.Get<GzztMcClass>(f, "mc").dView[g.RowCount - 1];
+                drv["ztmc"] = "临时账套";
+                drv.EndEdit();
+                List<string> seen = Dialogs.Run(() => Dialogs.Click(f, "GzxmToolStripButton_Click"), d => { d.Close(); return true; });
+                Assert.Equal(new[] { "临时账套" }, seen);
+                f.Close();
+            }
+        }
     }
 }
