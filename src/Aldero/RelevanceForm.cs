@@ -24,6 +24,7 @@ namespace Aldero
         {
             rel = new RelevanceClass();
             InitGrid();
+            ShowData();
             GzCommonClass.FillGzztCombox(Gzzt_ToolStripComboBox.ComboBox, false);
             bxInit.Dw.dw_after = ShowData;
             bxInit.Dw.DwTree = DwTreeView;

@@ -285,5 +285,26 @@ namespace Aldero.Tests
                 f.Close();
             }
         }
+
+        [Fact]
+        public void RelevanceFormListsTheDepartmentChosenOnAnotherScreen()
+        {
+            Start();
+            int id = AddPerson(10, 0);
+            using (PersonForm p = new PersonForm())
+            {
+                p.Show();
+                Dialogs.Click(p, "DwToolStripButton_Click");
+                TreeView tree = Dialogs.Get<TreeView>(p, "DwTreeView");
+                tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+                p.Close();
+            }
+            using (RelevanceForm f = new RelevanceForm())
+            {
+                f.Show();
+                Assert.NotNull(Dialogs.Get<RelevanceClass>(f, "rel").Tbl.Rows.Find(id));
+                f.Close();
+            }
+        }
     }
 }
