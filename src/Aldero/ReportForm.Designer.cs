@@ -38,12 +38,6 @@ namespace Aldero
             this.Expand_ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.Fold_ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.Excel_ToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.Print_ToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
-            this.PrintViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.Print_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.PrintSet_ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ReportToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
-            this.SetReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ExitToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.exGrid1 = new ObvoTra.exGrid();
             this.ToolStrip1.SuspendLayout();
@@ -72,7 +66,6 @@ namespace Aldero
             this.Expand_ToolStripButton,
             this.Fold_ToolStripButton,
             this.Excel_ToolStripButton,
-            this.Print_ToolStripDropDownButton,
             this.ExitToolStripButton});
             this.ToolStrip1.AutoSize = false;
             this.ToolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
@@ -197,49 +190,6 @@ namespace Aldero
             this.Excel_ToolStripButton.Text = "导出Excel";
             this.Excel_ToolStripButton.Click += new System.EventHandler(this.Excel_ToolStripButton_Click);
             // 
-            // Print_ToolStripDropDownButton
-            // 
-            this.Print_ToolStripDropDownButton.Image = global::Aldero.Properties.Resources.print;
-            this.Print_ToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.Print_ToolStripDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.PrintViewToolStripMenuItem,
-            this.Print_ToolStripMenuItem,
-            this.PrintSet_ToolStripMenuItem,
-            this.ReportToolStripComboBox,
-            this.SetReportToolStripMenuItem});
-            this.Print_ToolStripDropDownButton.Name = "Print_ToolStripDropDownButton";
-            this.Print_ToolStripDropDownButton.Text = "打印";
-            // 
-            // PrintViewToolStripMenuItem
-            // 
-            this.PrintViewToolStripMenuItem.Name = "PrintViewToolStripMenuItem";
-            this.PrintViewToolStripMenuItem.Text = "打印预览";
-            this.PrintViewToolStripMenuItem.Click += new System.EventHandler(this.PrintViewToolStripMenuItem_Click);
-            // 
-            // Print_ToolStripMenuItem
-            // 
-            this.Print_ToolStripMenuItem.Name = "Print_ToolStripMenuItem";
-            this.Print_ToolStripMenuItem.Text = "打印";
-            this.Print_ToolStripMenuItem.Click += new System.EventHandler(this.Print_ToolStripMenuItem_Click);
-            // 
-            // PrintSet_ToolStripMenuItem
-            // 
-            this.PrintSet_ToolStripMenuItem.Name = "PrintSet_ToolStripMenuItem";
-            this.PrintSet_ToolStripMenuItem.Text = "打印设置";
-            this.PrintSet_ToolStripMenuItem.Click += new System.EventHandler(this.PrintSet_ToolStripMenuItem_Click);
-            // 
-            // ReportToolStripComboBox
-            // 
-            this.ReportToolStripComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.ReportToolStripComboBox.Name = "ReportToolStripComboBox";
-            this.ReportToolStripComboBox.Size = new System.Drawing.Size(120, 25);
-            // 
-            // SetReportToolStripMenuItem
-            // 
-            this.SetReportToolStripMenuItem.Name = "SetReportToolStripMenuItem";
-            this.SetReportToolStripMenuItem.Text = "报表设置";
-            this.SetReportToolStripMenuItem.Click += new System.EventHandler(this.SetReportToolStripMenuItem_Click);
-            // 
             // ExitToolStripButton
             // 
             this.ExitToolStripButton.Image = global::Aldero.Properties.Resources.exitPng;
@@ -336,12 +286,6 @@ namespace Aldero
         private System.Windows.Forms.ToolStripButton Expand_ToolStripButton;
         private System.Windows.Forms.ToolStripButton Fold_ToolStripButton;
         private System.Windows.Forms.ToolStripButton Excel_ToolStripButton;
-        private System.Windows.Forms.ToolStripDropDownButton Print_ToolStripDropDownButton;
-        private System.Windows.Forms.ToolStripMenuItem PrintViewToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem Print_ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem PrintSet_ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripComboBox ReportToolStripComboBox;
-        private System.Windows.Forms.ToolStripMenuItem SetReportToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton ExitToolStripButton;
         private ObvoTra.exGrid exGrid1;
     }

@@ -13,8 +13,6 @@ namespace Aldero
     public partial class ReportForm : Form
     {
         private ReportClass rpt = new ReportClass();
-        private string FormName = "ReportForm";
-        private List<string> PrintFileNames;
 
         public ReportForm()
         {
@@ -38,7 +36,6 @@ namespace Aldero
             Report_ToolStripComboBox.SelectedIndex = 0;
             exGrid1.AutoGenerateColumns = false;
             exGrid1.ReadOnly = true;
-            PrintFileNames = PrintCommon.FillReportCombox(FormName, ReportToolStripComboBox.ComboBox);
         }
 
         private static SimpleColFieldInfo Col(string field, string title, int width)
@@ -150,76 +147,5 @@ namespace Aldero
         {
             Close();
         }
-
-        #region 打印部分
-        private void SetReplaceTextDict(xlsPrint.xReport xpt)
-        {
-            xpt.ReplaceTextDict.Add("{报表}", Report_ToolStripComboBox.Text);
-            xpt.ReplaceTextDict.Add("{起始年月}", StartYear_ToolStripComboBox.Text + "年" + StartMonth_ToolStripComboBox.Text + "月");
-            xpt.ReplaceTextDict.Add("{截止年月}", EndYear_ToolStripComboBox.Text + "年" + EndMonth_ToolStripComboBox.Text + "月");
-        }
-
-        private void PrintView()
-        {
-            xlsPrint.xReport xpt = new xlsPrint.xReport(exGrid1, true);
-            if (xpt.OpenXml(bxInit.PrintViewPath + PrintCommon.GetPrintReportFileName(ReportToolStripComboBox.ComboBox, PrintFileNames)))
-            {
-                SetReplaceTextDict(xpt);
-                xpt.PrintPreview(1);
-            }
-            else
-            {
-                MessageBox.Show("未能打开报表文件", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-        }
-
-        private void Print()
-        {
-            xlsPrint.xReport xpt = new xlsPrint.xReport(exGrid1, true);
-            if (xpt.OpenXml(bxInit.PrintViewPath + PrintCommon.GetPrintReportFileName(ReportToolStripComboBox.ComboBox, PrintFileNames)))
-            {
-                SetReplaceTextDict(xpt);
-                xpt.Print(1);
-            }
-            else
-            {
-                MessageBox.Show("未能打开报表文件", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-        }
-
-        private void PrintSet()
-        {
-            xlsPrint.xReport xpt = new xlsPrint.xReport(exGrid1, true);
-            string fileName = PrintCommon.GetPrintReportFileName(ReportToolStripComboBox.ComboBox, PrintFileNames);
-            if (fileName != "")
-            {
-                xpt.OpenXml(bxInit.PrintViewPath + fileName);
-                xpt.PrintSet();
-            }
-        }
-
-        private void PrintViewToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            PrintView();
-        }
-
-        private void Print_ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Print();
-        }
-
-        private void PrintSet_ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            PrintSet();
-        }
-
-        private void SetReportToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (PrintCommon.SetReport(FormName))
-            {
-                PrintFileNames = PrintCommon.FillReportCombox(FormName, ReportToolStripComboBox.ComboBox);
-            }
-        }
-        #endregion
     }
 }

@@ -306,5 +306,24 @@ namespace Aldero.Tests
                 f.Close();
             }
         }
+
+        [Fact]
+        public void ReportFormOffersNoPrintAndCountsItsReports()
+        {
+            Start();
+            using (ReportForm f = new ReportForm())
+            {
+                f.Show();
+                Assert.DoesNotContain(Dialogs.Get<ToolStrip>(f, "ToolStrip1").Items.Cast<ToolStripItem>(), i => i.Text == "打印");
+                ToolStripComboBox rpt = Dialogs.Get<ToolStripComboBox>(f, "Report_ToolStripComboBox");
+                for (int i = 0; i < rpt.Items.Count; i++)
+                {
+                    rpt.SelectedIndex = i;
+                    Dialogs.Click(f, "Count_ToolStripButton_Click");
+                    Assert.True(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1").ColumnCount > 0, rpt.Text);
+                }
+                f.Close();
+            }
+        }
     }
 }
