@@ -195,5 +195,26 @@ namespace Aldero.Tests
             Assert.Equal(new[] { "考勤汇总" }, cb.Items.Cast<string>());
             Assert.Equal("考勤汇总.xml", PrintCommon.GetPrintReportFileName(cb, names));
         }
+
+        [Fact]
+        public void TaxPrintHeadsTheCumulativeTaxWithTheGridsTitle()
+        {
+            TestDb.Start();
+            bxInit.Dw = new Aldero.BaseData.DwTreeClass(true);
+            using (GrSdsCalcMonForm f = new GrSdsCalcMonForm())
+            {
+                f.Show();
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Dialogs.Click(f, "Print_ToolStripMenuItem_Click");
+                string pdf = WaitForPdf(start);
+                Assert.NotNull(pdf);
+                Thread.Sleep(500);
+                Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                string text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Contains(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1").Columns["sds_lj_ynssde"].HeaderText, text);
+                f.Close();
+            }
+        }
     }
 }
