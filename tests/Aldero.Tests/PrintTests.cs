@@ -222,5 +222,21 @@ namespace Aldero.Tests
             Assert.Contains("工资收入统计表", text);
             Assert.Contains("第1页 共1页", text);
         }
+
+        [Fact]
+        public void TaxPrintHeadsTheCumulativeTaxWithTheGridsTitle()
+        {
+            TestDb.Start();
+            bxInit.Dw = new Aldero.BaseData.DwTreeClass(true);
+            using (GrSdsCalcMonForm f = new GrSdsCalcMonForm())
+            {
+                f.Show();
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Dialogs.Click(f, "Print_ToolStripMenuItem_Click");
+                string text = PdfText(WaitForPdf(start));
+                Assert.Contains(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1").Columns["sds_lj_ynssde"].HeaderText, text);
+                f.Close();
+            }
+        }
     }
 }

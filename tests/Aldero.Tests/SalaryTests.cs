@@ -284,5 +284,66 @@ namespace Aldero.Tests
             Dialogs.Run(f.Close, null, DialogResult.No);
             f.Dispose();
         }
+
+        // ---- the screens -----------------------------------------------------------------
+
+        [Fact]
+        public void NewAccountSetsItemsOpenAtOnceFromItsRow()
+        {
+            Start();
+            using (GzztMcForm f = new GzztMcForm())
+            {
+                f.Show();
+                Dialogs.Click(f, "AddNewToolStripButton_Click");
+                ObvoTra.exGrid g = Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1");
+                g.CurrentCell = g["ztmc", g.RowCount - 1];
+                DataRowView drv = Dialogs.Get<GzztMcClass>(f, "mc").dView[g.RowCount - 1];
+                drv["ztmc"] = "临时账套";
+                drv.EndEdit();
+                List<string> seen = Dialogs.Run(() => Dialogs.Click(f, "GzxmToolStripButton_Click"), d => { d.Close(); return true; });
+                Assert.Equal(new[] { "临时账套" }, seen);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void RelevanceFormListsTheDepartmentChosenOnAnotherScreen()
+        {
+            Start();
+            int id = AddPerson(10, 0);
+            using (PersonForm p = new PersonForm())
+            {
+                p.Show();
+                Dialogs.Click(p, "DwToolStripButton_Click");
+                TreeView tree = Dialogs.Get<TreeView>(p, "DwTreeView");
+                tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+                p.Close();
+            }
+            using (RelevanceForm f = new RelevanceForm())
+            {
+                f.Show();
+                Assert.NotNull(Dialogs.Get<RelevanceClass>(f, "rel").Tbl.Rows.Find(id));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void ReportFormOffersNoPrintAndCountsItsReports()
+        {
+            Start();
+            using (ReportForm f = new ReportForm())
+            {
+                f.Show();
+                Assert.DoesNotContain(Dialogs.Get<ToolStrip>(f, "ToolStrip1").Items.Cast<ToolStripItem>(), i => i.Text == "打印");
+                ToolStripComboBox rpt = Dialogs.Get<ToolStripComboBox>(f, "Report_ToolStripComboBox");
+                for (int i = 0; i < rpt.Items.Count; i++)
+                {
+                    rpt.SelectedIndex = i;
+                    Dialogs.Click(f, "Count_ToolStripButton_Click");
+                    Assert.True(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1").ColumnCount > 0, rpt.Text);
+                }
+                f.Close();
+            }
+        }
     }
 }
