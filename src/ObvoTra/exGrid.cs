@@ -262,6 +262,35 @@ namespace ObvoTra
         }
 
         /// <summary>
+        /// The columns, found by name whatever its case, as .NET finds them (Mono matches the exact
+        /// name only; ShowGridClass names the columns in lower case).
+        /// </summary>
+        public new exColumnCollection Columns
+        {
+            get { return (exColumnCollection)base.Columns; }
+        }
+
+        protected override DataGridViewColumnCollection CreateColumnsInstance()
+        {
+            return new exColumnCollection(this);
+        }
+
+        public class exColumnCollection : DataGridViewColumnCollection
+        {
+            public exColumnCollection(DataGridView grid) : base(grid) { }
+
+            public new DataGridViewColumn this[string columnName]
+            {
+                get { return this.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, columnName, StringComparison.OrdinalIgnoreCase)); }
+            }
+
+            public new bool Contains(string columnName)
+            {
+                return this[columnName] != null;
+            }
+        }
+
+        /// <summary>
         /// 是否有数据视图
         /// </summary>
         [Category("Data")]

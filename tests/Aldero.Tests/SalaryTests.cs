@@ -143,6 +143,31 @@ namespace Aldero.Tests
         }
 
         [Fact]
+        public void FormulaEnteredOnTheSetScreenIsSaved()
+        {
+            Start();
+            int ztbh = NewSet("账套庚", "[基本工资]");
+            GzztForm f = new GzztForm { GzztBh = ztbh };
+            f.Show();
+            ObvoTra.exGrid g = Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1");
+            GzztDataClass data = Dialogs.Get<GzztDataClass>(f, "data");
+            int r = Enumerable.Range(0, data.dView.Count).First(i => data.dView[i]["gzField"].ToString() == "gz_yfgz");
+            // a user's click on the formula cell, then a double-click opens the formula editor
+            g.CurrentCell = g["jsgstxt", r];
+            g.BeginEdit(true);
+            Dialogs.Run(() => Call(f, "exGrid1_CellMouseDoubleClick", g, new DataGridViewCellMouseEventArgs(g.CurrentCell.ColumnIndex, r, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0))), fm =>
+            {
+                ((TextBox)fm.Controls.Find("textBox_Gs", true)[0]).Text = "[基本工资]*2";
+                ((Button)fm.Controls.Find("button_Ok", true)[0]).PerformClick();
+                return true;
+            });
+            Dialogs.Click(f, "SaveToolStripButton_Click");
+            Assert.Equal("[" + Field("基本工资") + "]*2", DbHelp.ExecuteScalar("Select jsgsTxt From gzztData Where ztbh=" + ztbh + " And gzField='gz_yfgz'").ToString());
+            Dialogs.Run(f.Close, null, DialogResult.No);
+            f.Dispose();
+        }
+
+        [Fact]
         public void FormulaEditorRefusesUnknownItem()
         {
             Start();
