@@ -36,8 +36,9 @@ namespace Aldero.Tests
                 Assert.False(g.Rows[g.RowCount - 1].ReadOnly);
                 SetCell(f, "kqName", "婚假");
                 SetCell(f, "ShowTxt", "婚");
-                SetCell(f, "cqLb", (short)3);
                 SetCell(f, "kqCode", (short)21);
+                // 视同出勤 picked from the drop-down is stored as its code
+                TypeIn(g, "cqLb", g.RowCount - 1, "视同出勤");
                 Click(f, "SaveToolStripButton_Click");
                 f.Close();
             }
@@ -48,6 +49,7 @@ namespace Aldero.Tests
             {
                 f.Show();
                 exGrid g = (exGrid)Get<object>(f, "exGrid1");
+                Assert.Equal("视同出勤", g.Rows[g.RowCount - 1].Cells["cqLb"].FormattedValue);
                 g.ClearSelection();
                 g.Rows[0].Selected = true;
                 g.Rows[g.RowCount - 1].Selected = true;
@@ -205,39 +207,6 @@ namespace Aldero.Tests
                 f.Close();
             }
             Assert.Equal(0L, Convert.ToInt64(DbHelp.ExecuteScalar("Select Count(*) From kqPaiBan Where MainId=9201")));
-        }
-
-        // ---- grid entry on Mono (issue 14) -------------------------------------------------
-
-        /// <summary>
-        /// 出勤类别 picked from its drop-down is stored as its code and shown as its text again.
-        /// </summary>
-        [Fact]
-        public void AttendanceKindPickedFromTheListIsStoredAsItsCode()
-        {
-            TestDb.Start();
-            using (KqXiangMu f = new KqXiangMu())
-            {
-                f.Show();
-                Click(f, "AddNewToolStripButton_Click");
-                exGrid g = (exGrid)Get<object>(f, "exGrid1");
-                int r = g.RowCount - 1;
-                TypeIn(g, "kqName", r, "探亲假");
-                TypeIn(g, "ShowTxt", r, "探");
-                TypeIn(g, "kqCode", r, "12");
-                TypeIn(g, "cqLb", r, "视同出勤");
-                Click(f, "SaveToolStripButton_Click");
-                f.Close();
-            }
-            Assert.Equal(3L, Convert.ToInt64(DbHelp.ExecuteScalar("Select cqLb From kqXiangMu Where kqName='探亲假'")));
-            using (KqXiangMu f = new KqXiangMu())
-            {
-                f.Show();
-                exGrid g = (exGrid)Get<object>(f, "exGrid1");
-                DataGridViewRow row = g.Rows.Cast<DataGridViewRow>().First(x => (string)x.Cells["kqName"].Value == "探亲假");
-                Assert.Equal("视同出勤", row.Cells["cqLb"].FormattedValue);
-                f.Close();
-            }
         }
     }
 }
