@@ -1900,13 +1900,26 @@ namespace ObvoTra
             MouseLocation.X = e.X;
             MouseLocation.Y = e.Y;
             base.OnMouseUp(e);
-            // Mono raises CellMouseUp on data cells only, so a column header's menu is raised here.
+            // Mono raises CellMouseUp on data cells only, so a header's menu is raised here.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (MonoYn && (hit.Type == DataGridViewHitTestType.ColumnHeader || hit.Type == DataGridViewHitTestType.TopLeftHeader))
+            {
+                OnCellMouseUp(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X, e.Y, e));
+            }
+        }
+
+        /// <summary>
+        /// Mono raises CellMouseDown on data cells only, so a column header's click, which selects
+        /// its column, is raised here.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
             HitTestInfo hit = HitTest(e.X, e.Y);
             if (MonoYn && hit.Type == DataGridViewHitTestType.ColumnHeader)
             {
-                Rectangle r = GetCellDisplayRectangle(hit.ColumnIndex, -1, false);
-                OnCellMouseUp(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X - r.X, e.Y - r.Y, e));
+                OnCellMouseDown(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X, e.Y, e));
             }
+            base.OnMouseDown(e);
         }
 
         Point MouseLocation = new Point(0, 0);
@@ -1989,7 +2002,11 @@ namespace ObvoTra
                     this.SelectionMode = (DataGridViewSelectionMode)this.currcentSelectMode;
                 }
             }
-            base.OnCellMouseDown(e);
+            // Mono's own handling looks up a data row, which a header (row -1) is not.
+            if (e.RowIndex > -1 || !MonoYn)
+            {
+                base.OnCellMouseDown(e);
+            }
         }
         /// <summary>
         /// Any row removal shifts row indices, so the undo history is discarded.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -331,6 +332,39 @@ namespace Aldero.Tests
             {
                 DbHelp.ExecuteNonQuery("Delete From FormField Where id>" + maxId);
             }
+        }
+
+        /// <summary>
+        /// The header clicks as a user makes them: a left click selects the column, so its right
+        /// click offers 列样式设置; a right click on the top-left corner shows the grid's menu.
+        /// </summary>
+        [Fact]
+        public void HeaderClicksSelectAColumnAndShowTheHeaderMenus()
+        {
+            using (Form fm = new Form())
+            {
+                exGrid g = NewGrid(fm, false);
+                g.ExDataView = PayTable().DefaultView;
+                fm.Show();
+                // as ShowGridClass builds them
+                foreach (DataGridViewColumn c in g.Columns) c.SortMode = DataGridViewColumnSortMode.NotSortable;
+                Rectangle head = g.GetCellDisplayRectangle(1, -1, false);
+                foreach (string ev in new[] { "OnMouseDown", "OnMouseUp" })
+                    Mouse(g, ev, MouseButtons.Left, head.X + 5, head.Y + 5);
+                Assert.Equal(new[] { g.Columns[1] }, g.SelectedColumns.Cast<DataGridViewColumn>());
+                Mouse(g, "OnMouseUp", MouseButtons.Right, head.X + 5, head.Y + 5);
+                Assert.True(Dialogs.Get<ContextMenuStrip>(g, "GridHeaderMenu").Visible);
+                Assert.True(Dialogs.Get<ToolStripMenuItem>(g, "ColSetToolStripMenuItem").Enabled);
+                Dialogs.Get<ContextMenuStrip>(g, "GridHeaderMenu").Close();
+                Mouse(g, "OnMouseUp", MouseButtons.Right, 2, head.Y + 5);
+                Assert.True(Dialogs.Get<ContextMenuStrip>(g, "GridAllSetMenu").Visible);
+                Dialogs.Get<ContextMenuStrip>(g, "GridAllSetMenu").Close();
+            }
+        }
+
+        static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
+        {
+            typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
         }
     }
 }
