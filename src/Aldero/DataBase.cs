@@ -168,6 +168,7 @@ namespace Aldero
                     File.Delete(s1);
                     File.Copy(s2, s1);
                     dataClass.OpenConn();
+                    ReloadGlobals();
                     commonClass.ShowOkBox("初始化数据库成功！");
                 }
                 catch (Exception ex)
@@ -182,6 +183,16 @@ namespace Aldero
                 }
             }
         }
+        /// <summary>
+        /// 换库后，启动时读入的部门树、人员和考勤项目按新库重读
+        /// </summary>
+        static void ReloadGlobals()
+        {
+            bxInit.Dw = new BaseData.DwTreeClass(true);
+            bxInit.FillPersonDict();
+            bxInit.KqXiangMuDict = KqData.GetKqXiangMuAllDict();
+        }
+
         /// <summary>
         /// 选择要恢复的数据库
         /// </summary>
@@ -229,6 +240,7 @@ namespace Aldero
                         System.IO.File.Delete(s1);
                         System.IO.File.Copy(s, s1);
                         dataClass.OpenConn();
+                        ReloadGlobals();
                         commonClass.ShowOkBox("恢复数据库成功！");
                     }
                     catch (Exception ex)

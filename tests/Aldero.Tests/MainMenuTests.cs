@@ -87,6 +87,24 @@ namespace Aldero.Tests
             }
         }
 
+        // ---- the screens after the database is replaced ----------------------------------
+
+        [Fact]
+        public void AfterInitialisingThePersonScreenOffersOnlyTheNewDatabasesDepartments()
+        {
+            DbHelp.ExecuteNonQuery("Insert Into dwInfo (dwCode,dwName,fatherCode,xh,class) Values (7001,'旧库部门','0',7001,1)");
+            // as dwForm reads the departments again on closing
+            bxInit.Dw = new DwTreeClass(true);
+            Dialogs.Run(DataBase.InitDb);
+
+            PersonForm f = new PersonForm();
+            f.Show();
+            Dialogs.Click(f, "DwToolStripButton_Click");
+            Assert.Empty(Dialogs.Get<TreeView>(f, "DwTreeView").Nodes.Find("0.7001", true));
+            f.Close();
+            f.Dispose();
+        }
+
         static System.Data.ConnectionState ConnectionStateOpen()
         {
             return System.Data.ConnectionState.Open;
