@@ -44,6 +44,22 @@ namespace ObvoTra
             {
                 exDTT.ExValue = exDTT.MinDate;
             }
+            // Opening the picker is no change of the date.
+            exDTT.EditingControlValueChanged = false;
+        }
+
+        /// <summary>
+        /// Mono writes the picker's date back even when the user changed nothing (an empty cell
+        /// would get the picker's MinDate); the cell's own value stays then, as on .NET.
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            exDateTimePt exDTT = DataGridView == null ? null : DataGridView.EditingControl as exDateTimePt;
+            if (exDTT != null && !exDTT.EditingControlValueChanged)
+            {
+                return Value;
+            }
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
         }
 
         public override Type EditType

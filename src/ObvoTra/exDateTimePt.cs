@@ -98,8 +98,17 @@ namespace ObvoTra
             }
         }
 
+        /// <summary>
+        /// Mono's picker opens with no part of the date selected and ignores typed digits; its
+        /// first part is selected and it takes the focus, as .NET's picker does.
+        /// </summary>
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                OnKeyDown(new KeyEventArgs(Keys.Right));
+                Focus();
+            }
         }
 
         public bool RepositionEditingControlOnValueChange

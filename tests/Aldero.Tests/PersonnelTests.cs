@@ -356,6 +356,36 @@ namespace Aldero.Tests
             Assert.Equal("0." + dw + "." + sales, DbHelp.ExecuteScalar($"Select fatherCode From dwInfo Where dwCode={group} And dwName='华北组{seq}'"));
         }
 
+        /// <summary>
+        /// A date cell as a user goes through it: an empty 撤销日期 passed over stays empty (the
+        /// department is not revoked), and a 成立日期 typed as 2020, 03, 15 is stored.
+        /// </summary>
+        [Fact]
+        public void DwFormDateCellsKeepAnUntouchedEmptyDateAndTakeATypedOne()
+        {
+            short dw = NewDept();
+            dwForm f = new dwForm();
+            f.Show();
+            int code = AddDept(f, "0." + dw, "日期部" + seq);
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            int r = g.RowCount - 1;
+            g.CurrentCell = g[g.Columns["dwEndDate"].Index, r];
+            g.BeginEdit(true);
+            g.CurrentCell = g[g.Columns["dwStartDate"].Index, r];
+            g.BeginEdit(true);
+            foreach (string part in new[] { "2020", "03", "15" })
+            {
+                foreach (char c in part)
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g.EditingControl, new object[] { new KeyPressEventArgs(c) });
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g.EditingControl, new object[] { new KeyEventArgs(Keys.Right) });
+            }
+            Click(f, "SaveToolStripButton_Click");
+            Close(f);
+
+            Assert.Equal(DBNull.Value, DbHelp.ExecuteScalar($"Select dwEndDate From dwInfo Where dwCode={code}") ?? DBNull.Value);
+            Assert.Equal(new DateTime(2020, 3, 15), Convert.ToDateTime(DbHelp.ExecuteScalar($"Select dwStartDate From dwInfo Where dwCode={code}")));
+        }
+
         // ---- reduction and move ----------------------------------------------------------
 
         [Fact]
