@@ -241,5 +241,27 @@ namespace Aldero.Tests
                 Assert.Equal("2400.00", g.exSumGrid[g.Columns["c_ylbx_qy"].Index, 0].Value);
             }
         }
+
+        [Fact]
+        public void MonthTopUpKeepsTheMonthsOwnPaymentAndAddsWhatEarlierMonthsLack()
+        {
+            Start();
+            Jnbz(2020, P1, 400, 800);
+            MonPay(2020, 1, P1, 400);
+            MonPay(2020, 2, P1, 300);
+            MonPay(2020, 3, P1, 400);
+            using (MonpayForm f = new MonpayForm())
+            {
+                f.Show();
+                Click(f, "DwToolStripButton_Click");
+                TreeView tree = Get<TreeView>(f, "DwTreeView");
+                tree.SelectedNode = tree.Nodes.Find("0." + Dw, true)[0];
+                Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2020";
+                Get<ToolStripComboBox>(f, "MonthToolStripComboBox").SelectedItem = "3";
+                // 本月补差 on a March already filled with its 400: March pays its own and February's missing 100
+                Run(() => Click(f, "buChaToolStripMenuItem_Click"));
+                Assert.Equal(500m, dataClass.GetDecimalValue(Get<MonPayDataClass>(f, "monPay").Tbl.Rows[0]["m_ylbx_gr"]));
+            }
+        }
     }
 }

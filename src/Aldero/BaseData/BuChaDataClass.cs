@@ -40,7 +40,7 @@ namespace Aldero.BaseData
 
         }
 
-        public void MakeBuChaData(int theYear, int qsMon, int zzMon, int dwCode)
+        public void MakeBuChaData(int theYear, int qsMon, int zzMon, int dwCode, int paidZzMon = -1)
         {
 
             string sql = "";
@@ -59,7 +59,7 @@ namespace Aldero.BaseData
                 DbHelp.ExecuteNonQuery(insertSql);
             }
             string monSql = "SELECT MainId,SUM(m_ylbx_gr) AS yl_gr_s,SUM(m_sybx_gr) AS sy_gr_s,SUM(m_yb_gr) AS yb_gr_s,SUM(m_ylbx_qy) AS yl_qy_s,SUM(m_sybx_qy) AS sy_qy_s,SUM(m_yb_qy) AS yb_qy_s,SUM(m_gs_qy) AS gs_qy_s,SUM(m_shengyu_qy) AS sh_qy_s FROM (Select m.* From monPay As m Inner Join {3} as t on m.MainId=t.id WHERE m.theYear={0} and theMon>={1} and theMon<={2})  GROUP BY MainId";
-            monSql = string.Format(monSql, theYear, qsMon, zzMon, "temp_id");
+            monSql = string.Format(monSql, theYear, qsMon, paidZzMon == -1 ? zzMon : paidZzMon, "temp_id");
 
             string mYearSql = MakeJn_y(theYear, qsMon, zzMon);
 

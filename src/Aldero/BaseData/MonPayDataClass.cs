@@ -176,14 +176,14 @@ namespace Aldero.BaseData
         }
 
         /// <summary>
-        /// 本月补差：本年1月到本月应缴减去已缴(已存盘的，含本月)，写入本月各人的缴纳额
+        /// 本月补差：本年1月到本月应缴减去本月以前已缴(已存盘的)，写入本月各人的缴纳额
         /// </summary>
         public void AutoWriteBucha(int theYear, int theMon)
         {
             // 补差只算本表中的人员
             DbHelp.FillTempIdTable(dView, "MainId");
             BuChaDataClass buCha = new BuChaDataClass();
-            buCha.MakeBuChaData(theYear, 1, theMon, -1);
+            buCha.MakeBuChaData(theYear, 1, theMon, -1, theMon - 1);
             buCha.CalcBuCha(Tbl);
         }
 
