@@ -52,6 +52,8 @@ namespace ObvoTra
             // Columns.Clear() raises only a Refresh change, so the column properties are cleared
             // here to keep one entry per column index.
             this.Columns.CollectionChanged += (s, e) => { if (e.Action == CollectionChangeAction.Refresh && this.ColumnCount == 0) edit.initColPros(); };
+            // Mono raises Scroll only from the scroll bar itself, not when a key moves the columns.
+            if (MonoYn) HorizontalScrollBar.ValueChanged += (s, e) => { if (_SumGrid != null) SetSumGridScroll(); };
         }
 
         ~exGrid()
@@ -1451,6 +1453,13 @@ namespace ObvoTra
             }
             else { _SumGrid.RowCount = 1; }
             _SumGrid.HorizontalScrollingOffset = HorizontalScrollingOffset;
+            // Mono's offset above does not scroll; Mono scrolls by whole columns, so the columns
+            // scrolled out of this grid (left of the first one shown) are hidden in the totals grid.
+            int first = MonoYn ? HitTest((RowHeadersVisible ? RowHeadersWidth : 0) + 1, 1).ColumnIndex : -1;
+            for (int i = 0; MonoYn && i < _SumGrid.ColumnCount && i < ColumnCount; i++)
+            {
+                _SumGrid.Columns[i].Visible = Columns[i].Visible && (Columns[i].Frozen || i >= first);
+            }
             _SumGrid.CurrentCell = null;
         }
 

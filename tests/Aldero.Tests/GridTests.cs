@@ -362,6 +362,31 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// A wide grid scrolled to its last column by the keyboard: the 合计 row follows, so each
+        /// total stays under its own column.
+        /// </summary>
+        [Fact]
+        public void SumRowFollowsTheGridScrolledSideways()
+        {
+            using (Form fm = new Form { Width = 400, Height = 300 })
+            {
+                exGrid g = new exGrid { Width = 380, Height = 200, AllowUserToAddRows = false };
+                fm.Controls.Add(g);
+                for (int i = 0; i < 12; i++)
+                    GridFunctions.AddCol(g, "je" + i, "金额" + i, 80, GridColumnInputType.Decimal, false);
+                g.RowCount = 3;
+                g.exAddSumGrid(new[] { "je0" });
+                fm.Show();
+                g.CurrentCell = g[0, 0];
+                for (int i = 0; i < 11; i++)
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new KeyEventArgs(Keys.Right) });
+                int first = g.HitTest(g.RowHeadersWidth + 1, 1).ColumnIndex;
+                Assert.True(first > 0);
+                Assert.Equal(Enumerable.Range(first, 12 - first), g.exSumGrid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Index));
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
