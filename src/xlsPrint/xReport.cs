@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Globalization;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using xlsPrint.myConst;
@@ -92,6 +93,9 @@ namespace xlsPrint
                 {
                     dlg.Document = Printer.pd;
                     ((Form)dlg).WindowState = FormWindowState.Maximized;
+                    // Mono's preview only writes "do print here" for its print button (tag 0)
+                    foreach (ToolBar bar in dlg.Controls.OfType<ToolBar>())
+                        bar.ButtonClick += (s, e) => { if (Equals(e.Button.Tag, 0)) { Printer.pd.PrintController = new StandardPrintController(); Printer.pd.Print(); } };
                     dlg.ShowDialog();
                 }
             }

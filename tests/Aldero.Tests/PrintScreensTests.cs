@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,6 +69,32 @@ namespace Aldero.Tests
                 Click(f, "Print_ToolStripMenuItem_Click");
                 string text = PrintTests.PdfText(PrintTests.WaitForPdf(start));
                 Assert.Matches(@"打印甲.*720\.00 +8640\.00 +7920\.00\r?\n", text);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void PreviewsPrintButtonPrintsTheReport()
+        {
+            TestDb.Start();
+            bxInit.Dw = new Aldero.BaseData.DwTreeClass(true);
+            using (Form f = new kqMonDataForm())
+            {
+                f.Show();
+                List<System.Drawing.Printing.PrintAction> printed = new List<System.Drawing.Printing.PrintAction>();
+                System.Drawing.Printing.PrintEventHandler onEnd = (s, e) => printed.Add(e.PrintAction);
+                xlsPrint.Printer.pd.EndPrint += onEnd;
+                // the preview's own print button, as a click on it
+                Dialogs.Run(() => Click(f, "PrintViewToolStripMenuItem_Click"), d =>
+                {
+                    ToolBar bar = d.Controls.OfType<ToolBar>().First();
+                    ToolBarButton print = bar.Buttons.Cast<ToolBarButton>().First(b => b.ToolTipText == "Print");
+                    typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(print) });
+                    return false;
+                }, DialogResult.Cancel);
+                xlsPrint.Printer.pd.EndPrint -= onEnd;
+                // sent to the printer, not only drawn in the preview
+                Assert.Contains(printed, a => a != System.Drawing.Printing.PrintAction.PrintToPreview);
                 f.Close();
             }
         }
