@@ -370,5 +370,23 @@ namespace Aldero.Tests
                 f.Close();
             }
         }
+
+        [Fact]
+        public void FormulaEditorTakesAnItemNamedInCapitals()
+        {
+            Start();
+            GzKmSetClass km = new GzKmSetClass();
+            km.AddNew();
+            km.Tbl.Rows[km.Tbl.Rows.Count - 1]["kmmc"] = "KPI";
+            km.SaveData();
+            frmGzJsgs f = new frmGzJsgs();
+            f.gzzt = new GzztDataClass(-1);
+            f.gsField = "gz_yfgz";
+            f.gsTxt = "[KPI]*2";
+            Call(f, "frmGzJsgs_Load", f, EventArgs.Empty);
+            List<string> errs = WithErrList(() => Call(f, "button_Ok_Click", f, EventArgs.Empty));
+            Assert.Empty(errs);
+            Assert.Equal("[" + Field("KPI") + "]*2", f.gsRealValue);
+        }
     }
 }

@@ -449,7 +449,7 @@ namespace Aldero.BaseData
             foreach (string itemTile in fldTitles)
             {
                 string TitleName = itemTile.Substring(1, itemTile.Length - 2).ToLower();
-                var matches = this.FieldNameTitles.Where(d => d.Value.Title == TitleName);
+                var matches = this.FieldNameTitles.Where(d => d.Value.Title.ToLower() == TitleName);
                 if (matches.Count() > 0)
                 {
                     foreach (var item in matches)
