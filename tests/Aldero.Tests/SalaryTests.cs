@@ -388,5 +388,28 @@ namespace Aldero.Tests
             Assert.Empty(errs);
             Assert.Equal("[" + Field("KPI") + "]*2", f.gsRealValue);
         }
+
+        [Fact]
+        public void SheetOfAMonthBeforeAFormulaItemStartsIsCalculated()
+        {
+            Start();
+            int ztbh = NewSet("账套辛", "[基本工资]-[扣款]");
+            // 应发工资 from 2030 on, as 账套项目's 起始年月 saves it; 实发工资 every month
+            GzztDataClass data = new GzztDataClass(ztbh);
+            data.Tbl.Select("gzField='gz_yfgz'")[0]["gzztFieldStartDate"] = new DateTime(2030, 1, 1);
+            data.Tbl.Select("gzField='gz_sfgz'")[0]["jsgsTxt"] = "[" + Field("基本工资") + "]*2";
+            data.SaveData();
+            AddPerson(10, ztbh);
+            NewSheet(ztbh, 2022, 7, 300, 100).SaveData();
+            GzDataForm f = new GzDataForm { ztbh = ztbh, yfYear = 2022, yfMonth = 7 };
+            f.Show();
+            Dialogs.Click(f, "DwToolStripButton_Click");
+            TreeView tree = Dialogs.Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+            Dialogs.Click(f, "AutoCalcToolStripButton_Click");
+            Assert.Equal(600m, dataClass.GetDecimalValue(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1")["gz_sfgz", 0].Value));
+            Dialogs.Run(f.Close, null, DialogResult.No);
+            f.Dispose();
+        }
     }
 }

@@ -577,6 +577,11 @@ namespace Aldero.BaseData
             foreach (DataRow dr in jsGsTb.Rows)
             {
                 string fmaFieldName = dr["gzField"].ToString().ToLower();
+                // a formula item outside its 起始年月/截止年月 has no column on this month's sheet
+                if (!TableFields.Contains(fmaFieldName))
+                {
+                    continue;
+                }
                 string gsTxt = dr["jsGsTxt"].ToString();
                 List<string> fds = null;
                 if (gsTxt != "")
