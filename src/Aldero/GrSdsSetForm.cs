@@ -22,6 +22,8 @@ namespace Aldero
         {
             rate = new GrSdsRateClass();
             StartNumToolStripTextBox.Text = GrSdsRateClass.GetSdsStartNum().ToString();
+            // Mono sizes a ToolStripTextBox from its text box, which it leaves 1 pixel wide
+            StartNumToolStripTextBox.TextBox.Width = 70;
             InitGrid();
         }
 

@@ -411,5 +411,19 @@ namespace Aldero.Tests
             Dialogs.Run(f.Close, null, DialogResult.No);
             f.Dispose();
         }
+
+        [Fact]
+        public void TaxRateScreenShowsTheYearlyDeduction()
+        {
+            Start();
+            using (GrSdsSetForm f = new GrSdsSetForm())
+            {
+                f.Show();
+                Application.DoEvents();
+                TextBox tb = Dialogs.Get<ToolStripTextBox>(f, "StartNumToolStripTextBox").TextBox;
+                Assert.True(tb.Width >= TextRenderer.MeasureText(tb.Text, tb.Font).Width, "年基本减除费用 " + tb.Text + " in a box " + tb.Width + " wide");
+                f.Close();
+            }
+        }
     }
 }
