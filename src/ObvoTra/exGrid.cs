@@ -639,6 +639,35 @@ namespace ObvoTra
         }
 
         /// <summary>
+        /// Mono's text cell starts an edit on a Ctrl+letter key, and the key then goes to the edit
+        /// box; the grid's own Ctrl keys are taken here, as .NET leaves them to the grid, with Ctrl+C,
+        /// which Mono's grid does not copy.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if (MonoYn && !IsCurrentCellInEditMode && (keyData & Keys.Modifiers) == Keys.Control
+                && (key == Keys.C || key == Keys.D || key == Keys.F || key == Keys.V || key == Keys.Z))
+            {
+                if (key == Keys.C) exGridCopy();
+                else OnKeyDown(new KeyEventArgs(keyData));
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// Mono starts an edit on a key's release too, .NET on its press only; a Ctrl key taken
+        /// above would otherwise leave its cell in an edit when released.
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            const int WM_KEYUP = 0x101;
+            if (MonoYn && m.Msg == WM_KEYUP && !IsCurrentCellInEditMode) return true;
+            return base.ProcessKeyEventArgs(ref m);
+        }
+
+        /// <summary>
         /// Validation runs only when exCheckDataYn is on and the text is not empty. An empty entry
         /// is always accepted here; ConverCellValue would map it to DBNull anyway.
         /// </summary>

@@ -387,6 +387,42 @@ namespace Aldero.Tests
             }
         }
 
+        static exGrid PayGrid(Form fm, DataTable tb)
+        {
+            exGrid g = NewGrid(fm, false);
+            g.AutoGenerateColumns = false;
+            GridFunctions.AddCol(g, "xm", "姓名", 80, GridColumnInputType.TextColumm, false);
+            GridFunctions.AddCol(g, "je", "金额", 80, GridColumnInputType.Decimal, false);
+            g.ExDataView = tb.DefaultView;
+            fm.Show();
+            return g;
+        }
+
+        /// <summary>
+        /// Ctrl+C on two cells of a row and Ctrl+V on another row, as the keys reach the grid:
+        /// both cells are pasted, and no cell is left in an edit.
+        /// </summary>
+        [Fact]
+        public void CtrlCAndCtrlVCopyAndPasteCells()
+        {
+            using (Form fm = new Form())
+            {
+                DataTable tb = PayTable();
+                exGrid g = PayGrid(fm, tb);
+                g.CurrentCell = g[0, 0];
+                g[1, 0].Selected = true;
+                foreach (Keys k in new[] { Keys.C, Keys.V })
+                {
+                    Message m = Message.Create(g.Handle, 0x100, (IntPtr)k, IntPtr.Zero);
+                    typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { m, Keys.Control | k });
+                    g.CurrentCell = g[0, 2];
+                }
+                Assert.False(g.IsCurrentCellInEditMode);
+                Assert.Equal("张三", tb.Rows[2]["xm"]);
+                Assert.Equal(10.5m, tb.Rows[2]["je"]);
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
