@@ -668,6 +668,17 @@ namespace ObvoTra
         }
 
         /// <summary>
+        /// Mono's Escape ends the edit but leaves the focus in the hidden edit box, so the grid took
+        /// no more keys; the grid takes the focus back, as on .NET.
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            bool done = base.ProcessDataGridViewKey(e);
+            if (MonoYn && done && e.KeyCode == Keys.Escape) Focus();
+            return done;
+        }
+
+        /// <summary>
         /// Validation runs only when exCheckDataYn is on and the text is not empty. An empty entry
         /// is always accepted here; ConverCellValue would map it to DBNull anyway.
         /// </summary>

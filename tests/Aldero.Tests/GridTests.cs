@@ -423,6 +423,27 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// Escape in a cell's edit box ends the edit, and the grid has the focus again for the
+        /// next keys.
+        /// </summary>
+        [Fact]
+        public void EscapeEndsAnEditAndTheGridTakesTheKeys()
+        {
+            using (Form fm = new Form())
+            {
+                exGrid g = PayGrid(fm, PayTable());
+                g.Focus();
+                g.CurrentCell = g[0, 1];
+                g.BeginEdit(true);
+                Control box = g.EditingControl;
+                Assert.True(box.Focused);
+                Invoke(box, "ProcessDialogKey", Keys.Escape);
+                Assert.False(g.IsCurrentCellInEditMode);
+                Assert.True(g.Focused);
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
