@@ -481,13 +481,14 @@ namespace ObvoTra
         {
             // Combo columns get a handler that drops the list down on entry and selects by digit.
             // Text columns get the numeric-key filter and the column's MaxLength. Both editing
-            // controls are reused by the grid, so each handler is attached only once, while
+            // controls are reused by the grid, so each handler is attached only once to each
+            // control (Mono makes a new one after a cell of another kind was edited), while
             // MaxLength is refreshed on every edit.
             int currcol = this.CurrentCell.ColumnIndex;
             GridColumnInputType currColType = this.ExColPros[currcol].ColumnInputType;
             if (currColType == GridColumnInputType.comboCol)
             {
-                if (gridCombox == null)
+                if (gridCombox != e.Control)
                 {
                     gridCombox = e.Control as ComboBox;
                     if (gridCombox != null)
@@ -505,7 +506,7 @@ namespace ObvoTra
                 case GridColumnInputType.BoolCol:
                     break;
                 default:
-                    if (gridTextbox == null)
+                    if (gridTextbox != e.Control)
                     {
                         gridTextbox = e.Control as DataGridViewTextBoxEditingControl;
                         if (gridTextbox != null)

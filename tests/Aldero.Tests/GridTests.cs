@@ -444,6 +444,38 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// A digit typed into a combo cell picks that item, also when a text cell was edited
+        /// since the last combo cell.
+        /// </summary>
+        [Fact]
+        public void DigitPicksAComboItemAfterATextCellWasEdited()
+        {
+            using (Form fm = new Form())
+            {
+                DataTable tb = new DataTable();
+                tb.Columns.Add("xm", typeof(string));
+                tb.Columns.Add("xb", typeof(short));
+                tb.Rows.Add("张三", (short)1);
+                exGrid g = NewGrid(fm, false);
+                g.AutoGenerateColumns = false;
+                GridFunctions.AddCol(g, "xm", "姓名", 80, GridColumnInputType.TextColumm, false);
+                GridFunctions.AddCol(g, "xb", "性别", 80, GridColumnInputType.comboCol, false);
+                GridFunctions.SetComboCol((DataGridViewComboBoxColumn)g.Columns[1], g.ExColPros[1], new Dictionary<short, string> { { 1, "男" }, { 2, "女" } });
+                g.ExDataView = tb.DefaultView;
+                fm.Show();
+                // 女 in the combo cell, a name in the text cell, then 男 again
+                foreach (char key in "2X1")
+                {
+                    g.CurrentCell = g[key == 'X' ? 0 : 1, 0];
+                    g.BeginEdit(true);
+                    Invoke(g.EditingControl, "OnKeyPress", new KeyPressEventArgs(key));
+                    Assert.True(g.EndEdit());
+                }
+                Assert.Equal((short)1, tb.Rows[0]["xb"]);
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
