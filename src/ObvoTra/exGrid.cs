@@ -1062,8 +1062,8 @@ namespace ObvoTra
             {
                 // When whole columns are selected, each numeric column is totalled through
                 // GetColSum on the bound table, so the filter is applied. This avoids walking
-                // every selected cell one by one.
-                int cols = Columns.GetColumnCount(DataGridViewElementStates.Selected);
+                // every selected cell one by one. Mono's GetColumnCount counts no selected column.
+                int cols = MonoYn ? SelectedColumns.Count : Columns.GetColumnCount(DataGridViewElementStates.Selected);
                 if (cols > 0)
                 {
                     for (int i = 0; i < cols; i++)
@@ -1181,7 +1181,8 @@ namespace ObvoTra
                 // Raising SumNewYn first makes any pass already running stop. The flag is lowered
                 // again only just before the worker is restarted.
                 SumNewYn = true;
-                Current_GridSelectCount = GetCellCount(DataGridViewElementStates.Selected);
+                // Mono's GetCellCount leaves out the cells selected with their column.
+                Current_GridSelectCount = MonoYn ? SelectedCells.Count : GetCellCount(DataGridViewElementStates.Selected);
 
                 toolStripStatusLabel_ShowCount.Text = "计数=" + Current_GridSelectCount.ToString();
                 if (Current_GridSelectCount < 50 && Current_GridSelectCount > 1)

@@ -476,6 +476,25 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// A column selected by its header's click is counted and summed in the status strip.
+        /// </summary>
+        [Fact]
+        public void StatusStripCountsAndSumsASelectedColumn()
+        {
+            using (Form fm = new Form())
+            {
+                exGrid g = PayGrid(fm, PayTable());
+                g.exAddStatusStrip();
+                g.exAutoSumSelectCellsYn = true;
+                Rectangle head = g.GetCellDisplayRectangle(1, -1, false);
+                foreach (string ev in new[] { "OnMouseDown", "OnMouseUp" })
+                    Mouse(g, ev, MouseButtons.Left, head.X + 5, head.Y + 5);
+                Assert.Equal("计数=3", g.exGridStatusStrip.Items["toolStripStatusLabel_ShowCount"].Text);
+                Assert.Equal("求和=" + 19.5m.ToString("N"), g.exGridStatusStrip.Items["toolStripStatusLabel_ShowSum"].Text);
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
