@@ -2050,6 +2050,9 @@ namespace ObvoTra
                 }
                 else
                 {
+                    // Mono keeps the selection when the mode changes (.NET clears it), so the column
+                    // selected before stayed selected beside the cell clicked.
+                    if (MonoYn && (int)this.SelectionMode != this.currcentSelectMode) ClearSelection();
                     this.SelectionMode = (DataGridViewSelectionMode)this.currcentSelectMode;
                 }
             }

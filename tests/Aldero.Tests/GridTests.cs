@@ -495,6 +495,29 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// A column selected by its header's click, then a cell clicked: Delete clears that cell
+        /// only.
+        /// </summary>
+        [Fact]
+        public void DeleteAfterAColumnThenACellClickClearsTheCellOnly()
+        {
+            using (Form fm = new Form())
+            {
+                DataTable tb = PayTable();
+                exGrid g = PayGrid(fm, tb);
+                foreach (int row in new[] { -1, 0 })
+                {
+                    Rectangle r = g.GetCellDisplayRectangle(row == -1 ? 1 : 0, row, false);
+                    foreach (string ev in new[] { "OnMouseDown", "OnMouseUp" })
+                        Mouse(g, ev, MouseButtons.Left, r.X + 5, r.Y + 5);
+                }
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new KeyEventArgs(Keys.Delete) });
+                Assert.Equal(DBNull.Value, tb.Rows[0]["xm"]);
+                Assert.Equal(new object[] { 10.5m, 2m, 7m }, tb.Rows.Cast<DataRow>().Select(r => r["je"]));
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
