@@ -1961,10 +1961,12 @@ namespace ObvoTra
 
         /// <summary>
         /// Mono raises CellMouseDown on data cells only, so a column header's click, which selects
-        /// its column, is raised here.
+        /// its column, is raised here. After a dialog Mono gives the focus back to no control, and a
+        /// click does not take it for the form's active control, so the grid takes it here.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (MonoYn && !ContainsFocus) Focus();
             HitTestInfo hit = HitTest(e.X, e.Y);
             if (MonoYn && hit.Type == DataGridViewHitTestType.ColumnHeader)
             {

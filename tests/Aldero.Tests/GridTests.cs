@@ -518,6 +518,24 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// After a message box (读入人员 shows one) a click on a cell gives the grid the focus, so
+        /// what is typed next goes into the cell.
+        /// </summary>
+        [Fact]
+        public void ACellClickAfterAMessageBoxGivesTheGridTheKeys()
+        {
+            using (Form fm = new Form())
+            {
+                exGrid g = PayGrid(fm, PayTable());
+                g.Focus();
+                Dialogs.Run(() => MessageBox.Show("共读入 0 条记录!"));
+                Rectangle r = g.GetCellDisplayRectangle(1, 1, false);
+                Mouse(g, "OnMouseDown", MouseButtons.Left, r.X + 5, r.Y + 5);
+                Assert.True(g.Focused);
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
