@@ -1600,9 +1600,9 @@ namespace ObvoTra
                 int startColIndex = CurrentCell.ColumnIndex;
                 // Spreadsheet copies end with a trailing CRLF, which would otherwise split into an
                 // extra empty row. That last empty piece is skipped only when the text ends with
-                // CRLF.
-                bool lastSplitYn = selectedData.EndsWith("\r\n");
-                string[] data = selectedData.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                // a line break. Mono's grid copies its rows with LF alone.
+                bool lastSplitYn = selectedData.EndsWith("\n");
+                string[] data = selectedData.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 List<DataGridViewCell> Cells = new List<DataGridViewCell>();
                 List<string> Strs = new List<string>();
                 //选中的数据处理

@@ -536,6 +536,26 @@ namespace Aldero.Tests
             }
         }
 
+        /// <summary>
+        /// 复制 on a block of two rows and 粘贴 one row lower: both rows are pasted.
+        /// </summary>
+        [Fact]
+        public void CopyAndPasteMenusTakeABlockOfRows()
+        {
+            using (Form fm = new Form())
+            {
+                DataTable tb = PayTable();
+                exGrid g = PayGrid(fm, tb);
+                g.CurrentCell = g[0, 0];
+                foreach (Point p in new[] { new Point(1, 0), new Point(0, 1), new Point(1, 1) }) g[p.X, p.Y].Selected = true;
+                Invoke(g, "CopyToolStripMenuItem_Click", null, EventArgs.Empty);
+                g.CurrentCell = g[0, 1];
+                Invoke(g, "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { "张三", "张三", "李四" }, tb.Rows.Cast<DataRow>().Select(r => r["xm"]));
+                Assert.Equal(new object[] { 10.5m, 10.5m, 2m }, tb.Rows.Cast<DataRow>().Select(r => r["je"]));
+            }
+        }
+
         static void Mouse(Control c, string ev, MouseButtons b, int x, int y)
         {
             typeof(Control).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(b, 1, x, y, 0) });
