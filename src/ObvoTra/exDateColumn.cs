@@ -28,7 +28,7 @@ namespace ObvoTra
         {
             // Mono's text-box cell would put its own text box in place of the picker here, so the
             // base runs only on .NET.
-            if (Type.GetType("Mono.Runtime") == null)
+            if (!exGrid.MonoYn)
                 base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             // The grid creates the editing control from EditType, so this cast expects an
             // exDateTimePt; Format is copied from the cell style set by exDateColumn.

@@ -104,7 +104,7 @@ namespace ObvoTra
         /// </summary>
         public void PrepareEditingControlForEdit(bool selectAll)
         {
-            if (Type.GetType("Mono.Runtime") != null)
+            if (exGrid.MonoYn)
             {
                 OnKeyDown(new KeyEventArgs(Keys.Right));
                 Focus();

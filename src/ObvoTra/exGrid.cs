@@ -1128,7 +1128,7 @@ namespace ObvoTra
         }
 
 
-        static readonly bool MonoYn = Type.GetType("Mono.Runtime") != null;
+        internal static readonly bool MonoYn = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// Mono's combo cell shows the stored code; show the code's text from DisplayValues, as
         /// .NET's combo cell does.
