@@ -56,6 +56,16 @@ namespace Aldero.Tests
         }
 
         /// <summary>
+        /// 选择部门 as a user picks a department: the button shows the tree, then the node is chosen.
+        /// </summary>
+        public static void ChooseDw(Form f, string key)
+        {
+            Click(f, "DwToolStripButton_Click");
+            TreeView tree = Get<TreeView>(f, "DwTreeView");
+            tree.SelectedNode = tree.Nodes.Find(key, true)[0];
+        }
+
+        /// <summary>
         /// A private field of a screen (its data class, grid or tree).
         /// </summary>
         public static T Get<T>(object o, string field)

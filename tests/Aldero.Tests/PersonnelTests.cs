@@ -59,9 +59,7 @@ namespace Aldero.Tests
         {
             T f = new T();
             f.Show();
-            Click(f, "DwToolStripButton_Click");
-            TreeView tree = Get<TreeView>(f, "DwTreeView");
-            tree.SelectedNode = tree.Nodes.Find("0." + dw, true)[0];
+            Dialogs.ChooseDw(f, "0." + dw);
             Assert.Equal(dw, bxInit.Dw.CurrentDwCode);
             return f;
         }

@@ -61,9 +61,7 @@ namespace Aldero.Tests
             using (Form f = new pay_Year())
             {
                 f.Show();
-                Click(f, "DwToolStripButton_Click");
-                TreeView tree = Get<TreeView>(f, "DwTreeView");
-                tree.SelectedNode = tree.Nodes.Find("0.96", true)[0];
+                Dialogs.ChooseDw(f, "0.96");
                 Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2021";
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 Click(f, "Print_ToolStripMenuItem_Click");

@@ -300,9 +300,7 @@ namespace Aldero.Tests
             NewSheet(ztbh, 2022, 6, 300, 100).SaveData();
             GzDataForm f = new GzDataForm { ztbh = ztbh, yfYear = 2022, yfMonth = 6 };
             f.Show();
-            Dialogs.Click(f, "DwToolStripButton_Click");
-            TreeView tree = Dialogs.Get<TreeView>(f, "DwTreeView");
-            tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+            Dialogs.ChooseDw(f, "0.10");
             ObvoTra.exGrid g = Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1");
             g[Field("基本工资"), 0].Value = 500m;
             Assert.Equal(400m, dataClass.GetDecimalValue(g["gz_yfgz", 0].Value));
@@ -339,9 +337,7 @@ namespace Aldero.Tests
             using (PersonForm p = new PersonForm())
             {
                 p.Show();
-                Dialogs.Click(p, "DwToolStripButton_Click");
-                TreeView tree = Dialogs.Get<TreeView>(p, "DwTreeView");
-                tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+                Dialogs.ChooseDw(p, "0.10");
                 p.Close();
             }
             using (RelevanceForm f = new RelevanceForm())
@@ -403,9 +399,7 @@ namespace Aldero.Tests
             NewSheet(ztbh, 2022, 7, 300, 100).SaveData();
             GzDataForm f = new GzDataForm { ztbh = ztbh, yfYear = 2022, yfMonth = 7 };
             f.Show();
-            Dialogs.Click(f, "DwToolStripButton_Click");
-            TreeView tree = Dialogs.Get<TreeView>(f, "DwTreeView");
-            tree.SelectedNode = tree.Nodes.Find("0.10", true)[0];
+            Dialogs.ChooseDw(f, "0.10");
             Dialogs.Click(f, "AutoCalcToolStripButton_Click");
             Assert.Equal(600m, dataClass.GetDecimalValue(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1")["gz_sfgz", 0].Value));
             Dialogs.Run(f.Close, null, DialogResult.No);

@@ -228,9 +228,7 @@ namespace Aldero.Tests
             using (BuChaForm f = new BuChaForm())
             {
                 f.Show();
-                Click(f, "DwToolStripButton_Click");
-                TreeView tree = Get<TreeView>(f, "DwTreeView");
-                tree.SelectedNode = tree.Nodes.Find("0." + Dw, true)[0];
+                Dialogs.ChooseDw(f, "0." + Dw);
                 Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2022";
                 Get<ToolStripComboBox>(f, "zzMonthToolStripComboBox").SelectedItem = "3";
                 Click(f, "MakeDataToolStripButton_Click");
@@ -253,9 +251,7 @@ namespace Aldero.Tests
             using (MonpayForm f = new MonpayForm())
             {
                 f.Show();
-                Click(f, "DwToolStripButton_Click");
-                TreeView tree = Get<TreeView>(f, "DwTreeView");
-                tree.SelectedNode = tree.Nodes.Find("0." + Dw, true)[0];
+                Dialogs.ChooseDw(f, "0." + Dw);
                 Get<ToolStripComboBox>(f, "YearToolStripComboBox").SelectedItem = "2020";
                 Get<ToolStripComboBox>(f, "MonthToolStripComboBox").SelectedItem = "3";
                 // 本月补差 on a March already filled with its 400: March pays its own and February's missing 100
