@@ -185,10 +185,18 @@ namespace xlsPrint
             get { return sheet.PrintSet.PrintSizeBl > 0 ? sheet.PrintSet.PrintSizeBl : 1; }
         }
 
+        /// <summary>
+        /// The page's height from its paper size, turned for landscape (Mono's PageBounds is not).
+        /// </summary>
+        private static float PaperHeight(PageSettings ps)
+        {
+            return ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height;
+        }
+
         private void Pd_BeginPrint(object sender, PrintEventArgs e)
         {
             PageSettings ps = Printer.pd.DefaultPageSettings;
-            float h = (ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height) - ps.Margins.Top - ps.Margins.Bottom;
+            float h = PaperHeight(ps) - ps.Margins.Top - ps.Margins.Bottom;
             MakePages(h / Scale);
             pageIndex = 0;
             monoPrinter = Type.GetType("Mono.Runtime") != null && e.PrintAction != PrintAction.PrintToPreview;
@@ -326,8 +334,7 @@ namespace xlsPrint
             using (Font f = new Font(sheet.DefaultStyle.CellFont.FontName, sheet.DefaultStyle.CellFont.FontSize, GraphicsUnit.Point))
             {
                 float h = f.GetHeight(g);
-                PageSettings ps = e.PageSettings;
-                float y = top ? e.PageBounds.Top + side.Margin : (ps.Landscape ? ps.PaperSize.Width : ps.PaperSize.Height) - side.Margin - h;
+                float y = top ? e.PageBounds.Top + side.Margin : PaperHeight(e.PageSettings) - side.Margin - h;
                 RectangleF rc = new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, h);
                 HeaderFooterValue[] parts = { side.left, side.center, side.right };
                 StringAlignment[] al = { StringAlignment.Near, StringAlignment.Center, StringAlignment.Far };
