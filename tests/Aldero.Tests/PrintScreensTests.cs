@@ -85,6 +85,8 @@ namespace Aldero.Tests
                 // the preview's own print button, as a click on it
                 Dialogs.Run(() => Click(f, "PrintViewToolStripMenuItem_Click"), d =>
                 {
+                    // Mono's status box while the pages are made closes by itself
+                    if (!(d is PrintPreviewDialog)) return true;
                     ToolBar bar = d.Controls.OfType<ToolBar>().First();
                     ToolBarButton print = bar.Buttons.Cast<ToolBarButton>().First(b => b.ToolTipText == "Print");
                     typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(print) });
