@@ -56,6 +56,18 @@ namespace ObvoTra
             if (MonoYn) HorizontalScrollBar.ValueChanged += (s, e) => { if (_SumGrid != null) SetSumGridScroll(); };
         }
 
+        /// <summary>
+        /// The grid lets go of its list before its rows are cleared, as the screens do before
+        /// Columns.Clear. On Mono, clearing the rows ends the edit of a new row kept in edit in a
+        /// sorted list; the row moves, the grid reads the list again and empties its rows, and
+        /// Mono's Clear then runs past the end of its row list.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && MonoYn) ExDataView = null;
+            base.Dispose(disposing);
+        }
+
         ~exGrid()
         {
             if (FindWindow != null)

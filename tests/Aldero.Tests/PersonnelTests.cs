@@ -564,6 +564,47 @@ namespace Aldero.Tests
         }
 
         [Fact]
+        public void ClosingUnsavedNewPeopleInASortedListFromMainFormRaisesNothing()
+        {
+            short dw = NewDept();
+            string[] ids = { Sfz("19850312", 4), Sfz("19920708", 5) };
+            MainForm main = new MainForm();
+            try
+            {
+                main.Show();
+                Application.DoEvents();
+                Assert.Equal("xm", bxInit.SortOnFieldName);
+                // 人员基本信息: two people typed, 李娜 sorting above 张伟, then 退出 answered 否
+                Run(() => Click(main, "Jbxx_button_Click"), f =>
+                {
+                    if (!(f is PersonForm)) return false;
+                    ChooseDw(f, "0." + dw);
+                    ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+                    string[] names = { "张伟", "李娜" };
+                    for (int k = 0; k < 2; k++)
+                    {
+                        Click(f, "AddNewToolStripButton_Click");
+                        int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
+                        TypeIn(g, "xm", r, names[k]);
+                        TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
+                        TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
+                    }
+                    f.BeginInvoke((Action)(() => Click(f, "ExitToolStripButton_Click")));
+                    return true;
+                }, DialogResult.No);
+
+                Assert.Null(DbHelp.ExecuteScalar($"Select id From jbxx Where sfzhm In ('{ids[0]}','{ids[1]}')"));
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+                // closing MainForm closes the database; the other tests go on with it
+                dataClass.OpenConn();
+            }
+        }
+
+        [Fact]
         public void FindWorksAfterSavingDropsABlankNewRow()
         {
             short dw = NewDept();
