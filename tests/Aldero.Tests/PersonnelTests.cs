@@ -71,6 +71,22 @@ namespace Aldero.Tests
             f.Dispose();
         }
 
+        /// <summary>
+        /// 新增人员 for each name, typed into the new row with its ID number and 在职 picked.
+        /// </summary>
+        static void TypeNewPeople(Form f, string[] names, string[] ids)
+        {
+            ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
+            for (int k = 0; k < names.Length; k++)
+            {
+                Click(f, "AddNewToolStripButton_Click");
+                int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
+                TypeIn(g, "xm", r, names[k]);
+                TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
+                TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
+            }
+        }
+
         // the title of errListForm, the program's error list
         const string ErrListTitle = "提示信息";
 
@@ -541,14 +557,7 @@ namespace Aldero.Tests
                 ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
                 string[] names = { "王五", "张三", "李四" };
                 string[] ids = { Sfz("19700101", 1), Sfz("19700102", 2), Sfz("19700103", 3) };
-                for (int k = 0; k < 3; k++)
-                {
-                    Click(f, "AddNewToolStripButton_Click");
-                    int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
-                    TypeIn(g, "xm", r, names[k]);
-                    TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
-                    TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
-                }
+                TypeNewPeople(f, names, ids);
                 Run(() => Click(f, "SaveToolStripButton_Click"), null, DialogResult.OK);
 
                 for (int k = 0; k < 3; k++)
@@ -579,16 +588,7 @@ namespace Aldero.Tests
                 {
                     if (!(f is PersonForm)) return false;
                     ChooseDw(f, "0." + dw);
-                    ObvoTra.exGrid g = Get<ObvoTra.exGrid>(f, "exGrid1");
-                    string[] names = { "张伟", "李娜" };
-                    for (int k = 0; k < 2; k++)
-                    {
-                        Click(f, "AddNewToolStripButton_Click");
-                        int r = Enumerable.Range(0, g.RowCount).First(i => g["xm", i].Value == DBNull.Value);
-                        TypeIn(g, "xm", r, names[k]);
-                        TypeIn(g, "sfzhm", g.CurrentCellAddress.Y, ids[k]);
-                        TypeIn(g, "statue", g.CurrentCellAddress.Y, "在职");
-                    }
+                    TypeNewPeople(f, new[] { "张伟", "李娜" }, ids);
                     f.BeginInvoke((Action)(() => Click(f, "ExitToolStripButton_Click")));
                     return true;
                 }, DialogResult.No);
