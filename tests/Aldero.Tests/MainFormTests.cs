@@ -21,6 +21,7 @@ namespace Aldero.Tests
         public void MainFormStartsUnregisteredWithSavedSortAndEveryButtonOpensItsScreen()
         {
             TestDb.Start();
+            string sortField = dataClass.GetSysSetStr("SortField"), sortOn = bxInit.SortOnFieldName;
             dataClass.SetSysSetStr("SortField", "shx");
             List<Exception> errors = new List<Exception>();
             ThreadExceptionEventHandler onError = (s, e) => errors.Add(e.Exception);
@@ -53,9 +54,10 @@ namespace Aldero.Tests
                 Application.ThreadException -= onError;
                 main.Close();
                 main.Dispose();
-                dataClass.SetSysSetStr("SortField", "xm");
-                // closing MainForm closes the database; the other tests go on with it
+                // closing MainForm closes the database; the other tests go on with it, and with its sort
                 dataClass.OpenConn();
+                dataClass.SetSysSetStr("SortField", sortField);
+                bxInit.SortOnFieldName = sortOn;
             }
         }
     }

@@ -577,6 +577,8 @@ namespace Aldero.Tests
         {
             short dw = NewDept();
             string[] ids = { Sfz("19850312", 4), Sfz("19920708", 5) };
+            string sortField = dataClass.GetSysSetStr("SortField"), sortOn = bxInit.SortOnFieldName;
+            dataClass.SetSysSetStr("SortField", "xm");
             MainForm main = new MainForm();
             try
             {
@@ -599,8 +601,10 @@ namespace Aldero.Tests
             {
                 main.Close();
                 main.Dispose();
-                // closing MainForm closes the database; the other tests go on with it
+                // closing MainForm closes the database; the other tests go on with it, and with their sort
                 dataClass.OpenConn();
+                dataClass.SetSysSetStr("SortField", sortField);
+                bxInit.SortOnFieldName = sortOn;
             }
         }
 

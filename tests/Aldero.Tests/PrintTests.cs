@@ -183,30 +183,39 @@ namespace Aldero.Tests
         {
             TestDb.Start();
             bool saved = false;
-            List<string> seen = Dialogs.Run(() => saved = PrintCommon.SetReport("kqMonDataForm"), f =>
+            try
             {
-                PrintReportSetForm frm = f as PrintReportSetForm;
-                if (frm == null) return false;
-                ObvoTra.exGrid grid = (ObvoTra.exGrid)frm.Controls.Find("exGrid1", true)[0];
-                Assert.Equal(1, grid.RowCount);
-                grid.ClearSelection();
-                grid.Rows[0].Selected = true;
-                frm.DelToolStripButton.PerformClick();
-                frm.AddToolStripButton.PerformClick();
-                DataRowView drv = grid.ExDataView[grid.ExDataView.Count - 1];
-                drv["ReportName"] = "考勤汇总";
-                drv["ReportFileName"] = "考勤汇总.xml";
-                drv.EndEdit();
-                frm.SaveToolStripButton.PerformClick();
-                frm.ExitToolStripButton.PerformClick();
-                return true;
-            });
-            Assert.Equal(new[] { "报表设置" }, seen);
-            Assert.True(saved);
-            ComboBox cb = new ComboBox();
-            List<string> names = PrintCommon.FillReportCombox("kqMonDataForm", cb);
-            Assert.Equal(new[] { "考勤汇总" }, cb.Items.Cast<string>());
-            Assert.Equal("考勤汇总.xml", PrintCommon.GetPrintReportFileName(cb, names));
+                List<string> seen = Dialogs.Run(() => saved = PrintCommon.SetReport("kqMonDataForm"), f =>
+                {
+                    PrintReportSetForm frm = f as PrintReportSetForm;
+                    if (frm == null) return false;
+                    ObvoTra.exGrid grid = (ObvoTra.exGrid)frm.Controls.Find("exGrid1", true)[0];
+                    Assert.Equal(1, grid.RowCount);
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    frm.DelToolStripButton.PerformClick();
+                    frm.AddToolStripButton.PerformClick();
+                    DataRowView drv = grid.ExDataView[grid.ExDataView.Count - 1];
+                    drv["ReportName"] = "考勤汇总";
+                    drv["ReportFileName"] = "考勤汇总.xml";
+                    drv.EndEdit();
+                    frm.SaveToolStripButton.PerformClick();
+                    frm.ExitToolStripButton.PerformClick();
+                    return true;
+                });
+                Assert.Equal(new[] { "报表设置" }, seen);
+                Assert.True(saved);
+                ComboBox cb = new ComboBox();
+                List<string> names = PrintCommon.FillReportCombox("kqMonDataForm", cb);
+                Assert.Equal(new[] { "考勤汇总" }, cb.Items.Cast<string>());
+                Assert.Equal("考勤汇总.xml", PrintCommon.GetPrintReportFileName(cb, names));
+            }
+            finally
+            {
+                // the attendance screen's print tests go on with its own report, as schema.sql ships it
+                DbHelp.ExecuteNonQuery("Delete From PrintReportFiles Where FormName='kqMonDataForm'");
+                DbHelp.ExecuteNonQuery("Insert Into PrintReportFiles(id,FormName,ReportName,ReportFileName) Values (6,'kqMonDataForm','月考勤表','月考勤表.xml')");
+            }
         }
 
         [Fact]
