@@ -135,6 +135,7 @@ namespace Aldero.BaseData
 
                         if (dwCode != dwCodeList[i])
                         {
+                            FillDwCodeList();
                             isNewYn = true;
                             break;
                         }
