@@ -49,9 +49,9 @@ namespace Aldero.BaseData
                         // be filled.
                         txt.ReadOnly = (bool)dr["ReadOnly"];
                         if ((bool)dr["Multiline"]) { txt.Multiline = true; txt.ScrollBars = ScrollBars.Both; }
-                        // Throws if FieldName is not a jbxx column; a MaxLength of zero or less is
+                        // A field that is not a jbxx column, or a MaxLength of zero or less, is
                         // left unset.
-                        int maxLen = jbxxFieldsTbl.Columns[FieldName].MaxLength;
+                        int maxLen = jbxxFieldsTbl.Columns.Contains(FieldName) ? jbxxFieldsTbl.Columns[FieldName].MaxLength : -1;
                         if (maxLen > 0) txt.MaxLength = maxLen;
                         // Leaves a 2-pixel margin each side, e.g. a 100-wide cell gives a 96-wide
                         // control at Left+2.
