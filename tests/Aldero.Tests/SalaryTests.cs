@@ -247,14 +247,21 @@ namespace Aldero.Tests
             tb.LoadData(2025, ztbh);
             tb.Tbl.Rows[0]["sfDate"] = new DateTime(2025, 1, 31);
             tb.SaveData();
+            // a December sheet paid in January adds its pay to January's
+            GzDataClass dec = NewSheet(ztbh, 2024, 12, 5000, 0);
+            dec.AutoCalc(null);
+            dec.SaveData();
+            tb.LoadData(2024, ztbh);
+            tb.Tbl.Rows[0]["sfDate"] = new DateTime(2025, 1, 15);
+            tb.SaveData();
 
             GrSdsCalcMonClass sds = new GrSdsCalcMonClass("个人所得税月计算明细.xml");
             sds.LoadData(2025, 1, 0);
             sds.AppendFromGzData();
             sds.MakeData();
             sds.SaveData();
-            // (20000 - 60000/12) * 3% = 450
-            Assert.Equal(450m, dataClass.GetDecimalValue(DbHelp.ExecuteScalar("Select sds_yjsds From GrSdsCalcMon Where theYear=2025 And theMon=1 And MainId=" + id)));
+            // (20000 + 5000 - 60000/12) * 3% = 600
+            Assert.Equal(600m, dataClass.GetDecimalValue(DbHelp.ExecuteScalar("Select sds_yjsds From GrSdsCalcMon Where theYear=2025 And theMon=1 And MainId=" + id)));
         }
 
         [Fact]

@@ -213,7 +213,6 @@ namespace Aldero.BaseData
             }
 
             DataTable tb = dataClass.FillTable(sCmdText);
-            Dictionary<int, int> idToDict = dataClass.GetIdToDict(tb, "MainId");
 
             string[] sFromField = new string[]
                 {
@@ -225,7 +224,7 @@ namespace Aldero.BaseData
                     "sds_lj_gzsr","sds_lj_ylj","sds_lj_syj","sds_lj_ybj","sds_lj_zfgjj","sds_lj_qynj"
                 };
 
-            AddLjData(tb, idToDict, sFromField, sToField);
+            AddLjDataAll(tb, sFromField, sToField);
         }
         /// <summary>
         /// 填补上月应缴纳税的数据
@@ -257,7 +256,6 @@ namespace Aldero.BaseData
                 }
 
                 DataTable tb = dataClass.FillTable(sCmdText);
-                Dictionary<int, int> idToDict = dataClass.GetIdToDict(tb, "MainId");
 
                 string[] sFromField = new string[]
                 {
@@ -268,7 +266,7 @@ namespace Aldero.BaseData
                     "sds_lj_yjsde"
                 };
 
-                AddLjData(tb, idToDict, sFromField, sToField);
+                AddLjDataAll(tb, sFromField, sToField);
             }
         }
 
@@ -411,6 +409,27 @@ namespace Aldero.BaseData
 
                     drv.EndEdit();
                 }
+            }
+        }
+
+        private void AddLjDataAll(DataTable tb, string[] SourceFields, string[] DestFields)
+        {
+            // Rows are split into rounds holding each MainId at most once, so every row is added.
+            List<Dictionary<int, int>> rounds = new List<Dictionary<int, int>>();
+            for (int r = 0; r < tb.Rows.Count; r++)
+            {
+                int id = dataClass.GetIntValue(tb.Rows[r]["MainId"]);
+                int k = 0;
+                while (k < rounds.Count && rounds[k].ContainsKey(id))
+                    k++;
+                if (k == rounds.Count)
+                    rounds.Add(new Dictionary<int, int>());
+                rounds[k][id] = r;
+            }
+
+            foreach (Dictionary<int, int> dict in rounds)
+            {
+                AddLjData(tb, dict, SourceFields, DestFields);
             }
         }
 
