@@ -95,7 +95,7 @@ namespace Aldero.BaseData
         {
             string rstr = null;
 
-            var source1 = _tbl.AsEnumerable();
+            var source1 = _tbl.AsEnumerable().Where(a => a.RowState != DataRowState.Deleted);
             int count;
 
             for (int i = 0; i < GzFields.Count; i++)
