@@ -129,6 +129,29 @@ namespace Aldero.Tests
                 Assert.Equal("国庆节调休", sep28.ToolTipText);
                 f.Close();
             }
+
+            // a New Year holiday of 2026 that starts on 31 December is red in the roster of both months
+            hd.LoadData(2026);
+            hd.AddNew();
+            drv = hd.dView[hd.dView.Count - 1];
+            drv["HolidayName"] = "元旦";
+            drv["LegalStartDate"] = drv["HolidayStartDate"] = new DateTime(2025, 12, 31);
+            drv["LegalEndDate"] = drv["HolidayEndDate"] = new DateTime(2026, 1, 1);
+            drv.EndEdit();
+            hd.SaveData();
+            bxInit.Dw = new DwTreeClass(true);
+            foreach (DateTime day in new[] { new DateTime(2025, 12, 31), new DateTime(2026, 1, 1) })
+            {
+                bxInit.CurrentYear = day.Year;
+                bxInit.CurrentMonth = day.Month;
+                using (kqPaiBanForm f = new kqPaiBanForm())
+                {
+                    f.Show();
+                    exGrid g = (exGrid)Get<object>(f, "exGrid1");
+                    Assert.Equal(System.Drawing.Color.Red, g.Columns["day" + day.Day].HeaderCell.Style.ForeColor);
+                    f.Close();
+                }
+            }
         }
     
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.OleDb;
 using ObvoTra;
 using System.Drawing;
 using Aldero;
@@ -90,12 +91,18 @@ namespace Aldero.BaseData
 
         private static Dictionary<int, string> GetHolidayDict(int theYear, int theMon)
         {
-            // The month filter uses start and end months only, so a range that spans the year end,
-            // such as December to January, fails the check for both months; days outside theMon
-            // are dropped below.
-            string sql = @"Select HolidayName,HolidayStartDate,HolidayEndDate From kqHolidayData Where theYear={0} And (Month(HolidayStartDate)<={1} And Month(HolidayEndDate)>={1})";
-            sql = string.Format(sql, theYear, theMon);
-            DataTable tbl = dataClass.FillTable(sql);
+            // The filter keeps every range that overlaps the month by date, so a range that spans
+            // the year end, such as December to January, is found for both months; days outside
+            // theMon are dropped below.
+            string sql = @"Select HolidayName,HolidayStartDate,HolidayEndDate From kqHolidayData Where HolidayStartDate<? And HolidayEndDate>=?";
+            DateTime monStart = new DateTime(theYear, theMon, 1);
+            DataTable tbl = new DataTable();
+            using (OleDbDataAdapter dap = new OleDbDataAdapter(sql, bxInit.conn))
+            {
+                dap.SelectCommand.Parameters.AddWithValue("p0", monStart.AddMonths(1));
+                dap.SelectCommand.Parameters.AddWithValue("p1", monStart);
+                dap.Fill(tbl);
+            }
             Dictionary<int, string> rst = new Dictionary<int, string>();
 
             foreach (DataRow row in tbl.Rows)
