@@ -46,7 +46,7 @@ namespace Aldero.BaseData
 
         protected override bool CanDel(DataRowView drv, ref  string errTxt)
         {
-            bool ztyyYn = Convert.ToBoolean(drv["ztyy"]);
+            bool ztyyYn = drv["ztyy"] != System.DBNull.Value && Convert.ToBoolean(drv["ztyy"]);
             if (ztyyYn)
             {
                 errTxt = "账套名称:{0} ,此行未能删除，原因：已被工资表引用!";
