@@ -85,9 +85,17 @@ namespace Aldero.BaseData
 
                  DateTime qsny = DateTime.MinValue;
                  DateTime zzny = DateTime.MinValue;
-                 qsny = Convert.ToDateTime(dr["qsny"]);
-                 zzny= Convert.ToDateTime(dr["zzny"]);
                  int idValue = dataClass.GetIntValue(dr["id"]);
+                 if (dr["qsny"] == DBNull.Value || dr["zzny"] == DBNull.Value)
+                 {
+                     errColl.Add("第" + deleteIds[idValue].ToString() + "行起始时间或终止时间不能为空");
+                     blFlag = true;
+                 }
+                 else
+                 {
+                     qsny = Convert.ToDateTime(dr["qsny"]);
+                     zzny = Convert.ToDateTime(dr["zzny"]);
+                 }
                  if (!blFlag)
                  {
                      // Throws if a row's id is not in the view, so every undeleted table row must
