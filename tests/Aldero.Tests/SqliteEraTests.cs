@@ -58,6 +58,17 @@ namespace Aldero.Tests
             Assert.Equal(1, DataClass.GetIntValue(drv["kq2"]));
             Assert.Equal(1, DataClass.GetIntValue(drv["kq7"]));
             Assert.Equal(DBNull.Value, drv["kq5"]);
+
+            // a count typed in and saved twice is stored once, and a deleted row takes its counts along
+            drv["kq5"] = 2;
+            drv.EndEdit();
+            mon.SaveData_Sqlite();
+            mon.SaveData_Sqlite();
+            string kqId = drv["id"].ToString();
+            Assert.Equal(1, DataClass.GetIntValue(DbHelp.ExecuteScalar_Sqlite("Select Count(*) From kq_cqDays_Data Where kqCode=5 And kqId=" + kqId)));
+            drv.Delete();
+            mon.SaveData_Sqlite();
+            Assert.Equal(0, DataClass.GetIntValue(DbHelp.ExecuteScalar_Sqlite("Select Count(*) From kq_cqDays_Data Where kqId=" + kqId)));
         }
 
         [Fact]

@@ -241,6 +241,11 @@ namespace Aldero.BaseData
                     insertCmd.CommandText = insSql;
                     insertCmd.ExecuteNonQuery();
 
+                    insertCmd.CommandText = "Delete From kq_cqDays_Data Where kqId=@kqId";
+                    insertCmd.Parameters.AddWithValue("@kqId", id);
+                    insertCmd.ExecuteNonQuery();
+                    insertCmd.Parameters.Clear();
+
                     OneRow.AcceptChanges();
                 }
             }
@@ -277,6 +282,8 @@ namespace Aldero.BaseData
                     {
                         ModiCqDaysData(insertCmd, OneRow, fdName);
                     }
+
+                    OneRow.AcceptChanges();
                 }
             }
 
