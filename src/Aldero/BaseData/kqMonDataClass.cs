@@ -279,6 +279,7 @@ namespace Aldero.BaseData
         }
         public void FillKqXiangMuCombox(ComboBox combo1)
         {
+            combo1.DataSource = null;
             combo1.Items.Clear();
             string Sql = "Select kqName,kqCode,ShowTxt From kqXiangMu Order By kqCode";
             DataTable tbl = dataClass.FillTable(Sql);
