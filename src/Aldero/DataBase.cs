@@ -11,6 +11,7 @@ namespace Aldero
     /// </summary>
     class DataBase
     {
+        private static bool backupOk;
         /// <summary>
         /// 压缩数据库操作
         /// </summary>
@@ -45,6 +46,7 @@ namespace Aldero
         /// </summary>
         public static void BackupData()
         {
+            backupOk = false;
             var s = DateTime.Now.ToString("yyyyMMdd");
             s = bxInit.BakPath + s;
             string fileName = "";
@@ -87,6 +89,7 @@ namespace Aldero
                 {
                     dataClass.OpenConn();
                 }
+                backupOk = !errYn;
                 if (!errYn)
                     commonClass.ShowOkBox("备份成功!");
             }
@@ -161,9 +164,14 @@ namespace Aldero
             {
                 try
                 {
-                    // BackupData reports its own errors and does not throw, so the replacement
-                    // below goes ahead even when the backup failed.
+                    // BackupData reports its own errors and does not throw, so its result is
+                    // checked before the replacement below.
                     BackupData();
+                    if (!backupOk)
+                    {
+                        commonClass.ShowOkBox("备份未成功，已取消初始化！");
+                        return;
+                    }
                     dataClass.CloseConn();
                     File.Delete(s1);
                     File.Copy(s2, s1);
@@ -236,6 +244,11 @@ namespace Aldero
                     try
                     {
                         BackupData();
+                        if (!backupOk)
+                        {
+                            commonClass.ShowOkBox("备份未成功，已取消恢复！");
+                            return;
+                        }
                         dataClass.CloseConn();
                         System.IO.File.Delete(s1);
                         System.IO.File.Copy(s, s1);

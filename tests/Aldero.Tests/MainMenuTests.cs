@@ -46,6 +46,18 @@ namespace Aldero.Tests
         public void InitialiseReplacesTheDatabaseWithTheEmptyOne()
         {
             DbHelp.ExecuteNonQuery("Insert Into temp_id (id) Values (42)");
+            // a backup that cannot be written keeps the database
+            string bakPath = bxInit.BakPath;
+            bxInit.BakPath = Path.Combine(bakPath, "missing") + Path.DirectorySeparatorChar;
+            try
+            {
+                Dialogs.Run(DataBase.InitDb);
+            }
+            finally
+            {
+                bxInit.BakPath = bakPath;
+            }
+            Assert.Equal(42, DbHelp.ExecuteScalar("Select id From temp_id Where id=42"));
             Dialogs.Run(DataBase.InitDb);
             Assert.Null(DbHelp.ExecuteScalar("Select id From temp_id Where id=42"));
             Assert.NotEmpty(DbHelp.FillTable_Sqlite("Select kqCode From kqXiangMu").Rows);
