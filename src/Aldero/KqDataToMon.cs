@@ -26,11 +26,10 @@ namespace Aldero
         /// <param name="theMon"></param>
         public void SetHoliDayKq(int theYear, int theMon, bool OneMonYn,Dictionary<string,int> bhDateBanciDict)
         {
-            // Only holidays whose start month is at or before theMon and whose end month is not
-            // before it are kept, so a holiday that crosses into the month is still matched. The
-            // check uses months only, so the year range of each holiday comes from
-            // GetHdlst(theYear).
-            List<HolidayData> hdLst = KqClass.GetHdlst(theYear).Where(a => a.HolidayStartDate.Month <= theMon && !(a.HolidayEndDate.Month < theMon)).ToList();
+            // Only holidays whose start date is before the end of theMon and whose end date is not
+            // before its first day are kept, so a holiday that crosses into the month is still
+            // matched. The candidate holidays come from GetHdlst(theYear).
+            List<HolidayData> hdLst = KqClass.GetHdlst(theYear).Where(a => a.HolidayStartDate < new DateTime(theYear, theMon, 1).AddMonths(1) && !(a.HolidayEndDate < new DateTime(theYear, theMon, 1))).ToList();
             int days = DateTime.DaysInMonth(theYear, theMon);
             DataTable HldTbl = GetHolidayData(theYear, theMon);
             for (int i = 0; i < dv.Count; i++)
@@ -48,7 +47,7 @@ namespace Aldero
                         theMon = DataClass.GetIntValue(drv["theMon"]);
                         days = DateTime.DaysInMonth(theYear, theMon);
                         HldTbl = GetHolidayData(theYear, theMon);
-                        hdLst = KqClass.GetHdlst(theYear).Where(a => a.HolidayStartDate.Month <= theMon && !(a.HolidayEndDate.Month < theMon)).ToList();
+                        hdLst = KqClass.GetHdlst(theYear).Where(a => a.HolidayStartDate < new DateTime(theYear, theMon, 1).AddMonths(1) && !(a.HolidayEndDate < new DateTime(theYear, theMon, 1))).ToList();
                     }
                 }
                 
@@ -62,14 +61,14 @@ namespace Aldero
         }
 
         /// <summary>
-        /// This returns the leave records that start inside the month. A leave that started in the
-        /// previous month and runs into this one is not returned.
+        /// This returns the leave records that overlap the month. A leave that started in the
+        /// previous month and runs into this one is also returned.
         /// </summary>
         private DataTable GetHolidayData(int theYear, int theMon)
         {
             string sql = @"Select j.kqbh,h.XiuJiaLb,h.StartDate,h.EndDate From HolidayLedger As h 
 Inner Join jbxx As j On h.MainId=j.id
-Where StartDate>={0} And StartDate<={1}";
+Where EndDate>={0} And StartDate<={1}";
             int days = DateTime.DaysInMonth(theYear, theMon);
             int rq1 = DataClass.GetRq(new DateTime(theYear, theMon, 1));
             int rq2 = DataClass.GetRq(new DateTime(theYear, theMon, days));

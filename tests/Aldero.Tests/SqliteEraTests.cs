@@ -131,6 +131,16 @@ namespace Aldero.Tests
             Assert.Equal(590, day2["TotalMinute"]);
             Assert.Equal(110, day2["JiaBanMinute"]);
             Assert.Equal(1, day2["kqlb"]);
+
+            // a leave from February marks the March day that has no punches
+            int id = AddWorker("K903");
+            DbHelp.ExecuteNonQuery_Sqlite(string.Format("Insert Into HolidayLedger (id,MainId,XiuJiaLb,StartDate,EndDate) Values ({0},{1},{2},{3},{4})",
+                DataClass.GetMaxId("id", "HolidayLedger") + 1, id, Aldero.IxveFenKq.DefKqCode.nxj, DataClass.GetRq(new DateTime(2026, 2, 26)), DataClass.GetRq(new DateTime(2026, 3, 4))));
+            using (frmMon_Result f = new frmMon_Result())
+            {
+                f.MakeMonKq(tb);
+                Assert.Equal(Aldero.IxveFenKq.DefKqCode.nxj, DataClass.GetIntValue(Dialogs.Get<KqDataToMon>(f, "data").dv[0]["dayLb4"]));
+            }
         }
     }
 }
