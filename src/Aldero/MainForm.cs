@@ -139,9 +139,11 @@ namespace Aldero
             Thread.Sleep(400);
             // If MouseLeave has already reset the colour to black during the wait, the button
             // stays black instead of turning red.
-            if (button1.ForeColor != Color.Black) {
-                button1.ForeColor = Color.Red;
-            }
+            button1.BeginInvoke(new Action(() => {
+                if (button1.ForeColor != Color.Black) {
+                    button1.ForeColor = Color.Red;
+                }
+            }));
 
 
         }
