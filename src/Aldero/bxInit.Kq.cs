@@ -593,19 +593,17 @@ namespace Aldero {
         {
             // Assigns each punch its shift id, looking it up only when employee or date changes.
             string prebh = "";
-            int bcId = 0;
+            int bcId = DefaultBanciId;   //默认
             int prerq = 0;
             int OriginalDateLstCount = OriginalDataLst.Count;
             for (int i = 0; i < OriginalDateLstCount; i++)
             {
                 KqOriginalDataClass data = OriginalDataLst[i];
-                bcId = DefaultBanciId;   //默认
-                if (workerBanciYn)//指定员工班次
+                // With neither employee nor dated shifts every punch keeps the default.
+                if (workerBanciYn || bhDateBanciYn)//指定员工班次
                 {
                     if (data.bh != prebh)
                     {
-                        // With no employee shifts every punch keeps the default, even if dated
-                        // shifts exist.
                         bcId = GetBanCiId(data.bh, data.rq);
                     }
                     else//相同员工日期

@@ -141,6 +141,23 @@ namespace Aldero.Tests
                 f.MakeMonKq(tb);
                 Assert.Equal(Aldero.IxveFenKq.DefKqCode.nxj, DataClass.GetIntValue(Dialogs.Get<KqDataToMon>(f, "data").dv[0]["dayLb4"]));
             }
+
+            // a worker's own shift holds for every punch of his day, so 09:00 to 18:00 is on time
+            BanCiStruct own = bc;
+            own.id = 2;
+            own.StartTimeA = new HourMinuteStruct("09:00");
+            own.EndTimeA = new HourMinuteStruct("18:00");
+            rec.BanCiDict.Add(2, own);
+            rec.workerBanciDict.Add("K904", 2);
+            rec.OriginalDataLst = new List<KqOriginalDataClass>();
+            foreach (string t in new[] { "2026-03-04 09:00", "2026-03-04 18:00" })
+            {
+                DateTime d = DateTime.Parse(t);
+                rec.OriginalDataLst.Add(new KqOriginalDataClass { bh = "K904", xm = "测试", dw = "本单位", kqDate = d, rq = KqClass.GetRq(d.Date) });
+            }
+            rec.init();
+            rec.ToKqData();
+            Assert.Equal(1, tb.Rows[0]["kqlb"]);
         }
     }
 }
