@@ -470,6 +470,7 @@ namespace Aldero
         public static void SetSysSetStr(string field, string strValue)
         {
             string sql = "Update SysSet Set strValue=? Where field=?";
+            OpenConn();
             using (OleDbCommand cmd = GetSysSetCommand(sql, strValue, field))
             {
                 try
