@@ -114,15 +114,15 @@ namespace Aldero
             if (form_addMonData.ShowDialog() == DialogResult.OK)
             {
                 var id= this.data.AddDataTable(form_addMonData.theYear, form_addMonData.theMon, form_addMonData.AutoAppendYn);
-                // A positive id means a table was added. It is saved at once, and the id is added
-                // to the year list only if not already there.
+                // A positive id means a table was added. It is saved at once, and the chosen year
+                // is added to the year list only if not already there.
                 if (id > 0)
                 {
                     this.SaveData();
                     exGrid1.exCalcAllColSum();
-                    if (!this.Year_ToolStripComboBox.ComboBox.Items.Contains(id))
+                    if (!this.Year_ToolStripComboBox.ComboBox.Items.Contains(form_addMonData.theYear.ToString()))
                     {
-                        this.Year_ToolStripComboBox.ComboBox.Items.Add(id);
+                        this.Year_ToolStripComboBox.ComboBox.Items.Add(form_addMonData.theYear.ToString());
                     }
                 }
             }
