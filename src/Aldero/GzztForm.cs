@@ -173,6 +173,7 @@ namespace Aldero
         }
         private void exGrid1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (e.ColumnIndex < 0) return;
             string strField = exGrid1.Columns[e.ColumnIndex].Name.ToLower();
             if (strField == "jsgstxt"
                 || strField == "jsgstj")
