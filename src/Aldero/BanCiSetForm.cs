@@ -95,7 +95,7 @@ namespace Aldero
         /// </summary>
         private void exGrid1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex > -1 && e.RowIndex < bc.dView.Count && exGrid1.Columns[e.ColumnIndex].Name == "WorkingHours")
+            if (e.RowIndex > -1 && e.ColumnIndex > -1 && e.RowIndex < bc.dView.Count && exGrid1.Columns[e.ColumnIndex].Name == "WorkingHours")
             {
                 e.Value = bc.GetHours(bc.dView[e.RowIndex]);
                 e.FormattingApplied = true;

@@ -91,7 +91,7 @@ namespace Aldero
         /// </summary>
         private void exGrid1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex > -1 && e.RowIndex < xm.dView.Count && exGrid1.Columns[e.ColumnIndex].Name == "ShowTxt")
+            if (e.RowIndex > -1 && e.ColumnIndex > -1 && e.RowIndex < xm.dView.Count && exGrid1.Columns[e.ColumnIndex].Name == "ShowTxt")
             {
                 int color = xm.GetColor(e.RowIndex);
                 if (color != 0)
