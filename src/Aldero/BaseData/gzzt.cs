@@ -166,7 +166,7 @@ namespace Aldero.BaseData
         public override DataRow AddNew()
         {
             //已存在的字段
-            string[] existFields = Tbl.AsEnumerable().Select(f => f["gzField"].ToString()).ToArray();
+            string[] existFields = Tbl.AsEnumerable().Where(a => a.RowState != DataRowState.Deleted).Select(f => f["gzField"].ToString()).ToArray();
             FieldSelectForm fm = new FieldSelectForm();
             fm.GzKmYn = true;
             fm.KqXmYn = true;
