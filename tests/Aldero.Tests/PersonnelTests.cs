@@ -529,7 +529,7 @@ namespace Aldero.Tests
             Close(f);
         }
 
-        // ---- grid entry on Mono (issue 14) -------------------------------------------------
+        // ---- grid entry on Mono --------------------------------------------------------
 
         [Fact]
         public void ANameTypedJustBeforeSavingIsStored()
