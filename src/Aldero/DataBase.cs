@@ -11,7 +11,6 @@ namespace Aldero
     /// </summary>
     class DataBase
     {
-        private static bool backupOk;
         /// <summary>
         /// 压缩数据库操作
         /// </summary>
@@ -44,9 +43,9 @@ namespace Aldero
         /// <summary>
         /// 备份数据
         /// </summary>
-        public static void BackupData()
+        /// <returns>Whether a backup file was written.</returns>
+        public static bool BackupData()
         {
-            backupOk = false;
             var s = DateTime.Now.ToString("yyyyMMdd");
             s = bxInit.BakPath + s;
             string fileName = "";
@@ -89,10 +88,11 @@ namespace Aldero
                 {
                     dataClass.OpenConn();
                 }
-                backupOk = !errYn;
                 if (!errYn)
                     commonClass.ShowOkBox("备份成功!");
+                return !errYn;
             }
+            return false;
         }
         /// <summary>
         /// 压缩数据库
@@ -166,8 +166,7 @@ namespace Aldero
                 {
                     // BackupData reports its own errors and does not throw, so its result is
                     // checked before the replacement below.
-                    BackupData();
-                    if (!backupOk)
+                    if (!BackupData())
                     {
                         commonClass.ShowOkBox("备份未成功，已取消初始化！");
                         return;
@@ -243,8 +242,7 @@ namespace Aldero
                 {
                     try
                     {
-                        BackupData();
-                        if (!backupOk)
+                        if (!BackupData())
                         {
                             commonClass.ShowOkBox("备份未成功，已取消恢复！");
                             return;

@@ -24,7 +24,7 @@ namespace Aldero.Tests
             foreach (string f in Directory.GetFiles(bxInit.BakPath)) File.Delete(f);
             DbHelp.ExecuteNonQuery("Delete * From temp_id");
             DbHelp.ExecuteNonQuery("Insert Into temp_id (id) Values (41)");
-            Dialogs.Run(DataBase.BackupData);
+            Dialogs.Run(() => DataBase.BackupData());
             string backup = Directory.GetFiles(bxInit.BakPath).Single();
             Assert.Equal(DateTime.Now.ToString("yyyyMMdd") + ".mdb", Path.GetFileName(backup));
 
