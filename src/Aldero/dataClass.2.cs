@@ -182,6 +182,23 @@ namespace Aldero
             return result;
         }
         /// <summary>
+        /// 根据带参数的SQL得到表，参数按?的顺序给出
+        /// </summary>
+        public static DataTable FillTable(string sql, params object[] values)
+        {
+            DataTable result = new DataTable();
+            using (OleDbDataAdapter da = new OleDbDataAdapter(sql, bxInit.conn))
+            {
+                foreach (object v in values)
+                {
+                    da.SelectCommand.Parameters.AddWithValue("p" + da.SelectCommand.Parameters.Count.ToString(), v);
+                }
+                da.FillSchema(result, SchemaType.Mapped);
+                da.Fill(result);
+            }
+            return result;
+        }
+        /// <summary>
         /// 根据SQL得到记录器
         /// </summary>
         /// <returns></returns>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.OleDb;
 using ObvoTra;
 using System.Drawing;
 using Aldero;
@@ -96,13 +95,7 @@ namespace Aldero.BaseData
             // theMon are dropped below.
             string sql = @"Select HolidayName,HolidayStartDate,HolidayEndDate From kqHolidayData Where HolidayStartDate<? And HolidayEndDate>=?";
             DateTime monStart = new DateTime(theYear, theMon, 1);
-            DataTable tbl = new DataTable();
-            using (OleDbDataAdapter dap = new OleDbDataAdapter(sql, bxInit.conn))
-            {
-                dap.SelectCommand.Parameters.AddWithValue("p0", monStart.AddMonths(1));
-                dap.SelectCommand.Parameters.AddWithValue("p1", monStart);
-                dap.Fill(tbl);
-            }
+            DataTable tbl = dataClass.FillTable(sql, monStart.AddMonths(1), monStart);
             Dictionary<int, string> rst = new Dictionary<int, string>();
 
             foreach (DataRow row in tbl.Rows)

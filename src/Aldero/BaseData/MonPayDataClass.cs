@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using System.Linq;
 
 namespace Aldero.BaseData
@@ -103,7 +102,7 @@ namespace Aldero.BaseData
 
             sql_new = string.Format(sql_new, sql_jbxx, jbxxSql);
 
-            DataTable tempTb = FillTable(sql_new, theYear, theMon);
+            DataTable tempTb = dataClass.FillTable(sql_new, theYear, theMon);
             tempTb.Columns.Add("theYear", typeof(int));
             tempTb.Columns.Add("theMon", typeof(int));
             foreach (DataRow dr in tempTb.Rows)
@@ -139,7 +138,7 @@ namespace Aldero.BaseData
                     // 标准的起止年月包含当月(按 年*12+月 比较)
                     string sql = "Select MainId,ylbx_gr,sybx_gr,yb_gr,ylbx_qy,sybx_qy,yb_qy,gs_qy,shengyu_qy From jnbz Where qsYear*12+qsMon<=? And zzYear*12+zzMon>=?";
                     int ym = old_year * 12 + old_mon;
-                    jnbzTbl = FillTable(sql, ym, ym);
+                    jnbzTbl = dataClass.FillTable(sql, ym, ym);
                     jnbzDict = new Dictionary<int, int>();
                     for (int i = 0; i < jnbzTbl.Rows.Count; i++)
                     {
@@ -169,7 +168,7 @@ namespace Aldero.BaseData
         {
             string sql = "Select MainId,Sum({0}) As {0},Sum({1}) As {1},Sum({2}) As {2} From gzData Where yfYear=? And yfMonth=? Group By MainId";
             sql = string.Format(sql, BxConst.FieldNameConst.gz_ylj, BxConst.FieldNameConst.gz_syj, BxConst.FieldNameConst.gz_ybj);
-            DataTable tb = FillTable(sql, old_year, old_mon);
+            DataTable tb = dataClass.FillTable(sql, old_year, old_mon);
             Dictionary<int, int> dict = dataClass.GetIdToDict(tb, "MainId");
             string[] gzFields = { BxConst.FieldNameConst.gz_ylj, BxConst.FieldNameConst.gz_syj, BxConst.FieldNameConst.gz_ybj };
             return dataClass.AppendDataFromOtherTable(dView, tb, "MainId", dict, gzFields, grFields);
@@ -194,21 +193,6 @@ namespace Aldero.BaseData
                 return new string[] { "m_ylbx_gr", "m_sybx_gr", "m_yb_gr", "real_grhj" };
             }
             return new string[] { "m_ylbx_qy", "m_sybx_qy", "m_yb_qy", "m_gs_qy", "m_shengyu_qy", "real_qyhj" };
-        }
-
-        private static DataTable FillTable(string sql, params object[] values)
-        {
-            DataTable result = new DataTable();
-            using (OleDbDataAdapter da = new OleDbDataAdapter(sql, bxInit.conn))
-            {
-                foreach (object v in values)
-                {
-                    da.SelectCommand.Parameters.AddWithValue("p" + da.SelectCommand.Parameters.Count.ToString(), v);
-                }
-                da.FillSchema(result, SchemaType.Mapped);
-                da.Fill(result);
-            }
-            return result;
         }
     }
 }
