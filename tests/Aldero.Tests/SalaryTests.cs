@@ -208,6 +208,16 @@ namespace Aldero.Tests
         }
 
         [Fact]
+        public void PersonWhoLeftInTheMonthIsOnItsSheet()
+        {
+            Start();
+            int ztbh = NewSet("账套壬", "[基本工资]");
+            int id = AddPerson(10, ztbh);
+            DbHelp.ExecuteNonQuery("Update jbxx Set statue=2,jssj=#2024-06-15# Where id=" + id);
+            Assert.Equal(1, NewSheet(ztbh, 2024, 6, 100, 0).dView.Count);
+        }
+
+        [Fact]
         public void SetInUseAndClosedSheetCannotBeDeleted()
         {
             Start();

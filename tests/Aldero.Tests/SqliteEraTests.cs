@@ -34,9 +34,13 @@ namespace Aldero.Tests
         {
             int id = AddWorker("K901");
             int y = DateTime.Now.Year, m = DateTime.Now.Month;
+            // a worker who leaves this month is still on the month's roster
+            int left = AddWorker("K905");
+            DbHelp.ExecuteNonQuery(string.Format("Update jbxx Set statue=2,jssj=#{0}-{1}-01# Where id={2}", y, m, left));
             kqMonClass mon = new kqMonClass { ShowIndex = 0, currentYear = y, currentMonth = m, MaxDays = DateTime.DaysInMonth(y, m) };
             mon.LoadData();
             Assert.True(mon.AppendFromJbxx() > 0);
+            Assert.Contains(mon.dView.Cast<DataRowView>(), r => DataClass.GetIntValue(r["MainId"]) == left);
             DataRowView drv = mon.dView.Cast<DataRowView>().Single(r => DataClass.GetIntValue(r["MainId"]) == id);
             drv["dayLb1"] = (short)1;
             drv["dayLb2"] = (short)2;

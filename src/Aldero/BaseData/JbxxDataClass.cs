@@ -728,7 +728,7 @@ namespace Aldero.BaseData
             string sSql = dataClass.GetDwSql(dwCode, zzYear, zzMon);
 
             //因为离职月份当月还是要发工资，因为工资是月底发的，所以这者必须加=去号                                        
-            string sCmdString = "(Select j.id,{4} From jbxx As j Inner Join ( " + sSql + " ) As d On j.id=d.MainId  Where ((j.statue=1 And (year(j.zjsj)*12+month(j.zjsj)<={2}*12+{3} or Isnull(j.zjsj))) or (j.statue<>1 and (year(j.jssj)*12+month(j.jssj)>{0}*12+{1})))) As j ";
+            string sCmdString = "(Select j.id,{4} From jbxx As j Inner Join ( " + sSql + " ) As d On j.id=d.MainId  Where ((j.statue=1 And (year(j.zjsj)*12+month(j.zjsj)<={2}*12+{3} or Isnull(j.zjsj))) or (j.statue<>1 and (year(j.jssj)*12+month(j.jssj)>={0}*12+{1})))) As j ";
 
             // "{0}" is passed for index 4, so the result still contains a {0} placeholder for the
             // caller's select list.
@@ -744,7 +744,7 @@ namespace Aldero.BaseData
         {
             string sSql = DataClass.GetDwSql_Sqlite(dwCode, zzYear, zzMon);
             string zjSql = zjsjYn ? " And (Cast(Strftime('%Y',j.zjsj) As Integer)*12+Cast(Strftime('%m',j.zjsj) As Integer)<={2}*12+{3} Or j.zjsj Is Null)" : "";
-            string sCmdString = "(Select j.id,{4} From jbxx As j Inner Join ( " + sSql + " ) As d On j.id=d.MainId  Where ((j.statue=1" + zjSql + ") Or (j.statue<>1 And Cast(Strftime('%Y',j.jssj) As Integer)*12+Cast(Strftime('%m',j.jssj) As Integer)>{0}*12+{1}))) As j ";
+            string sCmdString = "(Select j.id,{4} From jbxx As j Inner Join ( " + sSql + " ) As d On j.id=d.MainId  Where ((j.statue=1" + zjSql + ") Or (j.statue<>1 And Cast(Strftime('%Y',j.jssj) As Integer)*12+Cast(Strftime('%m',j.jssj) As Integer)>={0}*12+{1}))) As j ";
             return string.Format(sCmdString, qsYear, qsMon, zzYear, zzMon, "{0}");
         }
 
