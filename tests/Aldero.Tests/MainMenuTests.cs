@@ -61,6 +61,15 @@ namespace Aldero.Tests
             Dialogs.Run(DataBase.InitDb);
             Assert.Null(DbHelp.ExecuteScalar("Select id From temp_id Where id=42"));
             Assert.NotEmpty(DbHelp.FillTable_Sqlite("Select kqCode From kqXiangMu").Rows);
+            // the new database's 报表汇总 has the unit's row alone, which 折叠 leaves shown
+            using (ReportForm f = new ReportForm())
+            {
+                f.Show();
+                Dialogs.Click(f, "Count_ToolStripButton_Click");
+                Dialogs.Click(f, "Fold_ToolStripButton_Click");
+                Assert.True(Dialogs.Get<ObvoTra.exGrid>(f, "exGrid1").Rows[0].Visible);
+                f.Close();
+            }
         }
 
         [Fact]

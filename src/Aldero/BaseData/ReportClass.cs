@@ -417,7 +417,7 @@ namespace Aldero.BaseData
                 return;
             if(RptTbl.Rows.Count > 0)
                 // 隐藏列绑定时，会出现areprossing[colIndex],colIndex=-1 issue，所以加
-                exGrid1.CurrentCell = exGrid1[1, 1];
+                exGrid1.CurrentCell = exGrid1[1, 0];
             // Goes backwards and stops before row 0, so the top row is never collapsed. Inner
             // nodes are collapsed before outer ones.
             for (int i = RptTbl.Rows.Count - 1; i > 0; i--)
