@@ -475,19 +475,29 @@ namespace Aldero.BaseData
 
                 OleDbTransaction myTran;
                 myTran = bxInit.conn.BeginTransaction();
-                //首先记录每个人的部门号
-                SaveNewDwCode(myTran);
+                try
+                {
+                    //首先记录每个人的部门号
+                    SaveNewDwCode(myTran);
 
-                // Added rows are collected before Update, because Update accepts their changes and
-                // they would no longer be selectable as Added.
-                DataRow[] drs = _tbl.Select(null, null, DataViewRowState.Added);
+                    // Added rows are collected before Update, because Update accepts their changes
+                    // and they would no longer be selectable as Added.
+                    DataRow[] drs = _tbl.Select(null, null, DataViewRowState.Added);
 
-                dap.InsertCommand.Transaction = myTran;
-                // The department links and the new staff rows share one transaction, so both are
-                // committed together or neither is.
-                i = dap.Update(drs);
+                    dap.InsertCommand.Transaction = myTran;
+                    // The department links and the new staff rows share one transaction, so both
+                    // are committed together or neither is.
+                    i = dap.Update(drs);
 
-                myTran.Commit();
+                    myTran.Commit();
+                }
+                catch
+                {
+                    // A failed insert is rolled back, so the shared connection is left without an
+                    // open transaction.
+                    myTran.Rollback();
+                    throw;
+                }
 
                 //接着保存修改后的数据
                 DataRow[] drs2 = _tbl.Select(null, null, DataViewRowState.ModifiedCurrent);
