@@ -1690,8 +1690,7 @@ namespace ObvoTra
                 {
                     exGridPasting(this, col, row, value, ref cancelYn);
                 }
-                // A cancelled paste falls into the else branch as well. In that case the raw text
-                // is written, so cancelling skips only the type check.
+                // A cancelled paste leaves the cell unchanged.
                 if (!cancelYn && PasteCheckYn)
                 {//在验证的情况下,输入正常的数值才有效
                     object o = null;
@@ -1700,7 +1699,7 @@ namespace ObvoTra
                         cell.Value = o;
                     }
                 }
-                else
+                else if (!cancelYn)
                 {
                     cell.Value = value;
                 }

@@ -553,6 +553,11 @@ namespace Aldero.Tests
                 Invoke(g, "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(new object[] { "张三", "张三", "李四" }, tb.Rows.Cast<DataRow>().Select(r => r["xm"]));
                 Assert.Equal(new object[] { 10.5m, 10.5m, 2m }, tb.Rows.Cast<DataRow>().Select(r => r["je"]));
+                // a paste that the grid's pasting handler cancels leaves the cells as they were
+                g.exGridPasting += (object s, int c, int r, string v, ref bool cancel) => cancel = true;
+                g.CurrentCell = g[0, 2];
+                Invoke(g, "PasteToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal("李四", tb.Rows[2]["xm"]);
             }
         }
 
