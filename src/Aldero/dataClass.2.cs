@@ -457,6 +457,7 @@ namespace Aldero
         public static void SetSysSetBool(string field, bool yn)
         {
             string sql = "Update SysSet Set boolValue=? Where field=?";
+            OpenConn();
             // Errors are ignored. An unknown field matches no row, and no row is created for it.
             using (OleDbCommand cmd = GetSysSetCommand(sql, yn, field))
             {
