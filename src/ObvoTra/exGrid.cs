@@ -65,6 +65,8 @@ namespace ObvoTra
         protected override void Dispose(bool disposing)
         {
             if (disposing && MonoYn) ExDataView = null;
+            // A running sum thread ends instead of summing the disposed grid.
+            SumNewYn = true;
             base.Dispose(disposing);
         }
 
@@ -976,7 +978,7 @@ namespace ObvoTra
 
         AutoResetEvent SumArEvent;
         Thread sumThread;
-        bool SumNewYn;
+        volatile bool SumNewYn;
 
         #region 计数与求和
         StatusStrip _gridStatusStrip;
@@ -1040,21 +1042,29 @@ namespace ObvoTra
         /// <summary>
         /// Runs on the background thread started from OnSelectionChanged. Each pass waits up to 10
         /// ms, sums only if no newer selection has arrived, then waits up to 500 ms or until Set()
-        /// wakes it. The loop ends once SumNewYn is true after a wait, and the thread then clears
-        /// sumThread so the next large selection starts a fresh thread.
+        /// wakes it. The sum itself runs on the grid's thread, which owns the selection and the
+        /// status strip. The loop ends once SumNewYn is true after a wait, and the thread then
+        /// clears sumThread so the next large selection starts a fresh thread.
         /// </summary>
         void StartSumCells()
         {
+            bool endYn;
             do
             {
                 SumArEvent.WaitOne(10);//ar线程10毫秒来一次
                 if (!SumNewYn)
                 {
-                    SumSelectCells();
+                    Invoke((Func<bool>)SumSelectCells);
                 }
                 SumArEvent.WaitOne(500);//ar线程500毫秒来一次
-            } while (!SumNewYn);
-            sumThread = null;
+                // OnSelectionChanged checks sumThread and signals under the same lock, so the
+                // thread cannot end in between and leave a new selection without its sum.
+                lock (SumArEvent)
+                {
+                    endYn = SumNewYn;
+                    if (endYn) sumThread = null;
+                }
+            } while (!endYn);
         }
 
         /// <summary>
@@ -1117,7 +1127,8 @@ namespace ObvoTra
                 {
                     aCell = this.SelectedCells[i];
                 }
-                // The selection can shrink while this runs; Mono then throws ArgumentOutOfRange.
+                // The selection can shrink after it was counted; Mono then throws
+                // ArgumentOutOfRange.
                 catch (Exception ex) when (ex is InvalidCastException || ex is ArgumentOutOfRangeException)
                 {
                     ErrYn = true;
@@ -1183,8 +1194,8 @@ namespace ObvoTra
 
         /// <summary>
         /// Small selections are summed inline; here "small" means 2 to 49 cells. A single cell
-        /// shows no new sum. A selection of 50 cells or more is handed to the background sum thread
-        /// so large selections do not block the UI.
+        /// shows no new sum. A selection of 50 cells or more is handed to the background sum thread,
+        /// which sums it once the selection has settled.
         /// </summary>
         protected override void OnSelectionChanged(EventArgs e)
         {
@@ -1215,20 +1226,23 @@ namespace ObvoTra
                     {
                         SumArEvent = new AutoResetEvent(false);
                     }
-                    if (sumThread == null)
+                    lock (SumArEvent)
                     {
-                        SumNewYn = false;
-                        sumThread = new Thread(StartSumCells);
-                        sumThread.IsBackground = true;
-                        sumThread.Start();
-                    }
-                    else
-                    {
-                        // The short sleep gives a running pass time to see SumNewYn and bail out
-                        // before the flag is cleared and the worker is signalled again.
-                        Thread.Sleep(10);
-                        SumNewYn = false;
-                        SumArEvent.Set();//启动线程
+                        if (sumThread == null)
+                        {
+                            SumNewYn = false;
+                            sumThread = new Thread(StartSumCells);
+                            sumThread.IsBackground = true;
+                            sumThread.Start();
+                        }
+                        else
+                        {
+                            // The short sleep lets a worker about to sum see SumNewYn and skip that
+                            // pass before the flag is cleared and the worker is signalled again.
+                            Thread.Sleep(10);
+                            SumNewYn = false;
+                            SumArEvent.Set();//启动线程
+                        }
                     }
                 }
             }

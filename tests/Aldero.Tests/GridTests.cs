@@ -484,7 +484,8 @@ namespace Aldero.Tests
         {
             using (Form fm = new Form())
             {
-                exGrid g = PayGrid(fm, PayTable());
+                DataTable tb = PayTable();
+                exGrid g = PayGrid(fm, tb);
                 g.exAddStatusStrip();
                 g.exAutoSumSelectCellsYn = true;
                 Rectangle head = g.GetCellDisplayRectangle(1, -1, false);
@@ -492,6 +493,25 @@ namespace Aldero.Tests
                     Mouse(g, ev, MouseButtons.Left, head.X + 5, head.Y + 5);
                 Assert.Equal("计数=3", g.exGridStatusStrip.Items["toolStripStatusLabel_ShowCount"].Text);
                 Assert.Equal("求和=" + 19.5m.ToString("N"), g.exGridStatusStrip.Items["toolStripStatusLabel_ShowSum"].Text);
+
+                // fifty cells or more are summed once the selection settles, on the grid's thread
+                for (int i = 0; i < 60; i++) tb.Rows.Add("人" + i, 1m);
+                ToolStripItem sum = g.exGridStatusStrip.Items["toolStripStatusLabel_ShowSum"];
+                Rectangle name = g.GetCellDisplayRectangle(0, -1, false);
+                System.Threading.Thread writer = null;
+                sum.TextChanged += (s, e) => writer = System.Threading.Thread.CurrentThread;
+                for (int i = 0; i < 160 && sum.Text != "求和=0.00"; i++)
+                {
+                    // the user waits a moment, then clicks the name column's header
+                    if (i == 60)
+                        foreach (string ev in new[] { "OnMouseDown", "OnMouseUp" })
+                            Mouse(g, ev, MouseButtons.Left, name.X + 5, name.Y + 5);
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.Equal("计数=63", g.exGridStatusStrip.Items["toolStripStatusLabel_ShowCount"].Text);
+                Assert.Equal("求和=0.00", sum.Text);
+                Assert.Same(System.Threading.Thread.CurrentThread, writer);
             }
         }
 
